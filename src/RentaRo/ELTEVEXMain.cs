@@ -1,0 +1,757 @@
+using System;
+using System.Collections.Generic;
+using System. Threading;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Resources;
+using VeldaDex.PIT;
+using VeldaDex.UI;
+using System.Data.OleDb;
+using RentaRo.Properties;
+using BSE.Windows.Forms;
+
+
+namespace RentaRo
+{
+    public partial class ELTEVEXMain : Form
+    {
+        #region 重写按键事件
+        /// <summary>
+        /// 按键精灵
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // With no project loaded, or while a parameter box has focus, keys go straight to the
+            // base handler so typing in these boxes never triggers a waveform shortcut.
+            if ((cmbPrjList.Items.Count == 0)
+                || (this.txtIntegrityDetail.Focused)
+                || (this.txtPileNo.Focused)
+                || (this.txtPileExpandBottom.Focused)
+                || (this.txtPileDiameter1.Focused)
+                || (this.txtPileDiameter2.Focused)
+                || (this.txtDesignTopHeight.Focused)
+                || (this.txtDesignBottomHeight.Focused)
+                || (this.txtTestTopHeight.Focused)
+                || (this.txtPileLen.Focused)
+                || (this.txtPileSpeed.Focused)
+                || (this.txtLowPass.Focused)
+                || (this.txtHighPass.Focused)
+                || (this.numExpMultiple.Focused)
+                || (this.numExpStartPoint.Focused)
+                || (this.txtIntegrityDetail.Focused))
+                return base.ProcessCmdKey(ref msg, keyData);
+
+
+            switch (keyData)
+            {
+                case Keys.Delete:
+                    tsmiDeleteCurFile_Click(null, null);
+                    break;
+                case Keys.OemOpenBrackets://放大信号
+                    tsmiWaveExpand_Click(null, null);
+                    break;
+                case Keys.OemCloseBrackets://缩小信号
+                    tsmiWaveCompress_Click(null, null);
+                    break;
+                case Keys.R://翻转信号
+                    tsmiWaveReverse_Click(null, null);
+                    break;
+                case Keys.Shift | Keys.OemQuotes://信号上移
+                    tsmiWaveRotateUp_Click(null, null);
+                    break;
+                case Keys.Shift | Keys.OemSemicolon://信号下移
+                    tsmiWaveRotateDown_Click(null, null);
+                    break;
+                case Keys.Space:// 对所有选中信号复原
+                    tsmiAllWaveReset_Click(null, null);
+                    break;
+                case Keys.Up://上一条记录
+                    // In single-wave mode, Up and Down only leave the recording in place; the
+                    // return below still swallows the key.
+                    if (!tsmiSingleWave.Checked)
+                    {
+                        Controller.PrewOrNextWave(false);
+                        showPileAnalyseInfo();
+                    }
+                    break;
+                case Keys.Down://下一条记录
+                    if (!tsmiSingleWave.Checked)
+                    {
+                        Controller.PrewOrNextWave(true);
+                        showPileAnalyseInfo();
+                    }
+                    break;
+                case Keys.Left://左移基线
+                    Controller.MoveBaseLine(-1);
+                    break;
+                case Keys.Right://右移基线
+                    Controller.MoveBaseLine(1);
+                    break;
+                case Keys.F: //信号曲线平滑
+                    tsmiCurveSmooth_Click(null, null);
+                    break;
+                case Keys.Shift | Keys.F://频域分析
+                    tsmiSpectrum_Click(null, null);
+                    break;
+                case Keys.B://滤波
+                    tsmiDigitalFilter_Click(null, null);
+                    break;
+                case Keys.X: //前后置零
+                    tsmiClearFront_Click(null, null);
+                    break;
+                case Keys.Shift | Keys.OemPipe://再次置零
+                    tsmiLineZero_Click(null, null);
+                    break;
+                case Keys.Shift | Keys.OemCloseBrackets: //线性置零
+                    tsmiNonLineZero_Click(null, null);
+                    break;
+                case Keys.Shift | Keys.OemOpenBrackets: //后置零
+                    tsmiClearDCAfter_Click(null, null);
+                    break;
+                case Keys.S://置零
+                    tsmiZore_Click(null, null);
+                    break;
+                case Keys.W://一次积分
+                    tsmiIntegrate_Click(null, null);
+                    break;
+                case Keys.C://批处理
+                    tsmiBatchAnalyse_Click(null, null);
+                    break;
+                case Keys.Escape://取消波形放大
+                    {
+                        ELTEVEXWave curWave = Controller.GetCurWave();
+                        if (curWave != null)
+                        {
+                            // Escape leaves zoom-area selection on the current wave and redraws
+                            // it; nothing happens when no wave is current.
+                            curWave.StartZoomArea = false;
+                            curWave.Refresh(0);
+                        }
+                    }
+                    break;
+                case Keys.T: //设置桩顶
+                    // true marks the pile top. The file is marked changed before the panel is
+                    // refreshed, so the panel shows the new position.
+                    Controller.SetPileTopOrBottom(true);
+                    setChanged();
+                    showPileAnalyseInfo();
+                    break;
+                case Keys.Y://设置桩底
+                    Controller.SetPileTopOrBottom(false);
+                    // With auto bottom detection on, the bottom is searched again right after the
+                    // manual mark. Peak mode passes 1 and any other mode passes 2.
+                    if (tsmiAutoCheckBtm.Checked)
+                    {
+                        int type = this.tsmiPeak.Checked ? 1 : 2;
+                        Controller.SearchBottomPos(type, tsmiAutoCheckBtm.Checked);
+                    }
+                    setChanged();
+                    showPileAnalyseInfo();
+                    break;
+                // F1 sets the bottom like Y but skips the automatic search and does not mark the
+                // file as changed.
+                case Keys.F1:
+                    Controller.SetPileTopOrBottom(false);
+                    showPileAnalyseInfo();
+                    break;
+                case Keys.U://输入桩长
+                    setDefect(false);
+                    break;
+                case Keys.Shift | Keys.B://从桩底抠出桩身段
+                    tsmiPileBottomCrect_Click(null, null);
+                    break;
+                case Keys.Control | Keys.Shift | Keys.B://从桩底抠出桩身段
+                    tsmiPileBottomCrectRev_Click(null, null);
+                    break;
+                case Keys.Q://快捷键：对齐桩顶
+                    tsmiAlignPileTop_Click(null, null);
+                    break;
+                case Keys.G://快捷键：背景网格显示
+                    tsmiShowGrid_Click(null, null);
+                    break;
+                case Keys.Z://快捷键：单曲线/多曲线编辑
+                    // Z flips between the two edit modes by calling the handler for the mode that
+                    // is not checked.
+                    if (tsmiSingleWave.Checked) tsmiMultiWave_Click(null, null);
+                    else tsmiSingleWave_Click(null, null);
+                    break;
+                case Keys.Control | Keys.F:
+                    tsMenuSelect_Click(null, null);
+                    break;
+                case Keys.E://时差分析
+                    tsmiSelectAmp_Click(null, null);
+                    break;
+                case Keys.F2://选择故障区域
+                    setDefect(true);
+                    break;
+                case Keys.F3://保存
+                    tsmiSave_Click(null, null);
+                    break;
+                case Keys.F4://下一曲线
+                    {
+                        // The modulo wraps F4 from the last item back to the first. For example,
+                        // with 5 items and the current item at index 4, (4 + 1) % 5 = 0.
+                        int index = (_curPileFile.Index + 1) % lvPileList.Items.Count;
+
+                        // The list gets focus before the item is selected, so the selection shows
+                        // as active.
+                        lvPileList.Focus();
+                        lvPileList.Items[index].Selected = true;
+                        lvPileList.Items[index].EnsureVisible();
+                    }
+                    break;
+                case Keys.F5://前一曲线
+                    {
+                        // Stepping back from the first item gives -1, which is clamped to 0, so F5
+                        // stops at the top of the list instead of wrapping.
+                        int index = (_curPileFile.Index - 1) % lvPileList.Items.Count;
+                        index = index < 0 ? 0 : index;
+                        lvPileList.Focus();
+                        lvPileList.Items[index].Selected = true;
+                        lvPileList.Items[index].EnsureVisible();
+                    }
+                    break;
+                // These Control and Alt combinations fall through with no action; they still reach
+                // the base handler below.
+                case Keys.R | Keys.Control:
+                case Keys.A | Keys.Control:
+                case Keys.P | Keys.Control:
+                case Keys.Z | Keys.Control:
+                case Keys.Y | Keys.Control:
+                case Keys.X | Keys.Control:
+                case Keys.O | Keys.Control:
+                case Keys.Q | Keys.Control:
+                case Keys.S | Keys.Control: break;
+                case Keys.Alt | Keys.Z: tsbtnTimeMode_Click(null, null); break;
+                case Keys.Alt | Keys.X: tsbtnAxisLength_Click(null, null); break;
+                case Keys.Alt | Keys.A:
+                case Keys.Alt | Keys.Q:
+                case Keys.Alt | Keys.W:
+                case Keys.Alt | Keys.E:
+                case Keys.Alt | Keys.Y: break;
+
+            }
+
+            // Up, Down, PageUp and PageDown are reported as handled whether or not a case above
+            // acted on them, so the focused list or control never also moves its own selection.
+            // Every other key still goes to the base handler.
+            if (keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.PageUp || keyData == Keys.PageDown)
+                return true;
+            else
+                return base.ProcessCmdKey(ref msg, keyData);
+
+
+        }
+        #endregion
+
+        #region 文件操作
+        /// <summary>
+        /// 加载指定文件夹下的pit文件
+        /// </summary>
+        /// <param name="filePath">文件路径</param>
+        private void loadPileFiles(String filePath)
+        {
+            // This flag stays set while the list is filled, and the menus and filters are locked,
+            // so the DoEvents calls below cannot start a second load or change the filter part way
+            // through.
+            _isLoadPileFiles = true;
+            lvPileList.Items.Clear();
+            int imgIndex = 0, nFailFileNums = 0;
+            cbxFileTypePIT.Enabled = false;
+            cbxFileTypePITX.Enabled = false;
+            cmbPrjList.Enabled = false;
+            toolBar.Enabled = false;
+            this.MainMenu.Enabled = false;
+            List<string> fileList = new List<string>();
+            // Every file is listed first and filtered by extension afterwards. The comparison
+            // ignores case, so ".PIT" and ".Pitx" also match.
+            string[] files = Directory.GetFiles(filePath, "*.*");
+            foreach (string file in files)
+            {
+                bool isPit = Path.GetExtension(file).ToLower().Equals(".pit");
+                bool isPitx = Path.GetExtension(file).ToLower().Equals(".pitx");
+                if (isPit || isPitx)
+                {
+                    fileList.Add(file);
+                }
+            }
+            foreach (string file in fileList)
+            {
+                // DoEvents keeps the window responsive while a large folder loads, which is why
+                // the controls above are disabled.
+                Application.DoEvents();
+                bool isPit = Path.GetExtension(file).ToLower().Equals(".pit");
+                bool isPitx = Path.GetExtension(file).ToLower().Equals(".pitx");
+
+                // Files whose type box is unchecked are skipped here, so changing a type box needs
+                // a reload to take effect.
+                if (isPit && !cbxFileTypePIT.Checked) continue;
+                if (isPitx && !cbxFileTypePITX.Checked) continue;
+
+                bool isComputed = false;
+                FileInfo fileInfo = new FileInfo(file);
+                // A ".log" or ".logx" file next to the recording marks it as already analysed. It
+                // gets image 2 and counts toward the analysed total; otherwise no image is shown.
+                if (System.IO.File.Exists(fileInfo.FullName + ".log") ||
+                    System.IO.File.Exists(fileInfo.FullName + ".logx"))
+                {
+                    imgIndex = 2;
+                    nFailFileNums++;
+                    isComputed = true;
+                }
+                else imgIndex = -1;
+
+                ListViewItem lvi = new ListViewItem(fileInfo.Name, imgIndex);
+                lvi.Tag = new CTagInfo(file, isComputed);
+                this.lvPileList.Items.Add(lvi);
+                Application.DoEvents();
+            }
+            _isLoadPileFiles = false;
+
+
+
+            // The first file is selected and its handler is called directly, so the waveforms load
+            // right away. The counter reads analysed/total, for example "3/10".
+            if (lvPileList.Items.Count > 0)
+            {
+                _curPileFile = lvPileList.Items[0];
+                lvPileList.Focus();
+                _curPileFile.Selected = true;
+                lvPileList_SelectedIndexChanged(null, null);
+                lbAnaCnt.Text = nFailFileNums.ToString() + "/" + lvPileList.Items.Count;
+                PileArgPanel.Enabled = true;
+                eltevexWave1.Enabled = true;
+                eltevexWave2.Enabled = true;
+                eltevexWave3.Enabled = true;
+            }
+            else
+            {
+                // An empty folder leaves the parameter panel and all three wave views disabled.
+                PileArgPanel.Enabled = false;
+                eltevexWave1.Enabled = false;
+                eltevexWave2.Enabled = false;
+                eltevexWave3.Enabled = false;
+            }
+
+            // The locked controls are turned back on in both branches, so they are never left
+            // disabled after a load.
+            cbxFileTypePIT.Enabled = true;
+            cbxFileTypePITX.Enabled = true;
+            cmbPrjList.Enabled = true;
+            toolBar.Enabled = true;
+            this.MainMenu.Enabled = true;
+        }
+
+        /// <summary>
+        /// 加载最近打开的任务
+        /// </summary>
+        private void loadRecentFiles()
+        {
+            _recentFiles = new List<string>();
+            _recentFilePath = System.AppDomain.CurrentDomain.BaseDirectory + @"recentFiles.ini";
+            // Without the ini file, or with recent-file loading turned off, the list stays empty
+            // and the project combo is left as it was.
+            if (!File.Exists(_recentFilePath)) return;
+            if (!_loadRecentFiles) return;
+            this.cmbPrjList.Items.Clear();
+            string buffer = "";
+            StreamReader sr = new StreamReader(_recentFilePath);
+            while ((buffer = sr.ReadLine()) != null)
+            {
+                // Folders that no longer exist are dropped as the file is read, so the combo lists
+                // only existing projects.
+                if (Directory.Exists(buffer))
+                    _recentFiles.Add(buffer);
+            }
+            sr.Close();
+            initProjList();
+        }
+
+        /// <summary>
+        /// 记录最近打开的任务
+        /// </summary>
+        private void updataRecentFiles()
+        {
+            // The selected project moves to the front of the list, making the file most recent
+            // first. The whole file is then rewritten from the list.
+            if (!_loadRecentFiles) return;
+            int index = this.cmbPrjList.SelectedIndex;
+            if (this.cmbPrjList.SelectedIndex >= 0)
+            {
+                // The combo index is used as a list index, so the combo items must be in the same
+                // order as _recentFiles.
+                string curfile = _recentFiles[index];
+                _recentFiles.RemoveAt(index);
+                _recentFiles.Insert(0, curfile);
+            }
+            StreamWriter sw = new StreamWriter(_recentFilePath);
+            for (int i = 0; i < _recentFiles.Count; i++)
+            {
+                sw.WriteLine(_recentFiles[i]);
+            }
+            sw.Close();
+        }
+
+        /// <summary>
+        /// 复制非空文件夹包括非空子文件夹
+        /// </summary>
+        /// <param name="sourcePath">原始路径</param>
+        /// <param name="destinationPath">目标路径</param>
+        private void copyDirectory(string sourcePath, string destinationPath)
+        {
+            DirectoryInfo info = new DirectoryInfo(sourcePath);
+
+            sourcePath.Split('\\');
+
+
+            // The destination is created before the loop, so an empty source folder still gives an
+            // empty copy.
+            Directory.CreateDirectory(destinationPath);
+            foreach (FileSystemInfo fsi in info.GetFileSystemInfos())
+            {
+                string destName = Path.Combine(destinationPath, fsi.Name);
+                // File.Copy without overwrite throws if the target file already exists, so the
+                // destination should not already hold these names.
+                if (fsi is System.IO.FileInfo)          //如果是文件，复制文件
+                    File.Copy(fsi.FullName, destName);
+                else                                    //如果是文件夹，新建文件夹，递归
+                {
+                    Directory.CreateDirectory(destName);
+                    // Subfolders are copied by recursion, so the whole tree is copied depth first.
+                    copyDirectory(fsi.FullName, destName);
+                }
+            }
+        }
+        #endregion
+
+        #region 界面维护
+
+        /// <summary>
+        ///  显示桩基基本参数
+        /// </summary>
+        private void showPileBasicInfo()
+        {
+            // Any exception while filling the fields is swallowed. Fields set before the failure
+            // keep their new values and the rest keep their old ones.
+            try
+            {
+                if (this.Controller == null) return;
+                CPITBasicInfo basicInfo = this.Controller.CurAnalyseLog.BasicInfo;
+                txtPileNo.Text = basicInfo.PileNo;
+                cmbPileType.SelectedIndex = basicInfo.PileType;
+                cmbPileShape.SelectedIndex = basicInfo.PileShape;
+                dtTestTime.Text = basicInfo.TestTime;
+                dtBuildTime.Text = basicInfo.BuildTime;
+                txtPileDiameter1.Text = basicInfo.PileDiameter1;
+                // The second diameter is shown only for the shape at index 1; for other shapes the
+                // box is cleared.
+                txtPileDiameter2.Text = cmbPileShape.SelectedIndex == 1 ? basicInfo.PileDiameter2 : "";
+                cmbIntensity.SelectedIndex = basicInfo.Intensity;
+                txtPileExpandBottom.Text = basicInfo.ExpandBottom;
+                txtDesignTopHeight.Text = basicInfo.DesignTopHeight;
+                txtDesignBottomHeight.Text = basicInfo.DesignBottomHeight;
+                txtTestTopHeight.Text = basicInfo.TestTopHeight;
+                cmbTestNormal.Text = basicInfo.TestNormal.ToString();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// 更新桩基基本参数到内存
+        /// </summary>
+        private void updatePileBasicInfo()
+        {
+            try
+            {
+                if (this.Controller == null) return;
+
+                CPITBasicInfo basicInfo = Controller.CurAnalyseLog.BasicInfo;
+                basicInfo.PileNo = txtPileNo.Text;
+                basicInfo.PileType = cmbPileType.SelectedIndex;
+                basicInfo.PileShape = cmbPileShape.SelectedIndex;
+                basicInfo.SetBuildTime(dtBuildTime.Text.Trim());
+                basicInfo.SetTestTime(dtTestTime.Text.Trim());
+                basicInfo.PileDiameter1 = txtPileDiameter1.Text;
+                basicInfo.PileDiameter2 = txtPileDiameter2.Text;
+                basicInfo.Intensity = cmbIntensity.SelectedIndex;
+                // An empty expanded-bottom box is stored as "0", so the log never holds an empty
+                // value for it.
+                basicInfo.ExpandBottom = txtPileExpandBottom.Text.Trim() != "" ? txtPileExpandBottom.Text.Trim() : "0";
+                basicInfo.DesignTopHeight = txtDesignTopHeight.Text;
+                basicInfo.DesignBottomHeight = txtDesignBottomHeight.Text;
+                basicInfo.TestTopHeight = txtTestTopHeight.Text;
+                basicInfo.TestNormal = cmbTestNormal.Text;
+
+                if (_curPileFile != null)
+                {
+                    CTagInfo tag = _curPileFile.Tag as CTagInfo;
+                    // The list item's tag gets its times updated from the edited basic info before
+                    // the wave is redrawn.
+                    Controller.InitTagInfoTime(ref tag);
+
+                    Controller.GetCurWave().Refresh(0);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// 显示桩分析信息
+        /// </summary>
+        private void showPileAnalyseInfo()
+        {
+            if (this.Controller == null) return;
+
+            refreshDetail();
+
+            CPITChanelData chNo = Controller.CurAnalyseLog.GetCurChanelData();
+            // The unit type's numeric value sets the number of decimals in the length. For
+            // example, a unit value of 2 gives "{0:F2}", so 12.3456 shows as "12.35".
+            txtPileLen.Text = string.Format("{0:F" + (int)CPITUIArgs.Instance.UnitType + "}", chNo.RealPileLen);
+            this.txtLowPass.Text = chNo.LowPass.ToString();
+            this.txtHighPass.Text = chNo.HighPass.ToString();
+
+            // _refreshNumeric is cleared while the spin boxes are set from the data, so their
+            // change handlers can tell these updates from user edits.
+            _refreshNumeric = false;
+            this.numExpStartPoint.Value = Convert.ToDecimal(chNo.ExpStartPoint);
+            this.numExpMultiple.Value = Convert.ToDecimal(chNo.ExpMultiple);
+            _refreshNumeric = true;
+
+            this.cbIntegrityType.SelectedIndex = chNo.IntegrityType;
+            this.txtIntegrityDetail.Text = chNo.IntegrityDetail;
+            bool bWSKM = CPITUIArgs.Instance.WSUnitType == EWSUnitType.KM;
+            string strUnit = bWSKM ? "(km/s):" : "(m/s):";
+            // In km/s mode the speed is stored in m/s and divided by 1000 for display. For
+            // example, 3800 shows as "3.80"; in m/s mode it shows as "3800".
+            float fSpeed = bWSKM ? chNo.RealPileSpeed / 1000 : chNo.RealPileSpeed;
+            string format = bWSKM ? "{0:F2}" : "{0:F0}";
+            txtPileSpeed.Text = string.Format(format, fSpeed);
+            this.lblPileSpeed.Text = Resources.String19 + strUnit;
+
+            //声波处理方式
+            if (chNo.AnalyseMode <= 1)
+            {
+                tsmiFixedTime.Checked = true;
+                tsmiChangedTime.Checked = false;
+                tsmiAutoJudge.Enabled = false;
+
+                this.tsmiPeak.Enabled = false;
+                this.tsmiJump.Enabled = false;
+                lblAnalysisMode.Text = Resources.String8;
+                this.tsbtnTimeMode.CheckState = CheckState.Unchecked;
+                this.tsbtnTimeMode.Text = Resources.String7;
+                this.tsbtnTimeMode.Image = Resources.定时差分析2;
+            }
+            else
+            {
+                tsmiFixedTime.Checked = false;
+                tsmiChangedTime.Checked = true;
+                tsmiAutoJudge.Enabled = true;
+
+                this.tsmiPeak.Enabled = true;
+                this.tsmiJump.Enabled = true;
+
+                this.lblAnalysisMode.Text = Resources.String10;
+                this.tsbtnTimeMode.CheckState = CheckState.Checked;
+                this.tsbtnTimeMode.Text = Resources.String9;
+                this.tsbtnTimeMode.Image = Resources.变时差分析;
+            }
+
+            // Values up to 1 select peak judging and anything higher selects jump judging.
+            if (chNo.JudgeMethod <= 1)
+            {
+                tsmiPeak.Checked = true;
+                tsmiJump.Checked = false;
+                lbAutoJudge.Text = Resources.String11;
+            }
+            else
+            {
+                tsmiPeak.Checked = false;
+                tsmiJump.Checked = true;
+                lbAutoJudge.Text = Resources.String12;
+            }
+
+            //桩长 桩速控制使能
+            if (chNo.AnalyseType <= 1)
+            {
+                radFixLen.Checked = true;
+                radFixSpeed.Checked = false;
+                radCustom.Checked = false;
+                txtPileLen.Enabled = true;
+                txtPileSpeed.Enabled = false;
+            }
+            else if (chNo.AnalyseType == 2)
+            {
+                radFixLen.Checked = false;
+                radFixSpeed.Checked = true;
+                radCustom.Checked = false;
+                txtPileLen.Enabled = false;
+                txtPileSpeed.Enabled = true;
+            }
+            else if (chNo.AnalyseType == 3)
+            {
+                radFixLen.Checked = false;
+                radFixSpeed.Checked = false;
+                radCustom.Checked = true;
+                txtPileLen.Enabled = true;
+                txtPileSpeed.Enabled = true;
+            }
+
+            //积分 微分
+            if (chNo.IntegralOrNot == 1)
+            {
+                tsmiIntegrate.Checked = false;
+                tsmiDifferentiate.Checked = true;
+                tsmiIntegrate.Enabled = true;
+                tsmiDifferentiate.Enabled = false;
+            }
+            else if (chNo.IntegralOrNot == 0)
+            {
+                tsmiIntegrate.Checked = true;
+                tsmiDifferentiate.Checked = false;
+                tsmiIntegrate.Enabled = false;
+                tsmiDifferentiate.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// 显示软件设置参数
+        /// </summary>
+        private void showUIArgs()
+        {
+            if (this.Controller == null) return;
+            this.tsmiShowGrid.Checked = Controller.UIArgs.ShowWaveGrid;
+
+            this.Controller.ShowGrid(this.tsmiShowGrid.Checked);
+
+            this.tsmiNormalize.Checked = Controller.UIArgs.WaveNormalize;
+            this.tsmiAutoSave.Checked = Controller.UIArgs.AutoSaveEnable;
+            this.tsmiAlignPileTop.Checked = Controller.UIArgs.ChanelToTopPos;
+            this.tsmiAutoCheckBtm.Checked = Controller.UIArgs.AutoCheckBtm;
+
+            this.tsmiFixedTime.Checked = Controller.UIArgs.AnalyseMode == 1;
+            this.tsmiChangedTime.Checked = Controller.UIArgs.AnalyseMode == 2;
+
+            this.tsmiAxisTime.Checked = Controller.UIArgs.XAxisUnit == EAxisUnit.Time;
+            // Any non-zero axis unit counts as length, so exactly one of the two axis items is
+            // checked.
+            this.tsmiAxisLength.Checked = (int)Controller.UIArgs.XAxisUnit != 0;
+
+            this.tsmiEnableTestTime.Checked = Controller.UIArgs.ShowTestTime;
+            this.tsmiEnableBuildTime.Checked = Controller.UIArgs.ShowBuildTime;
+
+            string dateTimeFormat = tsmiEnableBuildTime.Checked ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
+            this.dtBuildTime.CustomFormat = dateTimeFormat;
+
+            dateTimeFormat = tsmiEnableTestTime.Checked ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
+            this.dtTestTime.CustomFormat = dateTimeFormat;
+
+            EUnitType unitType = Controller.UIArgs.UnitType;
+            this.tsmiUnitCm.Checked = unitType == EUnitType.CM;
+            this.tsmiUnitDm.Checked = unitType == EUnitType.DM;
+            // Unit value 0 is metres.
+            this.tsmiUnitM.Checked = (int)unitType == 0;
+
+            this.tsmiWSUnitKM.Checked = Controller.UIArgs.WSUnitType == EWSUnitType.KM;
+            this.tsmiWSUnitM.Checked = Controller.UIArgs.WSUnitType == EWSUnitType.M;
+
+            if (tsmiAxisTime.Checked)
+            {
+                this.tsbtnAxisLength.CheckState = CheckState.Unchecked;
+                this.tsbtnAxisLength.Text = Resources.String13;
+            }
+            else
+            {
+                this.tsbtnAxisLength.CheckState = CheckState.Checked;
+                this.tsbtnAxisLength.Text = Resources.String14;
+            }
+
+            // The standards combo is rebuilt from the settings, with a final catch-all item added
+            // last. The current log's standard is then shown as text, even if it is not in the
+            // list.
+            cmbTestNormal.Items.Clear();
+            cmbTestNormal.Items.AddRange(Controller.UIArgs.TestNormalLst.ToArray());
+            cmbTestNormal.Items.Add(Resources.String20/*"其他"*/);
+            cmbTestNormal.Text = Controller.CurAnalyseLog.BasicInfo.TestNormal.ToString();
+        }
+
+        /// <summary>
+        /// 启用或禁用界面的功能按钮
+        /// </summary>
+        /// <param name="enabled">使能</param>
+        private void enabledUI(bool enabled)
+        {
+            foreach (ToolStripItem mi in this.tsmiEdit.DropDownItems)
+            {
+                mi.Enabled = enabled;
+            }
+
+            foreach (ToolStripItem mi in this.tsmiView.DropDownItems)
+            {
+                mi.Enabled = enabled;
+            }
+
+            foreach (ToolStripItem mi in this.tsmiAnalyse.DropDownItems)
+            {
+                mi.Enabled = enabled;
+            }
+
+            foreach (ToolStripItem mi in this.tsmiOption.DropDownItems)
+            {
+                mi.Enabled = enabled;
+            }
+
+            foreach (ToolStripItem btn in this.toolBar.Items)
+            {
+                btn.Enabled = enabled;
+            }
+            // The open button is always re-enabled after the toolbar loop, so a project can still
+            // be opened while everything else is locked.
+            tsbtnOpen.Enabled = true;
+            tsmiSave.Enabled = enabled;
+            tsmiExport.Enabled = enabled;
+            tsmiRemoveCurPrj.Enabled = enabled;
+            tsmiDeleteCurPrj.Enabled = enabled;
+            tsmiDeleteCurFile.Enabled = enabled;
+            tsmiReportLayout.Enabled = enabled;
+            tsmiPrint.Enabled = enabled;
+
+            this.ExplorePanel.Enabled = enabled;
+            this.PileArgPanel.Enabled = enabled;
+            this.WavePanel.Enabled = enabled;
+            this.panelWaveList.Enabled = enabled;
+            this.panelSimpile.Enabled = enabled;
+            this.panelSpectrum.Enabled = enabled;
+        }
+
+        /// <summary>
+        /// 初始化测试曲线列表
+        /// </summary>
+        private void initWaveList()
+        {
+            _waveList = new List<ELTEVEXWave>();
+            _waveList.Add(this.eltevexWave1);
+            _waveList.Add(this.eltevexWave2);
+            _waveList.Add(this.eltevexWave3);
+            for (int i = 0; i < _waveList.Count; i++)
+            {
+                // All three wave views share the same handlers, so each handler must work out
+                // which view raised the event.
+                _waveList[i].WaveClickEvent += new WaveClickEventHandler(eltevexWave_WaveClickEvent);
+                _waveList[i].WaveDbClickEvent += new WaveDbClickEventHandler(eltevexWave_WaveDbClickEvent);
+                _waveList[i].SimPileRefreshEvent += new SimPileRefreshEventHandler(eltevexWave_SimPileRefreshEvent);
+                _waveList[i].WaveRequestEvent += new WaveRequestEventHandler(eltevexWave_WaveRequestEvent);
+                _waveList[i].MouseWheel += new MouseEventHandler(eltevexWave_MouseWheel);
+                _waveList[i].WaveBottomClickEvent += new WaveBottomClickEventHandler(eltevexWave_WaveBottomClickEvent);
+                _waveList[i].WaveRangeMenuClickEvent += new WaveRangeMenuClickEventHandler(eltevexWave_WaveRangeMenuClickEvent);
+            }
+        }
+        #endregion
+    }
+}

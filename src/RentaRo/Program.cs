@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using RentaRo.Properties;
+using System.IO;
+using VeldaDex.PIT;
+
+namespace RentaRo
+{
+    static class Program
+    {
+        static System.Threading.Thread TestRecordSubmit;
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            RegistryControl.CreateMsp(Application.ExecutablePath);
+
+            string filepath = "";
+            if (args.Length > 0)
+            { 
+            filepath = args[0];
+            // Leading commas are stripped before the argument is tried as a file path.
+            while(filepath.Length > 0 && filepath[0] == ',')
+                filepath = filepath.Remove(0, 1);
+            }
+            if (File.Exists(filepath))
+            {
+                Application.Run(new ELTEVEXMain(filepath, true));
+            }
+            else if (filepath != "")//根据dataid载入
+            {
+                // Any non-empty argument that is not an existing file is read as a download
+                // request.
+                try
+                {
+                    // The waiting window runs on its own thread while the download blocks this
+                    // one. Every path below aborts it before showing a message or the main form.
+                    TestRecordSubmit = new System.Threading.Thread(new System.Threading.ThreadStart(TestRecordSubmitFun));
+                    TestRecordSubmit.Start();
+
+                    // "a##b##42" splits into three parts: index 1 is passed on as the platform,
+                    // and index 2 must parse as an int id.
+                    string[] argsarray = System.Text.RegularExpressions.Regex.Split(filepath, "##");
+
+                    if (argsarray.Length < 3)
+                    {
+                        TestRecordSubmit.Abort();
+                        MessageBox.Show(Resources.String125+"："+filepath, Resources.String2,
+                                                MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        Application.Run(new ELTEVEXMain());
+                    }
+                    else
+                    {
+                        PitData pitDataTemp = ServiceAPI.DownloadPitData(argsarray[1], Convert.ToInt32(argsarray[2].Trim()));
+                        if (pitDataTemp != null)
+                        {
+                            TestRecordSubmit.Abort();
+                            Application.Run(new ELTEVEXMain(pitDataTemp));
+                        }
+                        else
+                        {
+                            TestRecordSubmit.Abort();
+                            MessageBox.Show(Resources.String46+"：" + VeldaDex.PIT.Platform.GetPlatformName() + ", 数据下载有误！", "提示",
+                                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            Application.Run(new ELTEVEXMain()); 
+                        }
+                    }
+                }
+                catch (Exception exp)
+                {
+                    // Also reached when the id is not a number.
+                    TestRecordSubmit.Abort();
+                    MessageBox.Show(Resources.String46+"：" + VeldaDex.PIT.Platform.GetPlatformName() + ", 数据加载有误:"+exp.ToString(), "提示",
+                                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Application.Run(new ELTEVEXMain());
+                }
+            }
+            else
+            {
+                try
+                {
+                    
+                        Application.Run(new ELTEVEXMain());
+                }
+                catch (Exception) { }
+            }
+        }
+
+        /// <summary>
+        /// The loop never ends on its own; the thread stops only when Main aborts it.
+        /// </summary>
+        private static void TestRecordSubmitFun()
+        {
+            
+            FrmWaiting fm = new FrmWaiting();
+            
+            fm.Show();
+            while (true)
+            {
+                fm.Run();
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+    }
+}
