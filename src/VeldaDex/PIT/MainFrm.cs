@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using LibCurlNet;
 using RentaRo;
 using RentaRo.Properties;
 

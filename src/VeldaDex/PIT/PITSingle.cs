@@ -33,6 +33,23 @@ namespace VeldaDex.PIT
         
     }
 
+    //波形图输出布局,目前没有可调的布局项
+    public struct SPITOutImgLayout
+    {
+    }
+
+    //波形(或幅值谱)上一个点的信息
+    public struct SPITWavePointInfo
+    {
+        public int PosIndex;                                    //点的序号
+        public float Amp;                                       //幅值
+        public float SampleTime;                                //时间(us),幅值谱上为频率(Hz)
+        public float Length;                                    //对应的长度(m)
+        public float Speed;                                     //对应的波速
+        public float FreqDiff;                                  //与参考点的频差
+        public float LenDiff;                                   //频差对应的长度
+    }
+
     //报告生成类型
     public enum EReportType
     {

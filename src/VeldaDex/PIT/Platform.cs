@@ -1,7 +1,6 @@
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using LibCurlNet;
 using Newtonsoft.Json;
 using RentaRo;
 using RentaRo.Properties;
