@@ -321,7 +321,7 @@ namespace VeldaDex.UI
 
 					coordinateStringBrush2.Color = _coordinateStringTitleColor;
 					string strTime = "ms";
-					if (_controller.UIArgs.XAxisUnit == EXAxisUnit.ms)
+					if (_controller.UIArgs.XAxisUnit == EAxisUnit.Time)
 						strTime = "ms";
 					else
 						strTime = "m";
@@ -382,6 +382,10 @@ namespace VeldaDex.UI
 				// current channel's. The loops below bring it into 5–10 px while fPartScale
 				// follows the amplitude per tick.
 				float fScale = (fMaxYVal - this._fYBegin) * (height / 2 - 1) / (this._fYEnd - this._fYBegin) / fMaxBaseVal;
+				// Before the graph has set the Y range, or at a height of a few pixels, the spacing
+				// is infinite or not positive and the loops below would never end; no ruler then.
+				if (!(fScale > 0) || float.IsInfinity(fScale))
+					return;
 
 				float fRealFMaxVal = Math.Abs(fMaxYVal);
 
