@@ -12,7 +12,7 @@ namespace RentaRo
         /// </summary>
         public static int downloadFile(string savefilename,string extractCode)
         {
-            string url = string.Format("http://test.files.example/temp/{0}", extractCode);
+            string url = string.Format("{0}/temp/{1}", ConfigHelper.GetAppConfig("shareStoreUrl"), extractCode);
             string newimagefilename = savefilename;
 
             DownloadResult dr= DownloadManager.Download(url, newimagefilename);

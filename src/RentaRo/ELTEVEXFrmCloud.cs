@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using LibCurlNet;
 using System.IO;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,16 +9,14 @@ using System.Windows.Forms;
 using System.Threading;
 using RentaRo.Properties;
 using VeldaDex.PIT;
-using GalreRia;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ZalbeNex;
 
 namespace RentaRo
 {
     public partial class ELTEVEXFrmCloud : Form
     {
-        const string c_server_url = @"http://203.0.113.10:9526/file/";
+        readonly string c_server_url = ConfigHelper.GetAppConfig("cloudServerUrl");
         const string c_server_prj = @"projectList";
         const string c_server_file = @"fileList";
         const string c_check_id = @"checkMacId";

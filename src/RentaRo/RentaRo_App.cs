@@ -783,7 +783,7 @@ namespace RentaRo
                 ExecuteServerAPI api = new ExecuteServerAPI();
                
                 //从服务器上下载版本信息文件
-                string filenames = @"http://update-server.example/tms_jc/public/pit/Analyser/ver_info.json";
+                string filenames = ConfigHelper.GetAppConfig("versionFileUrl");
                 string localpath = appPath + @"\ver_info.json";
                 DownloadFile(filenames, localpath);
 

@@ -23,11 +23,11 @@ namespace VeldaDex.PIT
                 switch (platformNo)
                 {
                     case 0:
-                        return "http://platform.example/tms_api_jc/public/v1/monitor/pit";
+                        return ConfigHelper.GetAppConfig("platformUrl0");
                     case 1:
-                        return "http://partner.example:2000/tms_api_jc/public/v1/monitor/pit";
+                        return ConfigHelper.GetAppConfig("platformUrl1");
                     default:
-                        return "http://platform.example/tms_api_jc/public/v1/monitor/pit";
+                        return ConfigHelper.GetAppConfig("platformUrl0");
                 }
             }
             return "";
