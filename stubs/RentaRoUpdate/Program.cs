@@ -19,7 +19,8 @@ namespace RentaRoUpdate
                 Console.Error.WriteLine("usage: RentaRoUpdate.exe <package.zip> [program.exe]");
                 return 2;
             }
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            // 以"目录\RentaRoUpdate.exe"启动时, Mono把\当作文件名的一部分, 这里当作分隔符
+            string dir = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar));
             string zip = Path.Combine(dir, args[0]);
             // 程序退出前它的文件可能仍被占用, 重试一会儿
             for (int tries = 1; ; tries++)
