@@ -83,7 +83,7 @@ namespace RentaRo
                     if (i + 1 < _analyseLog.ChanelList.Count)
                     {
                         _panelList[i].Enabled = true;
-                        _panelList[i].BackgroundImage = (Image)_analyseLog.ExportBitmap(_analyseLog.ChanelList[i + 1], _panelList[i].Width, _panelList[i].Height, 0, false, false, false);
+                        _panelList[i].BackgroundImage = new Bitmap(_analyseLog.ExportBitmap(_analyseLog.ChanelList[i + 1], _panelList[i].Width, _panelList[i].Height, 0, false, false, false));
                         if (_analyseLog.ChanelList[i + 1].CalAvgOrNot == 1)
                         {
                             CheckBox ckb = _panelList[i].Controls[0] as CheckBox;

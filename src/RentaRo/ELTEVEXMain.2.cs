@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using VeldaDex.PIT;
 using VeldaDex.PIT.Contract;
 using VeldaDex.UI;
-using BSE.Windows.Forms;
 using RentaRo.Properties;
 
 namespace RentaRo

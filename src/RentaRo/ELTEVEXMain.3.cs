@@ -1,4 +1,3 @@
-using BSE.Windows.Forms;
 using System.Windows.Forms;
 
 namespace RentaRo

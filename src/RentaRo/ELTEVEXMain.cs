@@ -9,7 +9,6 @@ using VeldaDex.PIT;
 using VeldaDex.UI;
 using System.Data.OleDb;
 using RentaRo.Properties;
-using BSE.Windows.Forms;
 
 
 namespace RentaRo
@@ -243,6 +242,14 @@ namespace RentaRo
 
 
         }
+
+        /// <summary>
+        /// 菜单助记键只在按下Alt时响应,单字母键留给上面的波形快捷键(Mono不按Alt也会打开菜单)
+        /// </summary>
+        protected override bool ProcessMnemonic(char charCode)
+        {
+            return (Control.ModifierKeys & Keys.Alt) == Keys.Alt && base.ProcessMnemonic(charCode);
+        }
         #endregion
 
         #region 文件操作
@@ -441,8 +448,8 @@ namespace RentaRo
                 txtPileNo.Text = basicInfo.PileNo;
                 cmbPileType.SelectedIndex = basicInfo.PileType;
                 cmbPileShape.SelectedIndex = basicInfo.PileShape;
-                dtTestTime.Text = basicInfo.TestTime;
-                dtBuildTime.Text = basicInfo.BuildTime;
+                dtTestTime.Value = Convert.ToDateTime(basicInfo.TestTime);
+                dtBuildTime.Value = Convert.ToDateTime(basicInfo.BuildTime);
                 txtPileDiameter1.Text = basicInfo.PileDiameter1;
                 // The second diameter is shown only for the shape at index 1; for other shapes the
                 // box is cleared.
@@ -751,6 +758,842 @@ namespace RentaRo
                 _waveList[i].WaveBottomClickEvent += new WaveBottomClickEventHandler(eltevexWave_WaveBottomClickEvent);
                 _waveList[i].WaveRangeMenuClickEvent += new WaveRangeMenuClickEventHandler(eltevexWave_WaveRangeMenuClickEvent);
             }
+        }
+        #endregion
+
+        #region 构造
+        private CPITController _controller;                 //当前桩的分析控制器
+        private List<ELTEVEXWave> _waveList;                //三个波形控件
+        private List<string> _recentFiles;                  //最近打开的工程文件夹
+        private string _recentFilePath;                     //最近工程记录文件
+        private bool _loadRecentFiles;                      //是否记录最近工程
+        private bool _isLoadPileFiles;                      //正在加载桩文件列表
+        private bool _isChanged;                            //当前桩已修改未保存
+        private ListViewItem _curPileFile;                  //当前桩文件
+        private bool _refreshNumeric = true;                //指数放大输入框由用户修改
+        private PitData _pitData;                           //平台下载的数据
+
+        private CPITController Controller
+        {
+            get { return _controller; }
+        }
+
+        public ELTEVEXMain()
+            : this(true)
+        {
+            loadRecentFiles();
+        }
+
+        /// <summary>
+        /// 打开指定桩文件所在的工程并选中该桩
+        /// </summary>
+        /// <param name="filePath">桩文件</param>
+        /// <param name="recordRecentFiles">是否记录最近工程</param>
+        public ELTEVEXMain(string filePath, bool recordRecentFiles)
+            : this(recordRecentFiles)
+        {
+            loadRecentFiles();
+            openProject(Path.GetDirectoryName(Path.GetFullPath(filePath)));
+            selectPileFile(filePath);
+        }
+
+        /// <summary>
+        /// 显示平台下载的桩数据,保存时提交回平台
+        /// </summary>
+        public ELTEVEXMain(PitData pitData)
+            : this(false)
+        {
+            _recentFiles = new List<string>();
+            _pitData = pitData;
+            int chnlIndex;
+            CPITAnalyseLog log = new CPITAnalyseLog(pitData.Transfer(out chnlIndex));
+            log.CurChnNum = chnlIndex;
+            _controller = new CPITController(log, _waveList);
+            showPile();
+        }
+
+        private ELTEVEXMain(bool recordRecentFiles)
+        {
+            InitializeComponent();
+            _loadRecentFiles = recordRecentFiles;
+            cmbPileType.Items.AddRange(CPITGlobal.PileTypeDesc);
+            cmbPileShape.Items.AddRange(CPITGlobal.PileShapeDesc);
+            cmbIntensity.Items.AddRange(CPITGlobal.IntensityDesc);
+            cbIntegrityType.Items.AddRange(CPITGlobal.IntegrityDesc);
+            initWaveList();
+            enabledUI(false);
+        }
+        #endregion
+
+        #region 工程与桩文件
+        /// <summary>
+        /// 打开工程文件夹,放到最近工程的最前面
+        /// </summary>
+        private void openProject(string folder)
+        {
+            int index = _recentFiles.FindIndex(f => string.Equals(f, folder, StringComparison.OrdinalIgnoreCase));
+            if (index >= 0)
+                _recentFiles.RemoveAt(index);
+            _recentFiles.Insert(0, folder);
+            initProjList();
+        }
+
+        /// <summary>
+        /// 显示当前桩的信息和波形
+        /// </summary>
+        private void showPile()
+        {
+            showPileBasicInfo();
+            showUIArgs();
+            showPileAnalyseInfo();
+            enabledUI(true);
+            singleWaveOrNot(tsmiSingleWave.Checked, tsmiSpectrum.Checked, tsmiShowAll.Checked);
+            _isChanged = false;
+        }
+
+        private void tsbtnOpen_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog dlg = new FolderBrowserDialog();
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                openProject(dlg.SelectedPath);
+            }
+        }
+
+        private void cmbPrjList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cmbPrjList.SelectedIndex < 0 || _isLoadPileFiles)
+                return;
+            // 选中的工程移到最近工程的最前面,重建列表后以序号0重新进入
+            if (cmbPrjList.SelectedIndex > 0 && _loadRecentFiles)
+            {
+                updataRecentFiles();
+                initProjList();
+                return;
+            }
+            refreshPrjInfo();
+            loadPileFiles(_recentFiles[cmbPrjList.SelectedIndex]);
+        }
+
+        private void cbxFileType_CheckedChanged(object sender, EventArgs e)
+        {
+            if (cmbPrjList.SelectedIndex >= 0 && !_isLoadPileFiles)
+                loadPileFiles(_recentFiles[cmbPrjList.SelectedIndex]);
+        }
+
+        private void lvPileList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_isLoadPileFiles || lvPileList.SelectedItems.Count == 0)
+                return;
+            // 选中另一根桩时原来的桩可能仍处于选中状态(Mono),取新的那一根并取消原来的
+            ListViewItem item = lvPileList.SelectedItems[0];
+            if (lvPileList.SelectedItems.Count > 1 && _curPileFile != null)
+            {
+                foreach (ListViewItem selected in lvPileList.SelectedItems)
+                {
+                    if (selected != _curPileFile)
+                        item = selected;
+                }
+                _isLoadPileFiles = true;
+                _curPileFile.Selected = false;
+                _isLoadPileFiles = false;
+            }
+            if (item == _curPileFile && Controller != null && sender != null)
+                return;
+            if (_isChanged)
+            {
+                bool goOn = true;
+                if (Controller.UIArgs.AutoSaveEnable)
+                    tsmiSave_Click(null, null);
+                else
+                    goOn = judgeChanged();
+                if (!goOn && _curPileFile != null && _curPileFile.ListView != null)
+                {
+                    // 取消切换,选回原来的桩
+                    _isLoadPileFiles = true;
+                    item.Selected = false;
+                    _curPileFile.Selected = true;
+                    _isLoadPileFiles = false;
+                    return;
+                }
+            }
+            _curPileFile = item;
+            CTagInfo tag = item.Tag as CTagInfo;
+            _controller = new CPITController(tag.PathName, _waveList);
+            showPile();
+        }
+
+        private void lvPileList_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            if (!(lvPileList.ListViewItemSorter is ListViewColumnSorter))
+                lvPileList.ListViewItemSorter = new ListViewColumnSorter();
+            ListViewSortCtrl.ListView_ColumnClick(sender, e);
+        }
+
+        private void tsmiSave_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            bool success = true;
+            try
+            {
+                updatePileBasicInfo();
+                Controller.CurAnalyseLog.GetCurChanelData().IntegrityDetail = txtIntegrityDetail.Text;
+                if (_pitData != null)
+                {
+                    _pitData.Update(Controller.CurAnalyseLog);
+                    success = ServiceAPI.UpdatePitData(_pitData) == 0;
+                }
+                else if (_curPileFile != null)
+                {
+                    CTagInfo info = _curPileFile.Tag as CTagInfo;
+                    Controller.SaveLogx(info.PathName + ".logx");
+                    info.Interpretated = true;
+                    _curPileFile.ImageIndex = 2;
+                    calAnalysedPileFileCount();
+                }
+                _isChanged = false;
+            }
+            catch (Exception ex)
+            {
+                success = false;
+                MessageBox.Show(ex.Message, Resources.String94, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            // 状态栏显示保存进度,20步表示保存成功
+            toolStripSpace.Text = "正在保存:";
+            toolStripSpace.ForeColor = SystemColors.ControlText;
+            toolStripSpace.Visible = true;
+            statusProgressBar.Value = 0;
+            statusProgressBar.Visible = true;
+            if (!bgwSaveStatus.IsBusy)
+                bgwSaveStatus.RunWorkerAsync(success ? 20 : 0);
+        }
+
+        private void tsmiDeleteCurFile_Click(object sender, EventArgs e)
+        {
+            if (_curPileFile == null || _curPileFile.ListView == null)
+                return;
+            CTagInfo info = _curPileFile.Tag as CTagInfo;
+            if (MessageBox.Show("确定删除桩文件" + _curPileFile.Text + "及其分析结果吗？", Resources.String2,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                return;
+            foreach (string file in new string[] { info.PathName, info.PathName + ".log", info.PathName + ".logx" })
+            {
+                if (File.Exists(file))
+                    File.Delete(file);
+            }
+            int index = _curPileFile.Index;
+            _isChanged = false;
+            _isLoadPileFiles = true;
+            lvPileList.Items.Remove(_curPileFile);
+            _isLoadPileFiles = false;
+            _curPileFile = null;
+            calAnalysedPileFileCount();
+            if (lvPileList.Items.Count > 0)
+            {
+                lvPileList.Items[Math.Min(index, lvPileList.Items.Count - 1)].Selected = true;
+            }
+            else
+            {
+                _controller = null;
+                enabledUI(false);
+                tsmiRemoveCurPrj.Enabled = tsmiDeleteCurPrj.Enabled = true;
+            }
+        }
+
+        private void tsmiRemoveCurPrj_Click(object sender, EventArgs e)
+        {
+            removeCurPrj(false);
+        }
+
+        private void tsmiDeleteCurPrj_Click(object sender, EventArgs e)
+        {
+            removeCurPrj(true);
+        }
+
+        /// <summary>
+        /// 从最近工程中移除当前工程,可同时删除工程文件夹
+        /// </summary>
+        private void removeCurPrj(bool deleteFolder)
+        {
+            int index = cmbPrjList.SelectedIndex;
+            if (index < 0)
+                return;
+            string folder = _recentFiles[index];
+            if (deleteFolder)
+            {
+                if (MessageBox.Show("确定删除工程文件夹" + folder + "吗？", Resources.String2,
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                    return;
+                Directory.Delete(folder, true);
+            }
+            _isChanged = false;
+            _recentFiles.RemoveAt(index);
+            cmbPrjList.Items.Clear();
+            updataRecentFiles();
+            _isLoadPileFiles = true;
+            lvPileList.Items.Clear();
+            _isLoadPileFiles = false;
+            _curPileFile = null;
+            _controller = null;
+            enabledUI(false);
+            lbAnaCnt.Text = "0/0";
+            initProjList();
+        }
+
+        private void tsmiExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void ELTEVEXMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // 选择取消时保留修改标志,不关闭
+            if (_isChanged && !judgeChanged() && _isChanged)
+                e.Cancel = true;
+        }
+
+        private void ELTEVEXMain_Resize(object sender, EventArgs e)
+        {
+            if (Controller != null && _waveList != null)
+                singleWaveOrNot(tsmiSingleWave.Checked, tsmiSpectrum.Checked, tsmiShowAll.Checked);
+        }
+        #endregion
+
+        #region 波形编辑
+        /// <summary>
+        /// 对当前通道执行波形指令,标记修改并刷新
+        /// </summary>
+        private void waveRequest(EWaveRequestType type, int arg = 0)
+        {
+            if (Controller == null)
+                return;
+            Controller.WaveRequest(type, arg);
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        /// <summary>
+        /// 对当前通道执行没有波形指令的修改,标记修改并刷新
+        /// </summary>
+        private void editChanel(Action<CPITChanelData> edit)
+        {
+            if (Controller == null)
+                return;
+            Controller.EditChanel(edit);
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        private void tsmiUndo_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            Controller.Undo();
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        private void tsmiRedo_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            Controller.Redo();
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        private void tsmiWaveExpand_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.Expand);
+        }
+
+        private void tsmiWaveCompress_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.Compress);
+        }
+
+        private void tsmiWaveReverse_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.Reverse);
+        }
+
+        private void tsmiWaveRotateUp_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.RotateUp);
+        }
+
+        private void tsmiWaveRotateDown_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.RotateDown);
+        }
+
+        private void tsmiAllWaveReset_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.ResetAllWave);
+        }
+
+        private void tsmiCurveSmooth_Click(object sender, EventArgs e)
+        {
+            editChanel(c => c.CurveSmooth());
+        }
+
+        private void tsmiClearFront_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.ClearFront);
+        }
+
+        private void tsmiZore_Click(object sender, EventArgs e)
+        {
+            editChanel(c => c.ClearDirectCurrent());
+        }
+
+        private void tsmiLineZero_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.LineZero);
+        }
+
+        private void tsmiNonLineZero_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.NonLineZero);
+        }
+
+        private void tsmiClearDCAfter_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.ClearDCAfter);
+        }
+
+        private void tsmiIntegrate_Click(object sender, EventArgs e)
+        {
+            if (tsmiIntegrate.Enabled)
+                waveRequest(EWaveRequestType.Integrate);
+        }
+
+        private void tsmiDifferentiate_Click(object sender, EventArgs e)
+        {
+            if (tsmiDifferentiate.Enabled)
+                waveRequest(EWaveRequestType.Differentiate);
+        }
+
+        private void tsmiPileBottomCrect_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.SetBottomWave);
+        }
+
+        private void tsmiPileBottomCrectRev_Click(object sender, EventArgs e)
+        {
+            waveRequest(EWaveRequestType.SetBottomWaveRev);
+        }
+
+        private void tsmiDigitalFilter_Click(object sender, EventArgs e)
+        {
+            int lowPass, highPass;
+            if (!int.TryParse(txtLowPass.Text.Trim(), out lowPass) || !int.TryParse(txtHighPass.Text.Trim(), out highPass))
+                return;
+            editChanel(c =>
+            {
+                c.LowPassFilter(lowPass);
+                c.HighPassFilter(highPass);
+            });
+        }
+
+        private void txtFilter_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                tsmiDigitalFilter_Click(sender, e);
+        }
+
+        /// <summary>
+        /// 局部放大:在当前波形上选择区域,鼠标滚轮放大或缩小,Esc结束
+        /// </summary>
+        private void tsmiSelectAmp_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            ELTEVEXWave curWave = Controller.GetCurWave();
+            if (curWave != null)
+                curWave.StartZoomArea = true;
+        }
+
+        private void numExpMultiple_ValueChanged(object sender, EventArgs e)
+        {
+            if (_refreshNumeric)
+                waveRequest(EWaveRequestType.ExpAmplify, (int)numExpMultiple.Value);
+        }
+
+        private void numExpStartPoint_ValueChanged(object sender, EventArgs e)
+        {
+            if (_refreshNumeric)
+                editChanel(c => c.ExpAmplify((int)numExpStartPoint.Value, c.ExpMultiple));
+        }
+        #endregion
+
+        #region 波形控件事件
+        private void eltevexWave_WaveClickEvent(object sender, WaveClickEventArgs e)
+        {
+            Controller.SetCurChanel(e.Channel);
+            showPileAnalyseInfo();
+        }
+
+        private void eltevexWave_WaveDbClickEvent(object sender, WaveDbClickEventArgs e)
+        {
+            Controller.SetCurChanel(e.Channel);
+            if (tsmiSingleWave.Checked)
+                tsmiMultiWave_Click(null, null);
+            else
+                tsmiSingleWave_Click(null, null);
+        }
+
+        private void eltevexWave_WaveBottomClickEvent(object sender, WaveClickEventArgs e)
+        {
+            Controller.SetCurChanel(e.Channel);
+            showPileAnalyseInfo();
+        }
+
+        private void eltevexWave_SimPileRefreshEvent(object sender, SimPileRefreshEventArgs e)
+        {
+            if (panelSimpile.Visible)
+                eltevexSimPile.RedrawSimPile(Controller.CurAnalyseLog);
+        }
+
+        private void eltevexWave_WaveRequestEvent(object sender, WaveRequestEventArgs e)
+        {
+            if (Controller.CurAnalyseLog.CurChnNum != e.Channel)
+                Controller.SetCurChanel(e.Channel);
+            if (e.type == EWaveRequestType.SetDefect)
+                setDefect(false);
+            else
+                waveRequest(e.type);
+        }
+
+        private void eltevexWave_WaveRangeMenuClickEvent(object sender, WaveRangeMenuEventArgs e)
+        {
+            if (e.type == ERangeOperation.Reverse)
+            {
+                reverseRangeWave(e.SPointIndex, e.EPointIndex);
+                showPileAnalyseInfo();
+            }
+        }
+
+        private void eltevexWave_MouseWheel(object sender, MouseEventArgs e)
+        {
+            ELTEVEXWave wave = sender as ELTEVEXWave;
+            if (Controller == null || wave == null || !wave.StartZoomArea || wave.StartIndex < 0 || wave.EndIndex < 0)
+                return;
+            waveRequest(EWaveRequestType.PartAmplify, e.Delta > 0 ? 1 : -1);
+        }
+        #endregion
+
+        #region 分析
+        /// <summary>
+        /// 按分析方式由输入的桩长或波速计算另一个
+        /// </summary>
+        private void calPileArgs(bool isPileLen)
+        {
+            float value;
+            if (Controller == null || !float.TryParse((isPileLen ? txtPileLen : txtPileSpeed).Text.Trim(), out value))
+                return;
+            if (!isPileLen && Controller.UIArgs.WSUnitType == EWSUnitType.KM)
+                value *= 1000;
+            Controller.CalPileArgs(value, isPileLen);
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        private void txtPileLen_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                calPileArgs(true);
+        }
+
+        private void txtPileSpeed_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                calPileArgs(false);
+        }
+
+        private void cbIntegrityType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (Controller == null || Controller.CurAnalyseLog.GetCurChanelData().IntegrityType == cbIntegrityType.SelectedIndex)
+                return;
+            Controller.CurAnalyseLog.GetCurChanelData().IntegrityType = cbIntegrityType.SelectedIndex;
+            setChanged();
+        }
+
+        /// <summary>
+        /// 定时差与变时差分析切换
+        /// </summary>
+        private void tsbtnTimeMode_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            CPITChanelData chanel = Controller.CurAnalyseLog.GetCurChanelData();
+            int mode = chanel.AnalyseMode <= 1 ? 2 : 1;
+            if (sender == tsmiFixedTime)
+                mode = 1;
+            else if (sender == tsmiChangedTime)
+                mode = 2;
+            Controller.SetAnalyseMode(mode, chanel.JudgeMethod);
+            Controller.SaveUIargs();
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        private void tsmiPeak_Click(object sender, EventArgs e)
+        {
+            autoJudge(1);
+        }
+
+        private void tsmiJump_Click(object sender, EventArgs e)
+        {
+            autoJudge(2);
+        }
+
+        /// <summary>
+        /// 按峰值法或跳跃点法自动判读桩顶与桩底
+        /// </summary>
+        private void autoJudge(int judgeMethod)
+        {
+            if (Controller == null)
+                return;
+            Controller.SetAnalyseMode(Controller.CurAnalyseLog.GetCurChanelData().AnalyseMode, judgeMethod);
+            Controller.AutoJudge(judgeMethod, tsmiAutoCheckBtm.Checked);
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        private void tsmiAutoCheckBtm_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiAutoCheckBtm.Checked = !tsmiAutoCheckBtm.Checked;
+            Controller.UIArgs.AutoCheckBtm = tsmiAutoCheckBtm.Checked;
+            Controller.SaveUIargs();
+            if (tsmiAutoCheckBtm.Checked)
+            {
+                Controller.SearchBottomPos(tsmiPeak.Checked ? 1 : 2, true);
+                setChanged();
+                showPileAnalyseInfo();
+            }
+        }
+
+        /// <summary>
+        /// 时间轴与长度轴切换
+        /// </summary>
+        private void tsbtnAxisLength_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            EAxisUnit unit = Controller.UIArgs.XAxisUnit == EAxisUnit.Time ? EAxisUnit.Length : EAxisUnit.Time;
+            if (sender == tsmiAxisTime)
+                unit = EAxisUnit.Time;
+            else if (sender == tsmiAxisLength)
+                unit = EAxisUnit.Length;
+            Controller.SetXAxisUnit(unit);
+            Controller.SaveUIargs();
+            showUIArgs();
+        }
+
+        private void tsmiShowGrid_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiShowGrid.Checked = !tsmiShowGrid.Checked;
+            Controller.ShowGrid(tsmiShowGrid.Checked);
+            Controller.SaveUIargs();
+        }
+
+        private void tsmiNormalize_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiNormalize.Checked = !tsmiNormalize.Checked;
+            Controller.UIArgs.WaveNormalize = tsmiNormalize.Checked;
+            Controller.Normalize(tsmiNormalize.Checked);
+            Controller.SaveUIargs();
+        }
+
+        private void tsmiAlignPileTop_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiAlignPileTop.Checked = !tsmiAlignPileTop.Checked;
+            Controller.UIArgs.ChanelToTopPos = tsmiAlignPileTop.Checked;
+            Controller.AlignChanelToTopPos(tsmiAlignPileTop.Checked);
+            Controller.SaveUIargs();
+            setChanged();
+            showPileAnalyseInfo();
+        }
+
+        private void tsmiAutoSave_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiAutoSave.Checked = !tsmiAutoSave.Checked;
+            Controller.UIArgs.AutoSaveEnable = tsmiAutoSave.Checked;
+            Controller.SaveUIargs();
+        }
+
+        /// <summary>
+        /// 选择参加平均的通道,重新计算平均波形
+        /// </summary>
+        private void tsmiCalAvgWave_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            ELTEVEXFrmCalAvgWave frm = new ELTEVEXFrmCalAvgWave(Controller.CurAnalyseLog);
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                Controller.CalAvgWave(frm.WaveCalAvgList);
+                setChanged();
+                showPileAnalyseInfo();
+            }
+        }
+
+        private void tsmiSingleWave_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiSingleWave.Checked = true;
+            tsmiMultiWave.Checked = false;
+            Controller.UIArgs.ShowSingleWave = true;
+            singleWaveOrNot(true, tsmiSpectrum.Checked, tsmiShowAll.Checked);
+        }
+
+        private void tsmiMultiWave_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiSingleWave.Checked = false;
+            tsmiMultiWave.Checked = true;
+            tsmiSpectrum.Checked = false;
+            Controller.UIArgs.ShowSingleWave = false;
+            singleWaveOrNot(false);
+        }
+
+        private void tsmiShowAll_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            tsmiShowAll.Checked = !tsmiShowAll.Checked;
+            singleWaveOrNot(tsmiSingleWave.Checked, tsmiSpectrum.Checked, tsmiShowAll.Checked);
+        }
+
+        /// <summary>
+        /// 频域分析:设置细化倍数后在单曲线下显示幅值谱,再次选择时关闭
+        /// </summary>
+        private void tsmiSpectrum_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            if (tsmiSpectrum.Checked)
+            {
+                tsmiSpectrum.Checked = false;
+                singleWaveOrNot(tsmiSingleWave.Checked, false, tsmiShowAll.Checked);
+                return;
+            }
+            ELTEVEXFrmSpectrumArg frm = new ELTEVEXFrmSpectrumArg(Controller.CurAnalyseLog.BasicInfo.RefineIndex);
+            if (frm.ShowDialog() != DialogResult.OK)
+                return;
+            Controller.CurAnalyseLog.BasicInfo.RefineIndex = frm.FreqRefineIndex;
+            tsmiSpectrum.Checked = true;
+            tsmiSingleWave.Checked = true;
+            tsmiMultiWave.Checked = false;
+            singleWaveOrNot(true, true, tsmiShowAll.Checked);
+        }
+
+        /// <summary>
+        /// 批量分析:按当前设置计算列表中每根桩的桩顶、桩底、桩长与波速并保存
+        /// </summary>
+        private void tsmiBatchAnalyse_Click(object sender, EventArgs e)
+        {
+            if (Controller == null || lvPileList.Items.Count == 0)
+                return;
+            if (_isChanged)
+                tsmiSave_Click(null, null);
+            int judgeMethod = tsmiPeak.Checked ? 1 : 2;
+            ELTEVEXFrmProgress frm = new ELTEVEXFrmProgress(0, lvPileList.Items.Count);
+            frm.Show();
+            try
+            {
+                foreach (ListViewItem item in lvPileList.Items)
+                {
+                    CTagInfo info = item.Tag as CTagInfo;
+                    CPITAnalyseLog log = new CPITAnalyseLog(info.PathName);
+                    log.SearchBottomPos(judgeMethod, tsmiAutoCheckBtm.Checked);
+                    foreach (CPITChanelData chanel in log.ChanelList)
+                        chanel.CalPileArgsByAnalyseInfo(chanel.AnalyseType == 2 ? chanel.RealPileSpeed : chanel.RealPileLen);
+                    log.WriteLogxFile(info.PathName + ".logx");
+                    info.Interpretated = true;
+                    item.ImageIndex = 2;
+                    frm.Run();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Resources.String94, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                frm.Close();
+            }
+            calAnalysedPileFileCount();
+            lvPileList_SelectedIndexChanged(null, null);
+        }
+        #endregion
+        #region 云服务
+        /// <summary>
+        /// 云分享当前桩:另存为PITX,连同分析结果上传
+        /// </summary>
+        private void tsmiCloudShare_Click(object sender, EventArgs e)
+        {
+            if (lvPileList.SelectedItems.Count == 0 || Controller == null)
+            {
+                MessageBox.Show(Resources.String166);
+                return;
+            }
+            CTagInfo info = lvPileList.SelectedItems[0].Tag as CTagInfo;
+            if (_isChanged)
+                tsmiSave_Click(null, null);
+            // 提取码按PITX文件命名,分析结果(.logx)随之上传
+            string file = Path.Combine(Path.GetTempPath(), info.FileName + ".PITX");
+            _controller.SaveAsPitx(file);
+            _controller.SaveLogx(file + ".logx");
+            new YLFrmCloudShare(file).ShowDialog();
+        }
+
+        /// <summary>
+        /// 按提取码下载分享的桩,作为工程打开
+        /// </summary>
+        private void tsmiCloudFetch_Click(object sender, EventArgs e)
+        {
+            YLFrmCloudShare frm = new YLFrmCloudShare();
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                openProject(Path.GetDirectoryName(frm.SaveFileName));
+                selectPileFile(frm.SaveFileName);
+            }
+        }
+
+        /// <summary>
+        /// 检查更新:服务器上的版本较新时显示更新窗口
+        /// </summary>
+        private void tsmiCheckUpdate_Click(object sender, EventArgs e)
+        {
+            SoftVersion version = ServiceAPI.GetNewestVersion();
+            if (version == null)
+            {
+                MessageBox.Show("获取版本信息失败！", Resources.String2);
+                return;
+            }
+            string current = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            if (Global.VersionComparison(current, version.Version))
+            {
+                MessageBox.Show("当前已是最新版本！", Resources.String2);
+                return;
+            }
+            new QuasaTra(version).ShowDialog();
         }
         #endregion
     }

@@ -98,10 +98,18 @@ namespace RentaRo
             FrmWaiting fm = new FrmWaiting();
             
             fm.Show();
-            while (true)
+            // Mono leaves the window of an aborted thread on screen, so it is closed on the abort.
+            try
             {
-                fm.Run();
-                System.Threading.Thread.Sleep(100);
+                while (true)
+                {
+                    fm.Run();
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            finally
+            {
+                fm.Close();
             }
         }
     }

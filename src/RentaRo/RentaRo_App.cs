@@ -229,7 +229,7 @@ namespace RentaRo
         public void Update(CPITAnalyseLog curData)
         {
             this.PileDiameter = int.Parse(curData.BasicInfo.PileDiameter1);
-            this.PileDiameter1 = int.Parse(curData.BasicInfo.PileDiameter2);
+            this.PileDiameter1 = curData.BasicInfo.PileDiameter2 == "" ? 0 : int.Parse(curData.BasicInfo.PileDiameter2);
             this.TestStandard = curData.BasicInfo.TestNormal;
             this.PileExpandBottom = curData.BasicInfo.ExpandBottom;
             this.DesignTopHeight = curData.BasicInfo.DesignTopHeight;

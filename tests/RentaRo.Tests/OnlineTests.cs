@@ -81,7 +81,7 @@ namespace RentaRo.Tests
 
         static readonly System.Resources.ResourceManager Texts = new System.Resources.ResourceManager("RentaRo.Properties.Resources", typeof(ServiceAPI).Assembly);
 
-        static string Str(string name)
+        internal static string Str(string name)
         {
             return Texts.GetString(name);
         }
