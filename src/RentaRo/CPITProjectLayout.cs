@@ -396,6 +396,7 @@ public class CPITProjectLayout : CPITLayout
       // The metafile takes its reference device from the bitmap's HDC, so the page it records
       // matches the bitmap's size and resolution.
       Graphics graph = Graphics.FromImage(new System.Drawing.Imaging.Metafile(newfilename, graph0.GetHdc()));
+      graph0.ReleaseHdc();
 
       graph.Clear(Color.White);
       graph.DrawRectangle(Pens.White, 0, 0, pixwidth, pixheight);

@@ -355,6 +355,7 @@ namespace RentaRo
                 Graphics graph1 = Graphics.FromImage(new Bitmap(w, h, PixelFormat.Format24bppRgb));
                 Graphics graph = Graphics.FromImage(new System.Drawing.Imaging.Metafile(emfFileName,
                     graph1.GetHdc()));
+                graph1.ReleaseHdc();
                 graph.Clear(Color.White);
                 graph.DrawRectangle(Pens.White, 0, 0, w, h);
                 //设置文档的单位，默认是Inch
@@ -385,7 +386,7 @@ namespace RentaRo
                 _colWidthList = new List<float>();
                 _curRecord = 0;
 
-                PrintDoc.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", 827, 1169);
+                PrintDoc.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("PaperA4", 827, 1169);
                 PrintDoc.DefaultPageSettings.PaperSize.RawKind = (int)PaperKind.A4;
 
                 PrintDoc.PrintPage += PrintDocument_PrintPage;

@@ -1746,6 +1746,7 @@ namespace VeldaDex.PIT
                     imageHeight * factor / CPITGlobal.ScaleY),
                 MetafileFrameUnit.Pixel
                 );
+            orggraph.ReleaseHdc();
             Graphics grap = Graphics.FromImage(bmpresult);
             // From here on every rectangle, pen width and offset is in millimetres. The 60
             // threshold below is therefore a height in mm.
