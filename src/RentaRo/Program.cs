@@ -16,6 +16,9 @@ namespace RentaRo
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // 界面语言（0 中文，1 英文），在创建任何窗体之前设定
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(CPITUIArgs.Instance.LanguageType == 1 ? "en" : "zh-CN");
+            CPITGlobal.reflushData();
             RegistryControl.CreateMsp(Application.ExecutablePath);
 
             string filepath = "";
@@ -82,7 +85,7 @@ namespace RentaRo
             {
                 try
                 {
-                    
+                    new FrmStartForm().ShowDialog();
                         Application.Run(new ELTEVEXMain());
                 }
                 catch (Exception) { }
