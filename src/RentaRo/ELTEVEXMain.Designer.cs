@@ -41,6 +41,15 @@ namespace RentaRo
             this.tsmiExit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSaveAsFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSaveAsPrj = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiPileLayout = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiProjectLayout = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiExportWord = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiExportEMF = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiExportSummaryWord = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiExportSummaryExcel = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiPrintPreview = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiPrintReport = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiPrintSummaryPreview = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiUndo = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRedo = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
@@ -100,6 +109,7 @@ namespace RentaRo
             this.tsmiEnglish = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiVisitVeldaDexEmail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiCheckUpdate = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.tsMenuCopyPileFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsMenuRename = new System.Windows.Forms.ToolStripMenuItem();
             this.tsMenuSelect = new System.Windows.Forms.ToolStripMenuItem();
@@ -273,24 +283,99 @@ namespace RentaRo
             this.tsmiSaveAs.Size = new System.Drawing.Size(220, 22);
             this.tsmiSaveAs.Text = "另存为";
             // 
+            // tsmiPileLayout
+            // 
+            this.tsmiPileLayout.Name = "tsmiPileLayout";
+            this.tsmiPileLayout.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
+            this.tsmiPileLayout.Size = new System.Drawing.Size(220, 22);
+            this.tsmiPileLayout.Text = "单桩报告布局";
+            this.tsmiPileLayout.Click += new System.EventHandler(this.tsmiPileLayout_Click);
+            // 
+            // tsmiProjectLayout
+            // 
+            this.tsmiProjectLayout.Name = "tsmiProjectLayout";
+            this.tsmiProjectLayout.Size = new System.Drawing.Size(220, 22);
+            this.tsmiProjectLayout.Text = "工程报告布局";
+            this.tsmiProjectLayout.Click += new System.EventHandler(this.tsmiProjectLayout_Click);
+            // 
             // tsmiReportLayout
             // 
+            this.tsmiReportLayout.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiPileLayout,
+            this.tsmiProjectLayout});
             this.tsmiReportLayout.Name = "tsmiReportLayout";
-            this.tsmiReportLayout.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
             this.tsmiReportLayout.Size = new System.Drawing.Size(220, 22);
             this.tsmiReportLayout.Text = "报告布局(&R)";
             // 
+            // tsmiExportWord
+            // 
+            this.tsmiExportWord.Name = "tsmiExportWord";
+            this.tsmiExportWord.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
+            this.tsmiExportWord.Size = new System.Drawing.Size(220, 22);
+            this.tsmiExportWord.Text = "工程报告(Word)";
+            this.tsmiExportWord.Click += new System.EventHandler(this.tsmiExportWord_Click);
+            // 
+            // tsmiExportEMF
+            // 
+            this.tsmiExportEMF.Name = "tsmiExportEMF";
+            this.tsmiExportEMF.Size = new System.Drawing.Size(220, 22);
+            this.tsmiExportEMF.Text = "工程报告(EMF)";
+            this.tsmiExportEMF.Click += new System.EventHandler(this.tsmiExportEMF_Click);
+            // 
+            // tsmiExportSummaryWord
+            // 
+            this.tsmiExportSummaryWord.Name = "tsmiExportSummaryWord";
+            this.tsmiExportSummaryWord.Size = new System.Drawing.Size(220, 22);
+            this.tsmiExportSummaryWord.Text = "汇总报告(Word)";
+            this.tsmiExportSummaryWord.Click += new System.EventHandler(this.tsmiExportSummaryWord_Click);
+            // 
+            // tsmiExportSummaryExcel
+            // 
+            this.tsmiExportSummaryExcel.Name = "tsmiExportSummaryExcel";
+            this.tsmiExportSummaryExcel.Size = new System.Drawing.Size(220, 22);
+            this.tsmiExportSummaryExcel.Text = "汇总报告(Excel)";
+            this.tsmiExportSummaryExcel.Click += new System.EventHandler(this.tsmiExportSummaryExcel_Click);
+            // 
             // tsmiExport
             // 
+            this.tsmiExport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiExportWord,
+            this.tsmiExportEMF,
+            this.tsmiExportSummaryWord,
+            this.tsmiExportSummaryExcel});
             this.tsmiExport.Name = "tsmiExport";
-            this.tsmiExport.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.tsmiExport.Size = new System.Drawing.Size(220, 22);
             this.tsmiExport.Text = "导出报告(&X)";
             // 
+            // tsmiPrintPreview
+            // 
+            this.tsmiPrintPreview.Name = "tsmiPrintPreview";
+            this.tsmiPrintPreview.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
+            this.tsmiPrintPreview.Size = new System.Drawing.Size(220, 22);
+            this.tsmiPrintPreview.Text = "工程报告打印预览";
+            this.tsmiPrintPreview.Click += new System.EventHandler(this.tsmiPrintPreview_Click);
+            // 
+            // tsmiPrintReport
+            // 
+            this.tsmiPrintReport.Name = "tsmiPrintReport";
+            this.tsmiPrintReport.Size = new System.Drawing.Size(220, 22);
+            this.tsmiPrintReport.Text = "打印工程报告";
+            this.tsmiPrintReport.Click += new System.EventHandler(this.tsmiPrintReport_Click);
+            // 
+            // tsmiPrintSummaryPreview
+            // 
+            this.tsmiPrintSummaryPreview.Name = "tsmiPrintSummaryPreview";
+            this.tsmiPrintSummaryPreview.Size = new System.Drawing.Size(220, 22);
+            this.tsmiPrintSummaryPreview.Text = "汇总报告打印预览";
+            this.tsmiPrintSummaryPreview.Click += new System.EventHandler(this.tsmiPrintSummaryPreview_Click);
+            // 
             // tsmiPrint
             // 
+            this.tsmiPrint.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiPrintPreview,
+            this.tsmiPrintReport,
+            this.tsmiPrintSummaryPreview});
             this.tsmiPrint.Name = "tsmiPrint";
-            this.tsmiPrint.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
             this.tsmiPrint.Size = new System.Drawing.Size(220, 22);
             this.tsmiPrint.Text = "打印(&P)";
             // 
@@ -885,11 +970,19 @@ namespace RentaRo
             this.tsmiCheckUpdate.Text = "检查更新";
             this.tsmiCheckUpdate.Click += new System.EventHandler(this.tsmiCheckUpdate_Click);
             // 
+            // tsmiAbout
+            // 
+            this.tsmiAbout.Name = "tsmiAbout";
+            this.tsmiAbout.Size = new System.Drawing.Size(220, 22);
+            this.tsmiAbout.Text = "关于";
+            this.tsmiAbout.Click += new System.EventHandler(this.tsmiAbout_Click);
+            // 
             // tsmiHelp
             // 
             this.tsmiHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiVisitVeldaDexEmail,
-            this.tsmiCheckUpdate});
+            this.tsmiCheckUpdate,
+            this.tsmiAbout});
             this.tsmiHelp.Name = "tsmiHelp";
             this.tsmiHelp.Size = new System.Drawing.Size(60, 21);
             this.tsmiHelp.Text = "帮助(&H)";
@@ -1790,6 +1883,15 @@ namespace RentaRo
         private System.Windows.Forms.ToolStripMenuItem tsmiExit;
         private System.Windows.Forms.ToolStripMenuItem tsmiSaveAsFile;
         private System.Windows.Forms.ToolStripMenuItem tsmiSaveAsPrj;
+        private System.Windows.Forms.ToolStripMenuItem tsmiPileLayout;
+        private System.Windows.Forms.ToolStripMenuItem tsmiProjectLayout;
+        private System.Windows.Forms.ToolStripMenuItem tsmiExportWord;
+        private System.Windows.Forms.ToolStripMenuItem tsmiExportEMF;
+        private System.Windows.Forms.ToolStripMenuItem tsmiExportSummaryWord;
+        private System.Windows.Forms.ToolStripMenuItem tsmiExportSummaryExcel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiPrintPreview;
+        private System.Windows.Forms.ToolStripMenuItem tsmiPrintReport;
+        private System.Windows.Forms.ToolStripMenuItem tsmiPrintSummaryPreview;
         private System.Windows.Forms.ToolStripMenuItem tsmiUndo;
         private System.Windows.Forms.ToolStripMenuItem tsmiRedo;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
@@ -1849,6 +1951,7 @@ namespace RentaRo
         private System.Windows.Forms.ToolStripMenuItem tsmiEnglish;
         private System.Windows.Forms.ToolStripMenuItem tsmiVisitVeldaDexEmail;
         private System.Windows.Forms.ToolStripMenuItem tsmiCheckUpdate;
+        private System.Windows.Forms.ToolStripMenuItem tsmiAbout;
         private System.Windows.Forms.ToolStripMenuItem tsMenuCopyPileFile;
         private System.Windows.Forms.ToolStripMenuItem tsMenuRename;
         private System.Windows.Forms.ToolStripMenuItem tsMenuSelect;

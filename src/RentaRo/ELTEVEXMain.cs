@@ -1596,5 +1596,171 @@ namespace RentaRo
             new QuasaTra(version).ShowDialog();
         }
         #endregion
+        #region 报告
+        private void tsmiPileLayout_Click(object sender, EventArgs e)
+        {
+            new ELTEVEXFrmSetPileLayout().ShowDialog(this);
+        }
+
+        private void tsmiProjectLayout_Click(object sender, EventArgs e)
+        {
+            new FENLATORFrmSetProjectLayout().ShowDialog(this);
+        }
+
+        /// <summary>
+        /// 报告用的布局文件:选项中设置的布局,未设置时用受保护的默认布局
+        /// </summary>
+        private static string reportLayoutName(string layout, string ext)
+        {
+            return layout != "" ? layout : Resources.String65 + ext;
+        }
+
+        /// <summary>
+        /// 当前工程中已分析的桩:分析记录放入LogList,布局的表格按字段名逐桩填值
+        /// </summary>
+        private bool prepareReport(CPITLayout layout)
+        {
+            if (cmbPrjList.SelectedIndex < 0)
+                return false;
+            if (_isChanged)
+                tsmiSave_Click(null, null);
+            CTable model = layout.Tables[0];
+            CProjInfo prjInfo = new CProjInfo(_recentFiles[cmbPrjList.SelectedIndex] + "\\info.prj");
+            layout.LogList = new List<CPITAnalyseLog>();
+            layout.Tables = new List<CTable>();
+            foreach (ListViewItem item in lvPileList.Items)
+            {
+                CTagInfo tag = item.Tag as CTagInfo;
+                if (!File.Exists(tag.PathName + ".logx") && !File.Exists(tag.PathName + ".log"))
+                    continue;
+                CPITAnalyseLog log = new CPITAnalyseLog(tag.PathName);
+                log.GetProperties();
+                CTable table = new CTable();
+                foreach (CRow row in model.Rows)
+                {
+                    CRow copy = new CRow { Count = row.Count };
+                    foreach (CCell cell in row.Cells)
+                    {
+                        // "Custom"单元格保留其文字,其余按字段名取桩的值,工程信息(建设单位等)取自info.prj
+                        string value;
+                        if (cell.FieldName == "Custom")
+                            value = cell.FieldValue;
+                        else if (!log.Properties.TryGetValue(cell.FieldName, out value))
+                        {
+                            System.Reflection.FieldInfo field = typeof(CProjInfo).GetField(cell.FieldName);
+                            value = field != null ? (string)field.GetValue(prjInfo) : "";
+                        }
+                        copy.Cells.Add(new CCell(cell.Name, cell.FieldName, value));
+                    }
+                    table.Rows.Add(copy);
+                }
+                layout.LogList.Add(log);
+                layout.Tables.Add(table);
+            }
+            if (layout.LogList.Count == 0)
+            {
+                MessageBox.Show(Resources.String166);
+                return false;
+            }
+            return true;
+        }
+
+        private CPITProjectLayout projectReport()
+        {
+            CPITProjectLayout layout;
+            if (CLayoutSerialize.ReadProjectLayout(out layout, reportLayoutName(CPITUIArgs.Instance.DefProjLayout, ".pjr")) && prepareReport(layout))
+                return layout;
+            return null;
+        }
+
+        private CPITSummaryLayout summaryReport()
+        {
+            CPITSummaryLayout layout;
+            if (CLayoutSerialize.ReadSummaryLayout(out layout, reportLayoutName(CPITUIArgs.Instance.DefcbSummLayout, ".psr")) && prepareReport(layout))
+                return layout;
+            return null;
+        }
+
+        /// <summary>
+        /// 选择报告文件,取消时返回null
+        /// </summary>
+        private string askReportFile(string filter, string ext)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = filter;
+            dlg.FileName = cmbPrjList.Text + ext;
+            return dlg.ShowDialog(this) == DialogResult.OK ? dlg.FileName : null;
+        }
+
+        /// <summary>
+        /// 导出报告;导出后打开报告文件,没有关联程序时(如Mono)忽略
+        /// </summary>
+        private void exportReport(CPITLayout layout, string filter, string ext, Action<string> export)
+        {
+            string file;
+            if (layout == null || (file = askReportFile(filter, ext)) == null)
+                return;
+            try
+            {
+                export(file);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+            }
+        }
+
+        private void tsmiExportWord_Click(object sender, EventArgs e)
+        {
+            CPITProjectLayout layout = projectReport();
+            exportReport(layout, "Word(*.docx)|*.docx", ".docx", f => layout.ExportToWord(true, f));
+        }
+
+        private void tsmiExportEMF_Click(object sender, EventArgs e)
+        {
+            CPITProjectLayout layout = projectReport();
+            exportReport(layout, "EMF(*.emf)|*.emf", ".emf", f => layout.ExportToEMF(f));
+        }
+
+        private void tsmiExportSummaryWord_Click(object sender, EventArgs e)
+        {
+            CPITSummaryLayout layout = summaryReport();
+            exportReport(layout, "Word(*.docx)|*.docx", ".docx", f => layout.ExportToWord(true, f));
+        }
+
+        private void tsmiExportSummaryExcel_Click(object sender, EventArgs e)
+        {
+            CPITSummaryLayout layout = summaryReport();
+            exportReport(layout, "Excel(*.xls)|*.xls", ".xls", f => layout.ExportToExcel(true, f));
+        }
+
+        private void tsmiPrintPreview_Click(object sender, EventArgs e)
+        {
+            CPITProjectLayout layout = projectReport();
+            if (layout != null)
+                layout.PrintPreview(false);
+        }
+
+        private void tsmiPrintReport_Click(object sender, EventArgs e)
+        {
+            CPITProjectLayout layout = projectReport();
+            if (layout != null)
+                layout.PrintPreview(true);
+        }
+
+        private void tsmiPrintSummaryPreview_Click(object sender, EventArgs e)
+        {
+            CPITSummaryLayout layout = summaryReport();
+            if (layout != null)
+                layout.PrintPreview(false);
+        }
+        #endregion
+
+        /// <summary>
+        /// 关于
+        /// </summary>
+        private void tsmiAbout_Click(object sender, EventArgs e)
+        {
+            new FrmStartForm(1).ShowDialog();
+        }
     }
 }

@@ -256,5 +256,33 @@ namespace RentaRo.Tests
             Assert.Equal(50, log.ChanelList[1].PileTopPos);
             Assert.Equal(4000f, log.ChanelList[1].RealPileSpeed, 0);
         }
+
+        [Fact]
+        public void The_project_report_is_filled_from_the_analysed_piles_of_the_project()
+        {
+            string first = Pile("8-1");
+            Pile("8-2");
+            Pile("8-3");
+            ELTEVEXMain form = Open(first);
+            // the default layouts the program ships (other tests point this elsewhere)
+            CPITGlobal.ProjectLayoutPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layouts", "Project") + "/";
+            Key(form, Keys.F3);
+            Key(form, Keys.F4);
+            Key(form, Keys.F3);
+
+            CPITProjectLayout layout;
+            Assert.True(CLayoutSerialize.ReadProjectLayout(out layout, OnlineTests.Str("String65") + ".pjr"));
+            CTable model = layout.Tables[0];
+            model.Rows.Add(new CRow());
+            model.Rows[model.Rows.Count - 1].Cells.Add(new CCell("pile", "PileNo"));
+            model.Rows[model.Rows.Count - 1].Cells.Add(new CCell("note", "Custom", "remark"));
+            Assert.True((bool)Call(form, "prepareReport", layout));
+
+            Assert.Equal(2, layout.LogList.Count);
+            List<string> piles = layout.Tables.ConvertAll(t => t.Rows[t.Rows.Count - 1].Cells[0].FieldValue);
+            piles.Sort();
+            Assert.Equal(new[] { "8-1", "8-2" }, piles);
+            Assert.Equal("remark", layout.Tables[0].Rows[model.Rows.Count - 1].Cells[1].FieldValue);
+        }
     }
 }

@@ -36,7 +36,8 @@ namespace RentaRo.Tests
             Assert.Equal(123, names.Count);
             var enSet = rm.GetResourceSet(en, true, false);
             Assert.NotNull(enSet);
-            Assert.Equal(names, Keys(enSet));
+            // String65 names the shipped default layout files, so it stays as it is in every language.
+            Assert.Equal(names.Where(n => n != "String65"), Keys(enSet));
             Assert.NotEqual(rm.GetString("String2", new CultureInfo("zh-CN")), rm.GetString("String2", en));
 
             foreach (var culture in new[] { new CultureInfo("zh-CN"), en })
