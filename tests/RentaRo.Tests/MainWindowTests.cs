@@ -138,6 +138,7 @@ namespace RentaRo.Tests
             Assert.Equal(integral, Chanel(form).IntegralOrNot);
 
             DialogTests.Find<TextBox>(form, "txtDesignTopHeight").Text = "12.5";
+            DialogTests.Find<DateTimePicker>(form, "dtTestTime").Value = new DateTime(2024, 6, 7, 8, 9, 10);
             Key(form, Keys.F3);
             Assert.True(File.Exists(file + ".logx"));
             Assert.Equal("1/2", DialogTests.Find<Label>(form, "lbAnaCnt").Text);
@@ -150,6 +151,7 @@ namespace RentaRo.Tests
             Assert.Equal(5000, Chanel(form).LowPass);
             Assert.Single(Chanel(form).DefectList);
             Assert.Equal("12.5", DialogTests.Find<TextBox>(form, "txtDesignTopHeight").Text);
+            Assert.Equal(new DateTime(2024, 6, 7, 8, 9, 10), DialogTests.Find<DateTimePicker>(form, "dtTestTime").Value);
         }
 
         [Fact]

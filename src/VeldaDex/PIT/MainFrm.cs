@@ -90,7 +90,7 @@ namespace VeldaDex.PIT
 
         public void SetTestTime(string val)
         {
-            string[] items = TestTime.Split(' ');
+            string[] items = val.Split(' ');
             if (items.Length > 0)
             {
                 TestTime = items[0];
@@ -103,7 +103,7 @@ namespace VeldaDex.PIT
 
         public void SetBuildTime(string val)
         {
-            string[] items = BuildTime.Split(' ');
+            string[] items = val.Split(' ');
             if (items.Length > 0)
             {
                 BuildTime = items[0];
