@@ -1597,14 +1597,30 @@ namespace RentaRo
         }
         #endregion
         #region 报告
+        /// <summary>
+        /// 单桩报告布局:打开时选中当前布局,退出时选中的布局成为当前布局
+        /// </summary>
         private void tsmiPileLayout_Click(object sender, EventArgs e)
         {
-            new ELTEVEXFrmSetPileLayout().ShowDialog(this);
+            ELTEVEXFrmSetPileLayout frm = new ELTEVEXFrmSetPileLayout(CPITUIArgs.Instance.DefPileLayout);
+            if (frm.ShowDialog(this) == DialogResult.OK && !string.IsNullOrEmpty(frm.CurLayoutFileName))
+            {
+                CPITUIArgs.Instance.DefPileLayout = frm.CurLayoutFileName;
+                new CPITUIConfig(CPITGlobal.ConfigPath).SaveSysArgs(CPITUIArgs.Instance);
+            }
         }
 
+        /// <summary>
+        /// 工程报告布局:打开时选中当前布局,退出时选中的布局成为导出工程报告所用的布局
+        /// </summary>
         private void tsmiProjectLayout_Click(object sender, EventArgs e)
         {
-            new FENLATORFrmSetProjectLayout().ShowDialog(this);
+            FENLATORFrmSetProjectLayout frm = new FENLATORFrmSetProjectLayout(CPITUIArgs.Instance.DefProjLayout);
+            if (frm.ShowDialog(this) == DialogResult.OK && !string.IsNullOrEmpty(frm.CurLayoutFileName))
+            {
+                CPITUIArgs.Instance.DefProjLayout = frm.CurLayoutFileName;
+                new CPITUIConfig(CPITGlobal.ConfigPath).SaveSysArgs(CPITUIArgs.Instance);
+            }
         }
 
         /// <summary>

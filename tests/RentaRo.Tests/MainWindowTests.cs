@@ -286,5 +286,47 @@ namespace RentaRo.Tests
             Assert.Equal(new[] { "8-1", "8-2" }, piles);
             Assert.Equal("remark", layout.Tables[0].Rows[model.Rows.Count - 1].Cells[1].FieldValue);
         }
+
+        [Fact]
+        public void The_project_layout_chosen_in_the_editor_is_the_one_the_report_uses()
+        {
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layouts", "Project");
+            CPITGlobal.ProjectLayoutPath = Path.Combine(_dir, "Project") + "/";
+            Directory.CreateDirectory(CPITGlobal.ProjectLayoutPath);
+            foreach (string f in Directory.GetFiles(shipped))
+                File.Copy(f, CPITGlobal.ProjectLayoutPath + Path.GetFileName(f));
+            CPITProjectLayout mine;
+            CLayoutSerialize.ReadProjectLayout(out mine, OnlineTests.Str("String65") + ".pjr");
+            mine.Titile.Text = "mine";
+            CLayoutSerialize.SaveProjectLayout(mine, "mine.pjr");
+
+            string file = Pile("9-1");
+            ELTEVEXMain form = Open(file);
+            Key(form, Keys.F3);
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form o in new System.Collections.ArrayList(Application.OpenForms))
+                    {
+                        FENLATORFrmSetProjectLayout editor = o as FENLATORFrmSetProjectLayout;
+                        if (editor == null)
+                            continue;
+                        timer.Stop();
+                        ListView list = DialogTests.Find<ListView>(editor, "lvLayoutList");
+                        // as a click leaves it: only the chosen layout selected
+                        list.SelectedItems.Clear();
+                        list.Items[list.Items[0].Text == "mine.pjr" ? 0 : 1].Selected = true;
+                        typeof(FENLATORFrmSetProjectLayout).GetMethod("btnExit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { null, EventArgs.Empty });
+                    }
+                };
+                timer.Start();
+                Call(form, "tsmiProjectLayout_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal("mine.pjr", CPITUIArgs.Instance.DefProjLayout);
+            CPITProjectLayout report = (CPITProjectLayout)Call(form, "projectReport");
+            Assert.Equal("mine", report.Titile.Text);
+            CPITUIArgs.Instance.DefProjLayout = "";
+        }
     }
 }
