@@ -70,6 +70,7 @@ namespace RentaRo
             this.tsmiPileBottomCrect = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPileBottomCrectRev = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSelectAmp = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiRemoveCrest = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSingleWave = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiMultiWave = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiShowAll = new System.Windows.Forms.ToolStripMenuItem();
@@ -605,6 +606,13 @@ namespace RentaRo
             this.tsmiSelectAmp.Text = "局部放大";
             this.tsmiSelectAmp.Click += new System.EventHandler(this.tsmiSelectAmp_Click);
             // 
+            // tsmiRemoveCrest
+            // 
+            this.tsmiRemoveCrest.Name = "tsmiRemoveCrest";
+            this.tsmiRemoveCrest.Size = new System.Drawing.Size(220, 22);
+            this.tsmiRemoveCrest.Text = "去除波峰";
+            this.tsmiRemoveCrest.Click += new System.EventHandler(this.tsmiRemoveCrest_Click);
+            // 
             // tsmiEdit
             // 
             this.tsmiEdit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -627,7 +635,8 @@ namespace RentaRo
             this.toolStripSeparator7,
             this.tsmiPileBottomCrect,
             this.tsmiPileBottomCrectRev,
-            this.tsmiSelectAmp});
+            this.tsmiSelectAmp,
+            this.tsmiRemoveCrest});
             this.tsmiEdit.Name = "tsmiEdit";
             this.tsmiEdit.Size = new System.Drawing.Size(60, 21);
             this.tsmiEdit.Text = "编辑(&E)";
@@ -1912,6 +1921,7 @@ namespace RentaRo
         private System.Windows.Forms.ToolStripMenuItem tsmiPileBottomCrect;
         private System.Windows.Forms.ToolStripMenuItem tsmiPileBottomCrectRev;
         private System.Windows.Forms.ToolStripMenuItem tsmiSelectAmp;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRemoveCrest;
         private System.Windows.Forms.ToolStripMenuItem tsmiSingleWave;
         private System.Windows.Forms.ToolStripMenuItem tsmiMultiWave;
         private System.Windows.Forms.ToolStripMenuItem tsmiShowAll;

@@ -1216,6 +1216,18 @@ namespace RentaRo
                 curWave.StartZoomArea = true;
         }
 
+        /// <summary>
+        /// 去除波峰:在当前波形上按下鼠标并拖到终点,松开后平滑所选范围
+        /// </summary>
+        private void tsmiRemoveCrest_Click(object sender, EventArgs e)
+        {
+            if (Controller == null)
+                return;
+            ELTEVEXWave curWave = Controller.GetCurWave();
+            if (curWave != null)
+                curWave.RemoveCrest = true;
+        }
+
         private void numExpMultiple_ValueChanged(object sender, EventArgs e)
         {
             if (_refreshNumeric)

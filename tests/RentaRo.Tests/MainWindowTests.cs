@@ -328,5 +328,24 @@ namespace RentaRo.Tests
             Assert.Equal("mine", report.Titile.Text);
             CPITUIArgs.Instance.DefProjLayout = "";
         }
+
+        [Fact]
+        public void Remove_crest_smooths_only_the_marked_range_of_the_current_channel()
+        {
+            ELTEVEXMain form = Open(Pile("10-1"));
+            CPITController ctrl = Field<CPITController>(form, "_controller");
+            Call(form, "eltevexWave_WaveClickEvent", null, new WaveClickEventArgs(1));
+            Call(form, "tsmiRemoveCrest_Click", null, EventArgs.Empty);
+            ELTEVEXWave wave = ctrl.GetCurWave();
+            Assert.True(wave.RemoveCrest);
+            List<float> before = new List<float>(Chanel(form).CurDataY);
+            wave.StartIndex = 240;
+            wave.EndIndex = 260;
+            Call(form, "eltevexWave_WaveRequestEvent", wave, new WaveRequestEventArgs(1, -1, EWaveRequestType.RemoveCrest));
+            List<float> after = Chanel(form).CurDataY;
+            Assert.True(after[250] < before[250]);
+            Assert.Equal(before[100], after[100]);
+            Assert.Equal(before[300], after[300]);
+        }
     }
 }
