@@ -843,10 +843,11 @@ namespace RentaRo
         /// </summary>
         private void showPile()
         {
+            // 先全部启用,再按当前通道的状态禁用积分、自动判读等菜单
+            enabledUI(true);
             showPileBasicInfo();
             showUIArgs();
             showPileAnalyseInfo();
-            enabledUI(true);
             singleWaveOrNot(tsmiSingleWave.Checked, tsmiSpectrum.Checked, tsmiShowAll.Checked);
             _isChanged = false;
         }

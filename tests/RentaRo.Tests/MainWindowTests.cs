@@ -109,6 +109,10 @@ namespace RentaRo.Tests
             ELTEVEXMain form = Open(file);
             Assert.Equal("1-1", DialogTests.Find<TextBox>(form, "txtPileNo").Text);
             Assert.Equal("0/2", DialogTests.Find<Label>(form, "lbAnaCnt").Text);
+            // The recording is a velocity wave: W (integrate) does nothing until it is differentiated.
+            float sample = Chanel(form).CurDataY[100];
+            Key(form, Keys.W);
+            Assert.Equal(sample, Chanel(form).CurDataY[100]);
 
             // Click on the second view (channel 1) makes it current; the keys mark top and toe.
             Call(form, "eltevexWave_WaveClickEvent", null, new WaveClickEventArgs(1));
