@@ -210,7 +210,7 @@ namespace VeldaDex.PIT
         /// 对当前通道执行波形指令
         /// </summary>
         /// <param name="type">指令类型</param>
-        /// <param name="arg">指令参数:滤波频率、放大倍数、局部放大方向等</param>
+        /// <param name="arg">指令参数:指数放大倍数、局部放大方向</param>
         public void WaveRequest(EWaveRequestType type, int arg = 0)
         {
             CPITChanelData chanel = _curAnalyseLog.GetCurChanelData();
@@ -232,18 +232,6 @@ namespace VeldaDex.PIT
                 case EWaveRequestType.Compress:
                     chanel.Expand(-1);
                     break;
-                case EWaveRequestType.MoveLeft:
-                    chanel.MoveLeftOrRight(1);
-                    break;
-                case EWaveRequestType.MoveRight:
-                    chanel.MoveLeftOrRight(-1);
-                    break;
-                case EWaveRequestType.MoveUp:
-                    chanel.MoveUpOrDown(1);
-                    break;
-                case EWaveRequestType.MoveDown:
-                    chanel.MoveUpOrDown(-1);
-                    break;
                 case EWaveRequestType.Reverse:
                     chanel.Reverse();
                     break;
@@ -257,7 +245,6 @@ namespace VeldaDex.PIT
                     _curAnalyseLog.ChanelList[_curAnalyseLog.CurChnNum] = CPITAlogrithm.Clone<CPITChanelData>(_orgAnalyseLog.ChanelList[_curAnalyseLog.CurChnNum]);
                     break;
                 case EWaveRequestType.ResetAllWave:
-                case EWaveRequestType.ResetOrg:
                     _curAnalyseLog.ChanelList = CPITAlogrithm.Clone<List<CPITChanelData>>(_orgAnalyseLog.ChanelList);
                     break;
                 case EWaveRequestType.ClearFront:
@@ -281,12 +268,6 @@ namespace VeldaDex.PIT
                 case EWaveRequestType.PartAmplify:
                     ELTEVEXWave wave = GetCurWave();
                     chanel.PartZoom(Math.Min(wave.StartIndex, wave.EndIndex), Math.Max(wave.StartIndex, wave.EndIndex), arg);
-                    break;
-                case EWaveRequestType.HighPass:
-                    chanel.HighPassFilter(arg);
-                    break;
-                case EWaveRequestType.LowPass:
-                    chanel.LowPassFilter(arg);
                     break;
                 case EWaveRequestType.Integrate:
                     chanel.Integrate();
@@ -317,7 +298,7 @@ namespace VeldaDex.PIT
                     pasteChanelArgs(chanel);
                     break;
             }
-            if (type == EWaveRequestType.ResetCurWave || type == EWaveRequestType.ResetAllWave || type == EWaveRequestType.ResetOrg)
+            if (type == EWaveRequestType.ResetCurWave || type == EWaveRequestType.ResetAllWave)
                 resetWaves();
             else
                 refreshWaves();
@@ -338,7 +319,16 @@ namespace VeldaDex.PIT
             chanel.HighPassFilter(_copyChanel.HighPass);
             chanel.ExpAmplify(chanel.ExpStartPoint, _copyChanel.ExpMultiple);
             chanel.RealPileSpeed = _copyChanel.RealPileSpeed;
-            chanel.CalPileArgsByAnalyseInfo(_copyChanel.AnalyseType == 2 ? _copyChanel.RealPileSpeed : _copyChanel.RealPileLen);
+            chanel.RealPileLen = _copyChanel.RealPileLen;
+            recalcPileArgs(chanel);
+        }
+
+        /// <summary>
+        /// 按分析方式由桩长(定波速时由波速)重新计算另一个
+        /// </summary>
+        private static void recalcPileArgs(CPITChanelData chanel)
+        {
+            chanel.CalPileArgsByAnalyseInfo(chanel.AnalyseType == 2 ? chanel.RealPileSpeed : chanel.RealPileLen);
         }
 
         /// <summary>
@@ -378,7 +368,7 @@ namespace VeldaDex.PIT
             pushUndo();
             CPITChanelData chanel = _curAnalyseLog.GetCurChanelData();
             chanel.CalTopAndBottomPos(type, auto);
-            chanel.CalPileArgsByAnalyseInfo(chanel.AnalyseType == 2 ? chanel.RealPileSpeed : chanel.RealPileLen);
+            recalcPileArgs(chanel);
             refreshWaves();
         }
 
@@ -393,7 +383,7 @@ namespace VeldaDex.PIT
             CPITChanelData chanel = _curAnalyseLog.GetCurChanelData();
             chanel.PileTopPos = 0;
             chanel.CalTopAndBottomPos(judgeMethod, rangeSearch);
-            chanel.CalPileArgsByAnalyseInfo(chanel.AnalyseType == 2 ? chanel.RealPileSpeed : chanel.RealPileLen);
+            recalcPileArgs(chanel);
             chanel.ChangeXAxisUnit(chanel.XAxisUnit);
             refreshWaves();
         }
