@@ -237,8 +237,8 @@ namespace RentaRo
             switch (PageNum.Style)
             {
                 case 2: return "- {0} -";
-                case 3: return "第 {0} 页";
-                case 4: return withTotal ? "第 {0} 页 共 {1} 页" : "第 {0} 页";
+                case 3: return Properties.Resources.String189;
+                case 4: return withTotal ? Properties.Resources.String190 : Properties.Resources.String189;
                 default: return "{0}";
             }
         }

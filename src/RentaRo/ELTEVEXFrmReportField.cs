@@ -43,7 +43,7 @@ namespace RentaRo
             if (FieldName == "")
             {
                 lblStatus.ForeColor = Color.Red;
-                lblStatus.Text = "提示：请输入字段名称";
+                lblStatus.Text = Properties.Resources.String185;
                 txtFieldName.Focus();
                 return;
             }

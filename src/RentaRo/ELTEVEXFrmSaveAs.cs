@@ -36,7 +36,7 @@ namespace RentaRo
             if (FileName == "" || FileName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 lblStatus.ForeColor = Color.Red;
-                lblStatus.Text = "提示：请输入有效的名称";
+                lblStatus.Text = Properties.Resources.String184;
                 txtFileName.Focus();
                 return;
             }

@@ -26,8 +26,8 @@ namespace RentaRo
             if (_curIndex >= 0)
             {
                 string fileName = _pileList.Items[_curIndex].Text;
-                this.Text = "重命名桩文件";
-                lblInfo.Text = "当前文件：" + fileName;
+                this.Text = Properties.Resources.String186;
+                lblInfo.Text = Properties.Resources.String187 + fileName;
                 txtPileNo.Text = Path.GetFileNameWithoutExtension(fileName);
             }
         }
@@ -114,7 +114,7 @@ namespace RentaRo
                 int index = findPileFile(pileNo);
                 if (index < 0)
                 {
-                    MessageBox.Show("未找到桩号为 " + pileNo + " 的文件");
+                    MessageBox.Show(string.Format(Properties.Resources.String183, pileNo));
                     return;
                 }
                 // 选中后由文件列表的选择事件载入该桩

@@ -16,6 +16,7 @@ namespace RentaRo
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ELTEVEXMain));
             this.tsmiFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiEdit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiView = new System.Windows.Forms.ToolStripMenuItem();
@@ -249,7 +250,7 @@ namespace RentaRo
             this.tsmiOpenPrj.Name = "tsmiOpenPrj";
             this.tsmiOpenPrj.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
             this.tsmiOpenPrj.Size = new System.Drawing.Size(220, 22);
-            this.tsmiOpenPrj.Text = "打开工程(&O)";
+            resources.ApplyResources(this.tsmiOpenPrj, "tsmiOpenPrj");
             this.tsmiOpenPrj.Click += new System.EventHandler(this.tsbtnOpen_Click);
             // 
             // tsmiSave
@@ -258,21 +259,21 @@ namespace RentaRo
             this.tsmiSave.ShortcutKeyDisplayString = "F3";
             this.tsmiSave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.tsmiSave.Size = new System.Drawing.Size(220, 22);
-            this.tsmiSave.Text = "保存(&S)";
+            resources.ApplyResources(this.tsmiSave, "tsmiSave");
             this.tsmiSave.Click += new System.EventHandler(this.tsmiSave_Click);
             // 
             // tsmiSaveAsFile
             // 
             this.tsmiSaveAsFile.Name = "tsmiSaveAsFile";
             this.tsmiSaveAsFile.Size = new System.Drawing.Size(220, 22);
-            this.tsmiSaveAsFile.Text = "另存为PITX文件";
+            resources.ApplyResources(this.tsmiSaveAsFile, "tsmiSaveAsFile");
             this.tsmiSaveAsFile.Click += new System.EventHandler(this.tsmiSaveAsFile_Click);
             // 
             // tsmiSaveAsPrj
             // 
             this.tsmiSaveAsPrj.Name = "tsmiSaveAsPrj";
             this.tsmiSaveAsPrj.Size = new System.Drawing.Size(220, 22);
-            this.tsmiSaveAsPrj.Text = "另存为PITX工程";
+            resources.ApplyResources(this.tsmiSaveAsPrj, "tsmiSaveAsPrj");
             this.tsmiSaveAsPrj.Click += new System.EventHandler(this.tsmiSaveAsPrj_Click);
             // 
             // tsmiSaveAs
@@ -282,21 +283,21 @@ namespace RentaRo
             this.tsmiSaveAsPrj});
             this.tsmiSaveAs.Name = "tsmiSaveAs";
             this.tsmiSaveAs.Size = new System.Drawing.Size(220, 22);
-            this.tsmiSaveAs.Text = "另存为";
+            resources.ApplyResources(this.tsmiSaveAs, "tsmiSaveAs");
             // 
             // tsmiPileLayout
             // 
             this.tsmiPileLayout.Name = "tsmiPileLayout";
             this.tsmiPileLayout.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
             this.tsmiPileLayout.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPileLayout.Text = "单桩报告布局";
+            resources.ApplyResources(this.tsmiPileLayout, "tsmiPileLayout");
             this.tsmiPileLayout.Click += new System.EventHandler(this.tsmiPileLayout_Click);
             // 
             // tsmiProjectLayout
             // 
             this.tsmiProjectLayout.Name = "tsmiProjectLayout";
             this.tsmiProjectLayout.Size = new System.Drawing.Size(220, 22);
-            this.tsmiProjectLayout.Text = "工程报告布局";
+            resources.ApplyResources(this.tsmiProjectLayout, "tsmiProjectLayout");
             this.tsmiProjectLayout.Click += new System.EventHandler(this.tsmiProjectLayout_Click);
             // 
             // tsmiReportLayout
@@ -306,35 +307,35 @@ namespace RentaRo
             this.tsmiProjectLayout});
             this.tsmiReportLayout.Name = "tsmiReportLayout";
             this.tsmiReportLayout.Size = new System.Drawing.Size(220, 22);
-            this.tsmiReportLayout.Text = "报告布局(&R)";
+            resources.ApplyResources(this.tsmiReportLayout, "tsmiReportLayout");
             // 
             // tsmiExportWord
             // 
             this.tsmiExportWord.Name = "tsmiExportWord";
             this.tsmiExportWord.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.tsmiExportWord.Size = new System.Drawing.Size(220, 22);
-            this.tsmiExportWord.Text = "工程报告(Word)";
+            resources.ApplyResources(this.tsmiExportWord, "tsmiExportWord");
             this.tsmiExportWord.Click += new System.EventHandler(this.tsmiExportWord_Click);
             // 
             // tsmiExportEMF
             // 
             this.tsmiExportEMF.Name = "tsmiExportEMF";
             this.tsmiExportEMF.Size = new System.Drawing.Size(220, 22);
-            this.tsmiExportEMF.Text = "工程报告(EMF)";
+            resources.ApplyResources(this.tsmiExportEMF, "tsmiExportEMF");
             this.tsmiExportEMF.Click += new System.EventHandler(this.tsmiExportEMF_Click);
             // 
             // tsmiExportSummaryWord
             // 
             this.tsmiExportSummaryWord.Name = "tsmiExportSummaryWord";
             this.tsmiExportSummaryWord.Size = new System.Drawing.Size(220, 22);
-            this.tsmiExportSummaryWord.Text = "汇总报告(Word)";
+            resources.ApplyResources(this.tsmiExportSummaryWord, "tsmiExportSummaryWord");
             this.tsmiExportSummaryWord.Click += new System.EventHandler(this.tsmiExportSummaryWord_Click);
             // 
             // tsmiExportSummaryExcel
             // 
             this.tsmiExportSummaryExcel.Name = "tsmiExportSummaryExcel";
             this.tsmiExportSummaryExcel.Size = new System.Drawing.Size(220, 22);
-            this.tsmiExportSummaryExcel.Text = "汇总报告(Excel)";
+            resources.ApplyResources(this.tsmiExportSummaryExcel, "tsmiExportSummaryExcel");
             this.tsmiExportSummaryExcel.Click += new System.EventHandler(this.tsmiExportSummaryExcel_Click);
             // 
             // tsmiExport
@@ -346,28 +347,28 @@ namespace RentaRo
             this.tsmiExportSummaryExcel});
             this.tsmiExport.Name = "tsmiExport";
             this.tsmiExport.Size = new System.Drawing.Size(220, 22);
-            this.tsmiExport.Text = "导出报告(&X)";
+            resources.ApplyResources(this.tsmiExport, "tsmiExport");
             // 
             // tsmiPrintPreview
             // 
             this.tsmiPrintPreview.Name = "tsmiPrintPreview";
             this.tsmiPrintPreview.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
             this.tsmiPrintPreview.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPrintPreview.Text = "工程报告打印预览";
+            resources.ApplyResources(this.tsmiPrintPreview, "tsmiPrintPreview");
             this.tsmiPrintPreview.Click += new System.EventHandler(this.tsmiPrintPreview_Click);
             // 
             // tsmiPrintReport
             // 
             this.tsmiPrintReport.Name = "tsmiPrintReport";
             this.tsmiPrintReport.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPrintReport.Text = "打印工程报告";
+            resources.ApplyResources(this.tsmiPrintReport, "tsmiPrintReport");
             this.tsmiPrintReport.Click += new System.EventHandler(this.tsmiPrintReport_Click);
             // 
             // tsmiPrintSummaryPreview
             // 
             this.tsmiPrintSummaryPreview.Name = "tsmiPrintSummaryPreview";
             this.tsmiPrintSummaryPreview.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPrintSummaryPreview.Text = "汇总报告打印预览";
+            resources.ApplyResources(this.tsmiPrintSummaryPreview, "tsmiPrintSummaryPreview");
             this.tsmiPrintSummaryPreview.Click += new System.EventHandler(this.tsmiPrintSummaryPreview_Click);
             // 
             // tsmiPrint
@@ -378,41 +379,41 @@ namespace RentaRo
             this.tsmiPrintSummaryPreview});
             this.tsmiPrint.Name = "tsmiPrint";
             this.tsmiPrint.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPrint.Text = "打印(&P)";
+            resources.ApplyResources(this.tsmiPrint, "tsmiPrint");
             // 
             // tsmiOpenCloud
             // 
             this.tsmiOpenCloud.Name = "tsmiOpenCloud";
             this.tsmiOpenCloud.Size = new System.Drawing.Size(220, 22);
-            this.tsmiOpenCloud.Text = "云服务";
+            resources.ApplyResources(this.tsmiOpenCloud, "tsmiOpenCloud");
             this.tsmiOpenCloud.Click += new System.EventHandler(this.tsmiOpenCloud_Click);
             // 
             // tsmiCloudShare
             // 
             this.tsmiCloudShare.Name = "tsmiCloudShare";
             this.tsmiCloudShare.Size = new System.Drawing.Size(220, 22);
-            this.tsmiCloudShare.Text = "云分享当前桩";
+            resources.ApplyResources(this.tsmiCloudShare, "tsmiCloudShare");
             this.tsmiCloudShare.Click += new System.EventHandler(this.tsmiCloudShare_Click);
             // 
             // tsmiCloudFetch
             // 
             this.tsmiCloudFetch.Name = "tsmiCloudFetch";
             this.tsmiCloudFetch.Size = new System.Drawing.Size(220, 22);
-            this.tsmiCloudFetch.Text = "提取云分享";
+            resources.ApplyResources(this.tsmiCloudFetch, "tsmiCloudFetch");
             this.tsmiCloudFetch.Click += new System.EventHandler(this.tsmiCloudFetch_Click);
             // 
             // tsmiRemoveCurPrj
             // 
             this.tsmiRemoveCurPrj.Name = "tsmiRemoveCurPrj";
             this.tsmiRemoveCurPrj.Size = new System.Drawing.Size(220, 22);
-            this.tsmiRemoveCurPrj.Text = "移除当前工程";
+            resources.ApplyResources(this.tsmiRemoveCurPrj, "tsmiRemoveCurPrj");
             this.tsmiRemoveCurPrj.Click += new System.EventHandler(this.tsmiRemoveCurPrj_Click);
             // 
             // tsmiDeleteCurPrj
             // 
             this.tsmiDeleteCurPrj.Name = "tsmiDeleteCurPrj";
             this.tsmiDeleteCurPrj.Size = new System.Drawing.Size(220, 22);
-            this.tsmiDeleteCurPrj.Text = "删除当前工程";
+            resources.ApplyResources(this.tsmiDeleteCurPrj, "tsmiDeleteCurPrj");
             this.tsmiDeleteCurPrj.Click += new System.EventHandler(this.tsmiDeleteCurPrj_Click);
             // 
             // tsmiDeleteCurFile
@@ -420,7 +421,7 @@ namespace RentaRo
             this.tsmiDeleteCurFile.Name = "tsmiDeleteCurFile";
             this.tsmiDeleteCurFile.ShortcutKeyDisplayString = "Del";
             this.tsmiDeleteCurFile.Size = new System.Drawing.Size(220, 22);
-            this.tsmiDeleteCurFile.Text = "删除当前文件";
+            resources.ApplyResources(this.tsmiDeleteCurFile, "tsmiDeleteCurFile");
             this.tsmiDeleteCurFile.Click += new System.EventHandler(this.tsmiDeleteCurFile_Click);
             // 
             // tsmiExit
@@ -428,7 +429,7 @@ namespace RentaRo
             this.tsmiExit.Name = "tsmiExit";
             this.tsmiExit.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
             this.tsmiExit.Size = new System.Drawing.Size(220, 22);
-            this.tsmiExit.Text = "退出(&Q)";
+            resources.ApplyResources(this.tsmiExit, "tsmiExit");
             this.tsmiExit.Click += new System.EventHandler(this.tsmiExit_Click);
             // 
             // tsmiFile
@@ -453,7 +454,7 @@ namespace RentaRo
             this.tsmiExit});
             this.tsmiFile.Name = "tsmiFile";
             this.tsmiFile.Size = new System.Drawing.Size(60, 21);
-            this.tsmiFile.Text = "文件(&F)";
+            resources.ApplyResources(this.tsmiFile, "tsmiFile");
             // 
             // toolStripSeparator5
             // 
@@ -475,7 +476,7 @@ namespace RentaRo
             this.tsmiUndo.Name = "tsmiUndo";
             this.tsmiUndo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.tsmiUndo.Size = new System.Drawing.Size(220, 22);
-            this.tsmiUndo.Text = "撤销(&U)";
+            resources.ApplyResources(this.tsmiUndo, "tsmiUndo");
             this.tsmiUndo.Click += new System.EventHandler(this.tsmiUndo_Click);
             // 
             // tsmiRedo
@@ -483,7 +484,7 @@ namespace RentaRo
             this.tsmiRedo.Name = "tsmiRedo";
             this.tsmiRedo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
             this.tsmiRedo.Size = new System.Drawing.Size(220, 22);
-            this.tsmiRedo.Text = "恢复(&R)";
+            resources.ApplyResources(this.tsmiRedo, "tsmiRedo");
             this.tsmiRedo.Click += new System.EventHandler(this.tsmiRedo_Click);
             // 
             // tsmiWaveExpand
@@ -491,7 +492,7 @@ namespace RentaRo
             this.tsmiWaveExpand.Name = "tsmiWaveExpand";
             this.tsmiWaveExpand.ShortcutKeyDisplayString = "[";
             this.tsmiWaveExpand.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWaveExpand.Text = "放大信号";
+            resources.ApplyResources(this.tsmiWaveExpand, "tsmiWaveExpand");
             this.tsmiWaveExpand.Click += new System.EventHandler(this.tsmiWaveExpand_Click);
             // 
             // tsmiWaveCompress
@@ -499,7 +500,7 @@ namespace RentaRo
             this.tsmiWaveCompress.Name = "tsmiWaveCompress";
             this.tsmiWaveCompress.ShortcutKeyDisplayString = "]";
             this.tsmiWaveCompress.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWaveCompress.Text = "缩小信号";
+            resources.ApplyResources(this.tsmiWaveCompress, "tsmiWaveCompress");
             this.tsmiWaveCompress.Click += new System.EventHandler(this.tsmiWaveCompress_Click);
             // 
             // tsmiWaveReverse
@@ -507,7 +508,7 @@ namespace RentaRo
             this.tsmiWaveReverse.Name = "tsmiWaveReverse";
             this.tsmiWaveReverse.ShortcutKeyDisplayString = "R";
             this.tsmiWaveReverse.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWaveReverse.Text = "翻转信号";
+            resources.ApplyResources(this.tsmiWaveReverse, "tsmiWaveReverse");
             this.tsmiWaveReverse.Click += new System.EventHandler(this.tsmiWaveReverse_Click);
             // 
             // tsmiWaveRotateUp
@@ -515,7 +516,7 @@ namespace RentaRo
             this.tsmiWaveRotateUp.Name = "tsmiWaveRotateUp";
             this.tsmiWaveRotateUp.ShortcutKeyDisplayString = "Shift+'";
             this.tsmiWaveRotateUp.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWaveRotateUp.Text = "信号上移";
+            resources.ApplyResources(this.tsmiWaveRotateUp, "tsmiWaveRotateUp");
             this.tsmiWaveRotateUp.Click += new System.EventHandler(this.tsmiWaveRotateUp_Click);
             // 
             // tsmiWaveRotateDown
@@ -523,7 +524,7 @@ namespace RentaRo
             this.tsmiWaveRotateDown.Name = "tsmiWaveRotateDown";
             this.tsmiWaveRotateDown.ShortcutKeyDisplayString = "Shift+;";
             this.tsmiWaveRotateDown.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWaveRotateDown.Text = "信号下移";
+            resources.ApplyResources(this.tsmiWaveRotateDown, "tsmiWaveRotateDown");
             this.tsmiWaveRotateDown.Click += new System.EventHandler(this.tsmiWaveRotateDown_Click);
             // 
             // tsmiAllWaveReset
@@ -531,7 +532,7 @@ namespace RentaRo
             this.tsmiAllWaveReset.Name = "tsmiAllWaveReset";
             this.tsmiAllWaveReset.ShortcutKeyDisplayString = "Space";
             this.tsmiAllWaveReset.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAllWaveReset.Text = "所有信号复原";
+            resources.ApplyResources(this.tsmiAllWaveReset, "tsmiAllWaveReset");
             this.tsmiAllWaveReset.Click += new System.EventHandler(this.tsmiAllWaveReset_Click);
             // 
             // tsmiCurveSmooth
@@ -539,7 +540,7 @@ namespace RentaRo
             this.tsmiCurveSmooth.Name = "tsmiCurveSmooth";
             this.tsmiCurveSmooth.ShortcutKeyDisplayString = "F";
             this.tsmiCurveSmooth.Size = new System.Drawing.Size(220, 22);
-            this.tsmiCurveSmooth.Text = "曲线平滑";
+            resources.ApplyResources(this.tsmiCurveSmooth, "tsmiCurveSmooth");
             this.tsmiCurveSmooth.Click += new System.EventHandler(this.tsmiCurveSmooth_Click);
             // 
             // tsmiClearFront
@@ -547,7 +548,7 @@ namespace RentaRo
             this.tsmiClearFront.Name = "tsmiClearFront";
             this.tsmiClearFront.ShortcutKeyDisplayString = "X";
             this.tsmiClearFront.Size = new System.Drawing.Size(220, 22);
-            this.tsmiClearFront.Text = "前后置零";
+            resources.ApplyResources(this.tsmiClearFront, "tsmiClearFront");
             this.tsmiClearFront.Click += new System.EventHandler(this.tsmiClearFront_Click);
             // 
             // tsmiZore
@@ -555,7 +556,7 @@ namespace RentaRo
             this.tsmiZore.Name = "tsmiZore";
             this.tsmiZore.ShortcutKeyDisplayString = "S";
             this.tsmiZore.Size = new System.Drawing.Size(220, 22);
-            this.tsmiZore.Text = "置零";
+            resources.ApplyResources(this.tsmiZore, "tsmiZore");
             this.tsmiZore.Click += new System.EventHandler(this.tsmiZore_Click);
             // 
             // tsmiLineZero
@@ -563,7 +564,7 @@ namespace RentaRo
             this.tsmiLineZero.Name = "tsmiLineZero";
             this.tsmiLineZero.ShortcutKeyDisplayString = "Shift+\\";
             this.tsmiLineZero.Size = new System.Drawing.Size(220, 22);
-            this.tsmiLineZero.Text = "线性置零";
+            resources.ApplyResources(this.tsmiLineZero, "tsmiLineZero");
             this.tsmiLineZero.Click += new System.EventHandler(this.tsmiLineZero_Click);
             // 
             // tsmiNonLineZero
@@ -571,7 +572,7 @@ namespace RentaRo
             this.tsmiNonLineZero.Name = "tsmiNonLineZero";
             this.tsmiNonLineZero.ShortcutKeyDisplayString = "Shift+]";
             this.tsmiNonLineZero.Size = new System.Drawing.Size(220, 22);
-            this.tsmiNonLineZero.Text = "非线性置零";
+            resources.ApplyResources(this.tsmiNonLineZero, "tsmiNonLineZero");
             this.tsmiNonLineZero.Click += new System.EventHandler(this.tsmiNonLineZero_Click);
             // 
             // tsmiClearDCAfter
@@ -579,7 +580,7 @@ namespace RentaRo
             this.tsmiClearDCAfter.Name = "tsmiClearDCAfter";
             this.tsmiClearDCAfter.ShortcutKeyDisplayString = "Shift+[";
             this.tsmiClearDCAfter.Size = new System.Drawing.Size(220, 22);
-            this.tsmiClearDCAfter.Text = "后置零";
+            resources.ApplyResources(this.tsmiClearDCAfter, "tsmiClearDCAfter");
             this.tsmiClearDCAfter.Click += new System.EventHandler(this.tsmiClearDCAfter_Click);
             // 
             // tsmiPileBottomCrect
@@ -587,7 +588,7 @@ namespace RentaRo
             this.tsmiPileBottomCrect.Name = "tsmiPileBottomCrect";
             this.tsmiPileBottomCrect.ShortcutKeyDisplayString = "Shift+B";
             this.tsmiPileBottomCrect.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPileBottomCrect.Text = "底反射波";
+            resources.ApplyResources(this.tsmiPileBottomCrect, "tsmiPileBottomCrect");
             this.tsmiPileBottomCrect.Click += new System.EventHandler(this.tsmiPileBottomCrect_Click);
             // 
             // tsmiPileBottomCrectRev
@@ -595,7 +596,7 @@ namespace RentaRo
             this.tsmiPileBottomCrectRev.Name = "tsmiPileBottomCrectRev";
             this.tsmiPileBottomCrectRev.ShortcutKeyDisplayString = "Ctrl+Shift+B";
             this.tsmiPileBottomCrectRev.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPileBottomCrectRev.Text = "底反射波(倒相)";
+            resources.ApplyResources(this.tsmiPileBottomCrectRev, "tsmiPileBottomCrectRev");
             this.tsmiPileBottomCrectRev.Click += new System.EventHandler(this.tsmiPileBottomCrectRev_Click);
             // 
             // tsmiSelectAmp
@@ -603,14 +604,14 @@ namespace RentaRo
             this.tsmiSelectAmp.Name = "tsmiSelectAmp";
             this.tsmiSelectAmp.ShortcutKeyDisplayString = "E";
             this.tsmiSelectAmp.Size = new System.Drawing.Size(220, 22);
-            this.tsmiSelectAmp.Text = "局部放大";
+            resources.ApplyResources(this.tsmiSelectAmp, "tsmiSelectAmp");
             this.tsmiSelectAmp.Click += new System.EventHandler(this.tsmiSelectAmp_Click);
             // 
             // tsmiRemoveCrest
             // 
             this.tsmiRemoveCrest.Name = "tsmiRemoveCrest";
             this.tsmiRemoveCrest.Size = new System.Drawing.Size(220, 22);
-            this.tsmiRemoveCrest.Text = "去除波峰";
+            resources.ApplyResources(this.tsmiRemoveCrest, "tsmiRemoveCrest");
             this.tsmiRemoveCrest.Click += new System.EventHandler(this.tsmiRemoveCrest_Click);
             // 
             // tsmiEdit
@@ -639,7 +640,7 @@ namespace RentaRo
             this.tsmiRemoveCrest});
             this.tsmiEdit.Name = "tsmiEdit";
             this.tsmiEdit.Size = new System.Drawing.Size(60, 21);
-            this.tsmiEdit.Text = "编辑(&E)";
+            resources.ApplyResources(this.tsmiEdit, "tsmiEdit");
             // 
             // toolStripSeparator8
             // 
@@ -656,7 +657,7 @@ namespace RentaRo
             this.tsmiSingleWave.Name = "tsmiSingleWave";
             this.tsmiSingleWave.ShortcutKeyDisplayString = "Z";
             this.tsmiSingleWave.Size = new System.Drawing.Size(220, 22);
-            this.tsmiSingleWave.Text = "单曲线";
+            resources.ApplyResources(this.tsmiSingleWave, "tsmiSingleWave");
             this.tsmiSingleWave.Click += new System.EventHandler(this.tsmiSingleWave_Click);
             // 
             // tsmiMultiWave
@@ -666,14 +667,14 @@ namespace RentaRo
             this.tsmiMultiWave.Name = "tsmiMultiWave";
             this.tsmiMultiWave.ShortcutKeyDisplayString = "Z";
             this.tsmiMultiWave.Size = new System.Drawing.Size(220, 22);
-            this.tsmiMultiWave.Text = "多曲线";
+            resources.ApplyResources(this.tsmiMultiWave, "tsmiMultiWave");
             this.tsmiMultiWave.Click += new System.EventHandler(this.tsmiMultiWave_Click);
             // 
             // tsmiShowAll
             // 
             this.tsmiShowAll.Name = "tsmiShowAll";
             this.tsmiShowAll.Size = new System.Drawing.Size(220, 22);
-            this.tsmiShowAll.Text = "叠加显示所有通道";
+            resources.ApplyResources(this.tsmiShowAll, "tsmiShowAll");
             this.tsmiShowAll.Click += new System.EventHandler(this.tsmiShowAll_Click);
             // 
             // tsmiSpectrum
@@ -681,7 +682,7 @@ namespace RentaRo
             this.tsmiSpectrum.Name = "tsmiSpectrum";
             this.tsmiSpectrum.ShortcutKeyDisplayString = "Shift+F";
             this.tsmiSpectrum.Size = new System.Drawing.Size(220, 22);
-            this.tsmiSpectrum.Text = "频域分析";
+            resources.ApplyResources(this.tsmiSpectrum, "tsmiSpectrum");
             this.tsmiSpectrum.Click += new System.EventHandler(this.tsmiSpectrum_Click);
             // 
             // tsmiShowGrid
@@ -689,14 +690,14 @@ namespace RentaRo
             this.tsmiShowGrid.Name = "tsmiShowGrid";
             this.tsmiShowGrid.ShortcutKeyDisplayString = "G";
             this.tsmiShowGrid.Size = new System.Drawing.Size(220, 22);
-            this.tsmiShowGrid.Text = "背景网格";
+            resources.ApplyResources(this.tsmiShowGrid, "tsmiShowGrid");
             this.tsmiShowGrid.Click += new System.EventHandler(this.tsmiShowGrid_Click);
             // 
             // tsmiNormalize
             // 
             this.tsmiNormalize.Name = "tsmiNormalize";
             this.tsmiNormalize.Size = new System.Drawing.Size(220, 22);
-            this.tsmiNormalize.Text = "波形归一化";
+            resources.ApplyResources(this.tsmiNormalize, "tsmiNormalize");
             this.tsmiNormalize.Click += new System.EventHandler(this.tsmiNormalize_Click);
             // 
             // tsmiAxisTime
@@ -704,7 +705,7 @@ namespace RentaRo
             this.tsmiAxisTime.Name = "tsmiAxisTime";
             this.tsmiAxisTime.ShortcutKeyDisplayString = "Alt+X";
             this.tsmiAxisTime.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAxisTime.Text = "时间坐标";
+            resources.ApplyResources(this.tsmiAxisTime, "tsmiAxisTime");
             this.tsmiAxisTime.Click += new System.EventHandler(this.tsbtnAxisLength_Click);
             // 
             // tsmiAxisLength
@@ -712,21 +713,21 @@ namespace RentaRo
             this.tsmiAxisLength.Name = "tsmiAxisLength";
             this.tsmiAxisLength.ShortcutKeyDisplayString = "Alt+X";
             this.tsmiAxisLength.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAxisLength.Text = "长度坐标";
+            resources.ApplyResources(this.tsmiAxisLength, "tsmiAxisLength");
             this.tsmiAxisLength.Click += new System.EventHandler(this.tsbtnAxisLength_Click);
             // 
             // tsmiEnableTestTime
             // 
             this.tsmiEnableTestTime.Name = "tsmiEnableTestTime";
             this.tsmiEnableTestTime.Size = new System.Drawing.Size(220, 22);
-            this.tsmiEnableTestTime.Text = "检测时间显示时刻";
+            resources.ApplyResources(this.tsmiEnableTestTime, "tsmiEnableTestTime");
             this.tsmiEnableTestTime.Click += new System.EventHandler(this.tsmiEnableTestTime_Click);
             // 
             // tsmiEnableBuildTime
             // 
             this.tsmiEnableBuildTime.Name = "tsmiEnableBuildTime";
             this.tsmiEnableBuildTime.Size = new System.Drawing.Size(220, 22);
-            this.tsmiEnableBuildTime.Text = "建桩时间显示时刻";
+            resources.ApplyResources(this.tsmiEnableBuildTime, "tsmiEnableBuildTime");
             this.tsmiEnableBuildTime.Click += new System.EventHandler(this.tsmiEnableBuildTime_Click);
             // 
             // tsmiView
@@ -746,7 +747,7 @@ namespace RentaRo
             this.tsmiEnableBuildTime});
             this.tsmiView.Name = "tsmiView";
             this.tsmiView.Size = new System.Drawing.Size(60, 21);
-            this.tsmiView.Text = "视图(&W)";
+            resources.ApplyResources(this.tsmiView, "tsmiView");
             // 
             // toolStripSeparator10
             // 
@@ -763,7 +764,7 @@ namespace RentaRo
             this.tsmiFixedTime.Name = "tsmiFixedTime";
             this.tsmiFixedTime.ShortcutKeyDisplayString = "Alt+Z";
             this.tsmiFixedTime.Size = new System.Drawing.Size(220, 22);
-            this.tsmiFixedTime.Text = "定时差分析";
+            resources.ApplyResources(this.tsmiFixedTime, "tsmiFixedTime");
             this.tsmiFixedTime.Click += new System.EventHandler(this.tsbtnTimeMode_Click);
             // 
             // tsmiChangedTime
@@ -771,21 +772,21 @@ namespace RentaRo
             this.tsmiChangedTime.Name = "tsmiChangedTime";
             this.tsmiChangedTime.ShortcutKeyDisplayString = "Alt+Z";
             this.tsmiChangedTime.Size = new System.Drawing.Size(220, 22);
-            this.tsmiChangedTime.Text = "变时差分析";
+            resources.ApplyResources(this.tsmiChangedTime, "tsmiChangedTime");
             this.tsmiChangedTime.Click += new System.EventHandler(this.tsbtnTimeMode_Click);
             // 
             // tsmiPeak
             // 
             this.tsmiPeak.Name = "tsmiPeak";
             this.tsmiPeak.Size = new System.Drawing.Size(220, 22);
-            this.tsmiPeak.Text = "峰值法";
+            resources.ApplyResources(this.tsmiPeak, "tsmiPeak");
             this.tsmiPeak.Click += new System.EventHandler(this.tsmiPeak_Click);
             // 
             // tsmiJump
             // 
             this.tsmiJump.Name = "tsmiJump";
             this.tsmiJump.Size = new System.Drawing.Size(220, 22);
-            this.tsmiJump.Text = "跳跃点法";
+            resources.ApplyResources(this.tsmiJump, "tsmiJump");
             this.tsmiJump.Click += new System.EventHandler(this.tsmiJump_Click);
             // 
             // tsmiAutoJudge
@@ -795,13 +796,13 @@ namespace RentaRo
             this.tsmiJump});
             this.tsmiAutoJudge.Name = "tsmiAutoJudge";
             this.tsmiAutoJudge.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAutoJudge.Text = "自动判读";
+            resources.ApplyResources(this.tsmiAutoJudge, "tsmiAutoJudge");
             // 
             // tsmiAutoCheckBtm
             // 
             this.tsmiAutoCheckBtm.Name = "tsmiAutoCheckBtm";
             this.tsmiAutoCheckBtm.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAutoCheckBtm.Text = "自动追踪桩底";
+            resources.ApplyResources(this.tsmiAutoCheckBtm, "tsmiAutoCheckBtm");
             this.tsmiAutoCheckBtm.Click += new System.EventHandler(this.tsmiAutoCheckBtm_Click);
             // 
             // tsmiIntegrate
@@ -809,14 +810,14 @@ namespace RentaRo
             this.tsmiIntegrate.Name = "tsmiIntegrate";
             this.tsmiIntegrate.ShortcutKeyDisplayString = "W";
             this.tsmiIntegrate.Size = new System.Drawing.Size(220, 22);
-            this.tsmiIntegrate.Text = "积分";
+            resources.ApplyResources(this.tsmiIntegrate, "tsmiIntegrate");
             this.tsmiIntegrate.Click += new System.EventHandler(this.tsmiIntegrate_Click);
             // 
             // tsmiDifferentiate
             // 
             this.tsmiDifferentiate.Name = "tsmiDifferentiate";
             this.tsmiDifferentiate.Size = new System.Drawing.Size(220, 22);
-            this.tsmiDifferentiate.Text = "微分";
+            resources.ApplyResources(this.tsmiDifferentiate, "tsmiDifferentiate");
             this.tsmiDifferentiate.Click += new System.EventHandler(this.tsmiDifferentiate_Click);
             // 
             // tsmiDigitalFilter
@@ -824,7 +825,7 @@ namespace RentaRo
             this.tsmiDigitalFilter.Name = "tsmiDigitalFilter";
             this.tsmiDigitalFilter.ShortcutKeyDisplayString = "B";
             this.tsmiDigitalFilter.Size = new System.Drawing.Size(220, 22);
-            this.tsmiDigitalFilter.Text = "数字滤波";
+            resources.ApplyResources(this.tsmiDigitalFilter, "tsmiDigitalFilter");
             this.tsmiDigitalFilter.Click += new System.EventHandler(this.tsmiDigitalFilter_Click);
             // 
             // tsmiAlignPileTop
@@ -832,7 +833,7 @@ namespace RentaRo
             this.tsmiAlignPileTop.Name = "tsmiAlignPileTop";
             this.tsmiAlignPileTop.ShortcutKeyDisplayString = "Q";
             this.tsmiAlignPileTop.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAlignPileTop.Text = "对齐桩顶";
+            resources.ApplyResources(this.tsmiAlignPileTop, "tsmiAlignPileTop");
             this.tsmiAlignPileTop.Click += new System.EventHandler(this.tsmiAlignPileTop_Click);
             // 
             // tsmiCalAvgWave
@@ -840,7 +841,7 @@ namespace RentaRo
             this.tsmiCalAvgWave.Name = "tsmiCalAvgWave";
             this.tsmiCalAvgWave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.tsmiCalAvgWave.Size = new System.Drawing.Size(220, 22);
-            this.tsmiCalAvgWave.Text = "平均波形";
+            resources.ApplyResources(this.tsmiCalAvgWave, "tsmiCalAvgWave");
             this.tsmiCalAvgWave.Click += new System.EventHandler(this.tsmiCalAvgWave_Click);
             // 
             // tsmiBatchAnalyse
@@ -848,7 +849,7 @@ namespace RentaRo
             this.tsmiBatchAnalyse.Name = "tsmiBatchAnalyse";
             this.tsmiBatchAnalyse.ShortcutKeyDisplayString = "C";
             this.tsmiBatchAnalyse.Size = new System.Drawing.Size(220, 22);
-            this.tsmiBatchAnalyse.Text = "批量分析";
+            resources.ApplyResources(this.tsmiBatchAnalyse, "tsmiBatchAnalyse");
             this.tsmiBatchAnalyse.Click += new System.EventHandler(this.tsmiBatchAnalyse_Click);
             // 
             // tsmiAnalyse
@@ -868,27 +869,27 @@ namespace RentaRo
             this.tsmiBatchAnalyse});
             this.tsmiAnalyse.Name = "tsmiAnalyse";
             this.tsmiAnalyse.Size = new System.Drawing.Size(60, 21);
-            this.tsmiAnalyse.Text = "分析(&A)";
+            resources.ApplyResources(this.tsmiAnalyse, "tsmiAnalyse");
             // 
             // tsmiUnitM
             // 
             this.tsmiUnitM.Name = "tsmiUnitM";
             this.tsmiUnitM.Size = new System.Drawing.Size(220, 22);
-            this.tsmiUnitM.Text = "米";
+            resources.ApplyResources(this.tsmiUnitM, "tsmiUnitM");
             this.tsmiUnitM.Click += new System.EventHandler(this.tsmiUnitM_Click);
             // 
             // tsmiUnitDm
             // 
             this.tsmiUnitDm.Name = "tsmiUnitDm";
             this.tsmiUnitDm.Size = new System.Drawing.Size(220, 22);
-            this.tsmiUnitDm.Text = "分米";
+            resources.ApplyResources(this.tsmiUnitDm, "tsmiUnitDm");
             this.tsmiUnitDm.Click += new System.EventHandler(this.tsmiUnitDm_Click);
             // 
             // tsmiUnitCm
             // 
             this.tsmiUnitCm.Name = "tsmiUnitCm";
             this.tsmiUnitCm.Size = new System.Drawing.Size(220, 22);
-            this.tsmiUnitCm.Text = "厘米";
+            resources.ApplyResources(this.tsmiUnitCm, "tsmiUnitCm");
             this.tsmiUnitCm.Click += new System.EventHandler(this.tsmiUnitCm_Click);
             // 
             // tsmiUnit
@@ -899,20 +900,20 @@ namespace RentaRo
             this.tsmiUnitCm});
             this.tsmiUnit.Name = "tsmiUnit";
             this.tsmiUnit.Size = new System.Drawing.Size(220, 22);
-            this.tsmiUnit.Text = "长度单位";
+            resources.ApplyResources(this.tsmiUnit, "tsmiUnit");
             // 
             // tsmiWSUnitKM
             // 
             this.tsmiWSUnitKM.Name = "tsmiWSUnitKM";
             this.tsmiWSUnitKM.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWSUnitKM.Text = "km/s";
+            resources.ApplyResources(this.tsmiWSUnitKM, "tsmiWSUnitKM");
             this.tsmiWSUnitKM.Click += new System.EventHandler(this.tsmiWSUnitKM_Click);
             // 
             // tsmiWSUnitM
             // 
             this.tsmiWSUnitM.Name = "tsmiWSUnitM";
             this.tsmiWSUnitM.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWSUnitM.Text = "m/s";
+            resources.ApplyResources(this.tsmiWSUnitM, "tsmiWSUnitM");
             this.tsmiWSUnitM.Click += new System.EventHandler(this.tsmiWSUnitM_Click);
             // 
             // tsmiWSUnit
@@ -922,27 +923,27 @@ namespace RentaRo
             this.tsmiWSUnitM});
             this.tsmiWSUnit.Name = "tsmiWSUnit";
             this.tsmiWSUnit.Size = new System.Drawing.Size(220, 22);
-            this.tsmiWSUnit.Text = "波速单位";
+            resources.ApplyResources(this.tsmiWSUnit, "tsmiWSUnit");
             // 
             // tsmiAutoSave
             // 
             this.tsmiAutoSave.Name = "tsmiAutoSave";
             this.tsmiAutoSave.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAutoSave.Text = "切换桩时自动保存";
+            resources.ApplyResources(this.tsmiAutoSave, "tsmiAutoSave");
             this.tsmiAutoSave.Click += new System.EventHandler(this.tsmiAutoSave_Click);
             // 
             // tsmiChinese
             // 
             this.tsmiChinese.Name = "tsmiChinese";
             this.tsmiChinese.Size = new System.Drawing.Size(220, 22);
-            this.tsmiChinese.Text = "中文";
+            resources.ApplyResources(this.tsmiChinese, "tsmiChinese");
             this.tsmiChinese.Click += new System.EventHandler(this.tsmiChinese_Click);
             // 
             // tsmiEnglish
             // 
             this.tsmiEnglish.Name = "tsmiEnglish";
             this.tsmiEnglish.Size = new System.Drawing.Size(220, 22);
-            this.tsmiEnglish.Text = "English";
+            resources.ApplyResources(this.tsmiEnglish, "tsmiEnglish");
             this.tsmiEnglish.Click += new System.EventHandler(this.tsmiEnglish_Click);
             // 
             // tsmiLanguage
@@ -952,7 +953,7 @@ namespace RentaRo
             this.tsmiEnglish});
             this.tsmiLanguage.Name = "tsmiLanguage";
             this.tsmiLanguage.Size = new System.Drawing.Size(220, 22);
-            this.tsmiLanguage.Text = "语言";
+            resources.ApplyResources(this.tsmiLanguage, "tsmiLanguage");
             // 
             // tsmiOption
             // 
@@ -963,27 +964,27 @@ namespace RentaRo
             this.tsmiLanguage});
             this.tsmiOption.Name = "tsmiOption";
             this.tsmiOption.Size = new System.Drawing.Size(60, 21);
-            this.tsmiOption.Text = "选项(&Y)";
+            resources.ApplyResources(this.tsmiOption, "tsmiOption");
             // 
             // tsmiVisitVeldaDexEmail
             // 
             this.tsmiVisitVeldaDexEmail.Name = "tsmiVisitVeldaDexEmail";
             this.tsmiVisitVeldaDexEmail.Size = new System.Drawing.Size(220, 22);
-            this.tsmiVisitVeldaDexEmail.Text = "联系技术支持";
+            resources.ApplyResources(this.tsmiVisitVeldaDexEmail, "tsmiVisitVeldaDexEmail");
             this.tsmiVisitVeldaDexEmail.Click += new System.EventHandler(this.tsmiVisitVeldaDexEmail_Click);
             // 
             // tsmiCheckUpdate
             // 
             this.tsmiCheckUpdate.Name = "tsmiCheckUpdate";
             this.tsmiCheckUpdate.Size = new System.Drawing.Size(220, 22);
-            this.tsmiCheckUpdate.Text = "检查更新";
+            resources.ApplyResources(this.tsmiCheckUpdate, "tsmiCheckUpdate");
             this.tsmiCheckUpdate.Click += new System.EventHandler(this.tsmiCheckUpdate_Click);
             // 
             // tsmiAbout
             // 
             this.tsmiAbout.Name = "tsmiAbout";
             this.tsmiAbout.Size = new System.Drawing.Size(220, 22);
-            this.tsmiAbout.Text = "关于";
+            resources.ApplyResources(this.tsmiAbout, "tsmiAbout");
             this.tsmiAbout.Click += new System.EventHandler(this.tsmiAbout_Click);
             // 
             // tsmiHelp
@@ -994,20 +995,20 @@ namespace RentaRo
             this.tsmiAbout});
             this.tsmiHelp.Name = "tsmiHelp";
             this.tsmiHelp.Size = new System.Drawing.Size(60, 21);
-            this.tsmiHelp.Text = "帮助(&H)";
+            resources.ApplyResources(this.tsmiHelp, "tsmiHelp");
             // 
             // tsMenuCopyPileFile
             // 
             this.tsMenuCopyPileFile.Name = "tsMenuCopyPileFile";
             this.tsMenuCopyPileFile.Size = new System.Drawing.Size(220, 22);
-            this.tsMenuCopyPileFile.Text = "另存为";
+            resources.ApplyResources(this.tsMenuCopyPileFile, "tsMenuCopyPileFile");
             this.tsMenuCopyPileFile.Click += new System.EventHandler(this.tsMenuCopyPileFile_Click);
             // 
             // tsMenuRename
             // 
             this.tsMenuRename.Name = "tsMenuRename";
             this.tsMenuRename.Size = new System.Drawing.Size(220, 22);
-            this.tsMenuRename.Text = "重命名";
+            resources.ApplyResources(this.tsMenuRename, "tsMenuRename");
             this.tsMenuRename.Click += new System.EventHandler(this.tsMenuRename_Click);
             // 
             // tsMenuSelect
@@ -1015,21 +1016,21 @@ namespace RentaRo
             this.tsMenuSelect.Name = "tsMenuSelect";
             this.tsMenuSelect.ShortcutKeyDisplayString = "Ctrl+F";
             this.tsMenuSelect.Size = new System.Drawing.Size(220, 22);
-            this.tsMenuSelect.Text = "检索";
+            resources.ApplyResources(this.tsMenuSelect, "tsMenuSelect");
             this.tsMenuSelect.Click += new System.EventHandler(this.tsMenuSelect_Click);
             // 
             // tsMenuSortNameUp
             // 
             this.tsMenuSortNameUp.Name = "tsMenuSortNameUp";
             this.tsMenuSortNameUp.Size = new System.Drawing.Size(220, 22);
-            this.tsMenuSortNameUp.Text = "按桩号升序";
+            resources.ApplyResources(this.tsMenuSortNameUp, "tsMenuSortNameUp");
             this.tsMenuSortNameUp.Click += new System.EventHandler(this.tsMenuSort_Click);
             // 
             // tsMenuSortNameDown
             // 
             this.tsMenuSortNameDown.Name = "tsMenuSortNameDown";
             this.tsMenuSortNameDown.Size = new System.Drawing.Size(220, 22);
-            this.tsMenuSortNameDown.Text = "按桩号降序";
+            resources.ApplyResources(this.tsMenuSortNameDown, "tsMenuSortNameDown");
             this.tsMenuSortNameDown.Click += new System.EventHandler(this.tsMenuSort_Click);
             // 
             // tsMenuSort
@@ -1039,7 +1040,7 @@ namespace RentaRo
             this.tsMenuSortNameDown});
             this.tsMenuSort.Name = "tsMenuSort";
             this.tsMenuSort.Size = new System.Drawing.Size(220, 22);
-            this.tsMenuSort.Text = "排序";
+            resources.ApplyResources(this.tsMenuSort, "tsMenuSort");
             // 
             // MainMenu
             // 
@@ -1060,7 +1061,7 @@ namespace RentaRo
             this.tsbtnOpen.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tsbtnOpen.Name = "tsbtnOpen";
             this.tsbtnOpen.Size = new System.Drawing.Size(80, 22);
-            this.tsbtnOpen.Text = "打开";
+            resources.ApplyResources(this.tsbtnOpen, "tsbtnOpen");
             this.tsbtnOpen.Click += new System.EventHandler(this.tsbtnOpen_Click);
             // 
             // tsbtnSave
@@ -1068,7 +1069,7 @@ namespace RentaRo
             this.tsbtnSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tsbtnSave.Name = "tsbtnSave";
             this.tsbtnSave.Size = new System.Drawing.Size(80, 22);
-            this.tsbtnSave.Text = "保存";
+            resources.ApplyResources(this.tsbtnSave, "tsbtnSave");
             this.tsbtnSave.Click += new System.EventHandler(this.tsmiSave_Click);
             // 
             // toolStripSeparatorTb
@@ -1081,7 +1082,7 @@ namespace RentaRo
             this.tsbtnTimeMode.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.tsbtnTimeMode.Name = "tsbtnTimeMode";
             this.tsbtnTimeMode.Size = new System.Drawing.Size(80, 22);
-            this.tsbtnTimeMode.Text = "定时差分析";
+            resources.ApplyResources(this.tsbtnTimeMode, "tsbtnTimeMode");
             this.tsbtnTimeMode.Click += new System.EventHandler(this.tsbtnTimeMode_Click);
             // 
             // tsbtnAxisLength
@@ -1089,7 +1090,7 @@ namespace RentaRo
             this.tsbtnAxisLength.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tsbtnAxisLength.Name = "tsbtnAxisLength";
             this.tsbtnAxisLength.Size = new System.Drawing.Size(80, 22);
-            this.tsbtnAxisLength.Text = "时间轴";
+            resources.ApplyResources(this.tsbtnAxisLength, "tsbtnAxisLength");
             this.tsbtnAxisLength.Click += new System.EventHandler(this.tsbtnAxisLength_Click);
             // 
             // toolBar
@@ -1109,7 +1110,7 @@ namespace RentaRo
             // 
             this.toolStripSpace.Name = "toolStripSpace";
             this.toolStripSpace.Size = new System.Drawing.Size(68, 17);
-            this.toolStripSpace.Text = "正在保存:";
+            resources.ApplyResources(this.toolStripSpace, "toolStripSpace");
             this.toolStripSpace.Visible = false;
             // 
             // statusProgressBar
@@ -1166,7 +1167,7 @@ namespace RentaRo
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(5, 11);
             this.label1.Name = "label1";
-            this.label1.Text = "工程:";
+            resources.ApplyResources(this.label1, "label1");
             // 
             // cmbPrjList
             // 
@@ -1182,7 +1183,7 @@ namespace RentaRo
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(5, 36);
             this.label2.Name = "label2";
-            this.label2.Text = "工程名称:";
+            resources.ApplyResources(this.label2, "label2");
             // 
             // lblPrjName
             // 
@@ -1196,7 +1197,7 @@ namespace RentaRo
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(5, 56);
             this.label3.Name = "label3";
-            this.label3.Text = "建设单位:";
+            resources.ApplyResources(this.label3, "label3");
             // 
             // lblBuilder
             // 
@@ -1210,7 +1211,7 @@ namespace RentaRo
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(5, 76);
             this.label4.Name = "label4";
-            this.label4.Text = "检测单位:";
+            resources.ApplyResources(this.label4, "label4");
             // 
             // lblTestLtd
             // 
@@ -1224,7 +1225,7 @@ namespace RentaRo
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(5, 96);
             this.label5.Name = "label5";
-            this.label5.Text = "检测人:";
+            resources.ApplyResources(this.label5, "label5");
             // 
             // lblTester
             // 
@@ -1238,7 +1239,7 @@ namespace RentaRo
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(5, 116);
             this.label6.Name = "label6";
-            this.label6.Text = "审核人:";
+            resources.ApplyResources(this.label6, "label6");
             // 
             // lblAuditor
             // 
@@ -1254,7 +1255,7 @@ namespace RentaRo
             this.cbxFileTypePIT.Size = new System.Drawing.Size(50, 20);
             this.cbxFileTypePIT.Checked = true;
             this.cbxFileTypePIT.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.cbxFileTypePIT.Text = "PIT";
+            resources.ApplyResources(this.cbxFileTypePIT, "cbxFileTypePIT");
             this.cbxFileTypePIT.CheckedChanged += new System.EventHandler(this.cbxFileType_CheckedChanged);
             // 
             // cbxFileTypePITX
@@ -1264,7 +1265,7 @@ namespace RentaRo
             this.cbxFileTypePITX.Size = new System.Drawing.Size(56, 20);
             this.cbxFileTypePITX.Checked = true;
             this.cbxFileTypePITX.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.cbxFileTypePITX.Text = "PITX";
+            resources.ApplyResources(this.cbxFileTypePITX, "cbxFileTypePITX");
             this.cbxFileTypePITX.CheckedChanged += new System.EventHandler(this.cbxFileType_CheckedChanged);
             // 
             // label7
@@ -1272,18 +1273,18 @@ namespace RentaRo
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(126, 143);
             this.label7.Name = "label7";
-            this.label7.Text = "已分析:";
+            resources.ApplyResources(this.label7, "label7");
             // 
             // lbAnaCnt
             // 
             this.lbAnaCnt.Location = new System.Drawing.Point(172, 143);
             this.lbAnaCnt.Name = "lbAnaCnt";
             this.lbAnaCnt.Size = new System.Drawing.Size(50, 18);
-            this.lbAnaCnt.Text = "0/0";
+            resources.ApplyResources(this.lbAnaCnt, "lbAnaCnt");
             // 
             // colPileFile
             // 
-            this.colPileFile.Text = "桩文件";
+            resources.ApplyResources(this.colPileFile, "colPileFile");
             this.colPileFile.Width = 190;
             // 
             // lvPileList
@@ -1309,7 +1310,7 @@ namespace RentaRo
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(8, 21);
             this.label8.Name = "label8";
-            this.label8.Text = "桩号:";
+            resources.ApplyResources(this.label8, "label8");
             // 
             // txtPileNo
             // 
@@ -1322,7 +1323,7 @@ namespace RentaRo
             this.label9.AutoSize = true;
             this.label9.Location = new System.Drawing.Point(208, 21);
             this.label9.Name = "label9";
-            this.label9.Text = "桩型:";
+            resources.ApplyResources(this.label9, "label9");
             // 
             // cmbPileType
             // 
@@ -1338,7 +1339,7 @@ namespace RentaRo
             this.label10.AutoSize = true;
             this.label10.Location = new System.Drawing.Point(408, 21);
             this.label10.Name = "label10";
-            this.label10.Text = "截面形状:";
+            resources.ApplyResources(this.label10, "label10");
             // 
             // cmbPileShape
             // 
@@ -1353,7 +1354,7 @@ namespace RentaRo
             this.label11.AutoSize = true;
             this.label11.Location = new System.Drawing.Point(8, 49);
             this.label11.Name = "label11";
-            this.label11.Text = "桩径1(mm):";
+            resources.ApplyResources(this.label11, "label11");
             // 
             // txtPileDiameter1
             // 
@@ -1366,7 +1367,7 @@ namespace RentaRo
             this.label12.AutoSize = true;
             this.label12.Location = new System.Drawing.Point(208, 49);
             this.label12.Name = "label12";
-            this.label12.Text = "桩径2(mm):";
+            resources.ApplyResources(this.label12, "label12");
             // 
             // txtPileDiameter2
             // 
@@ -1379,7 +1380,7 @@ namespace RentaRo
             this.label13.AutoSize = true;
             this.label13.Location = new System.Drawing.Point(408, 49);
             this.label13.Name = "label13";
-            this.label13.Text = "扩底直径:";
+            resources.ApplyResources(this.label13, "label13");
             // 
             // txtPileExpandBottom
             // 
@@ -1392,7 +1393,7 @@ namespace RentaRo
             this.label14.AutoSize = true;
             this.label14.Location = new System.Drawing.Point(8, 77);
             this.label14.Name = "label14";
-            this.label14.Text = "混凝土强度:";
+            resources.ApplyResources(this.label14, "label14");
             // 
             // cmbIntensity
             // 
@@ -1408,7 +1409,7 @@ namespace RentaRo
             this.label15.AutoSize = true;
             this.label15.Location = new System.Drawing.Point(208, 77);
             this.label15.Name = "label15";
-            this.label15.Text = "检测时间:";
+            resources.ApplyResources(this.label15, "label15");
             // 
             // dtTestTime
             // 
@@ -1423,7 +1424,7 @@ namespace RentaRo
             this.label16.AutoSize = true;
             this.label16.Location = new System.Drawing.Point(408, 77);
             this.label16.Name = "label16";
-            this.label16.Text = "建桩时间:";
+            resources.ApplyResources(this.label16, "label16");
             // 
             // dtBuildTime
             // 
@@ -1438,7 +1439,7 @@ namespace RentaRo
             this.label17.AutoSize = true;
             this.label17.Location = new System.Drawing.Point(8, 105);
             this.label17.Name = "label17";
-            this.label17.Text = "设计桩顶标高:";
+            resources.ApplyResources(this.label17, "label17");
             // 
             // txtDesignTopHeight
             // 
@@ -1451,7 +1452,7 @@ namespace RentaRo
             this.label18.AutoSize = true;
             this.label18.Location = new System.Drawing.Point(208, 105);
             this.label18.Name = "label18";
-            this.label18.Text = "设计桩底标高:";
+            resources.ApplyResources(this.label18, "label18");
             // 
             // txtDesignBottomHeight
             // 
@@ -1464,7 +1465,7 @@ namespace RentaRo
             this.label19.AutoSize = true;
             this.label19.Location = new System.Drawing.Point(408, 105);
             this.label19.Name = "label19";
-            this.label19.Text = "实测桩顶标高:";
+            resources.ApplyResources(this.label19, "label19");
             // 
             // txtTestTopHeight
             // 
@@ -1477,7 +1478,7 @@ namespace RentaRo
             this.label20.AutoSize = true;
             this.label20.Location = new System.Drawing.Point(8, 133);
             this.label20.Name = "label20";
-            this.label20.Text = "检测规范:";
+            resources.ApplyResources(this.label20, "label20");
             // 
             // cmbTestNormal
             // 
@@ -1518,7 +1519,7 @@ namespace RentaRo
             this.grpPileInfo.Name = "grpPileInfo";
             this.grpPileInfo.Size = new System.Drawing.Size(610, 165);
             this.grpPileInfo.TabStop = false;
-            this.grpPileInfo.Text = "桩基信息";
+            resources.ApplyResources(this.grpPileInfo, "grpPileInfo");
             // 
             // radFixLen
             // 
@@ -1527,7 +1528,7 @@ namespace RentaRo
             this.radFixLen.Size = new System.Drawing.Size(70, 20);
             this.radFixLen.Checked = true;
             this.radFixLen.TabStop = true;
-            this.radFixLen.Text = "定桩长";
+            resources.ApplyResources(this.radFixLen, "radFixLen");
             this.radFixLen.CheckedChanged += new System.EventHandler(this.radCustom_CheckedChanged);
             // 
             // radFixSpeed
@@ -1535,7 +1536,7 @@ namespace RentaRo
             this.radFixSpeed.Location = new System.Drawing.Point(80, 18);
             this.radFixSpeed.Name = "radFixSpeed";
             this.radFixSpeed.Size = new System.Drawing.Size(70, 20);
-            this.radFixSpeed.Text = "定波速";
+            resources.ApplyResources(this.radFixSpeed, "radFixSpeed");
             this.radFixSpeed.CheckedChanged += new System.EventHandler(this.radCustom_CheckedChanged);
             // 
             // radCustom
@@ -1543,7 +1544,7 @@ namespace RentaRo
             this.radCustom.Location = new System.Drawing.Point(152, 18);
             this.radCustom.Name = "radCustom";
             this.radCustom.Size = new System.Drawing.Size(70, 20);
-            this.radCustom.Text = "自定义";
+            resources.ApplyResources(this.radCustom, "radCustom");
             this.radCustom.CheckedChanged += new System.EventHandler(this.radCustom_CheckedChanged);
             // 
             // label21
@@ -1551,7 +1552,7 @@ namespace RentaRo
             this.label21.AutoSize = true;
             this.label21.Location = new System.Drawing.Point(8, 49);
             this.label21.Name = "label21";
-            this.label21.Text = "桩长(m):";
+            resources.ApplyResources(this.label21, "label21");
             // 
             // txtPileLen
             // 
@@ -1565,7 +1566,7 @@ namespace RentaRo
             this.lblPileSpeed.Location = new System.Drawing.Point(155, 49);
             this.lblPileSpeed.Name = "lblPileSpeed";
             this.lblPileSpeed.Size = new System.Drawing.Size(110, 18);
-            this.lblPileSpeed.Text = "桩身波速(m/s):";
+            resources.ApplyResources(this.lblPileSpeed, "lblPileSpeed");
             // 
             // txtPileSpeed
             // 
@@ -1579,7 +1580,7 @@ namespace RentaRo
             this.label22.AutoSize = true;
             this.label22.Location = new System.Drawing.Point(8, 77);
             this.label22.Name = "label22";
-            this.label22.Text = "低通(Hz):";
+            resources.ApplyResources(this.label22, "label22");
             // 
             // txtLowPass
             // 
@@ -1593,7 +1594,7 @@ namespace RentaRo
             this.label23.AutoSize = true;
             this.label23.Location = new System.Drawing.Point(155, 77);
             this.label23.Name = "label23";
-            this.label23.Text = "高通(Hz):";
+            resources.ApplyResources(this.label23, "label23");
             // 
             // txtHighPass
             // 
@@ -1607,7 +1608,7 @@ namespace RentaRo
             this.label24.AutoSize = true;
             this.label24.Location = new System.Drawing.Point(8, 105);
             this.label24.Name = "label24";
-            this.label24.Text = "指数放大:";
+            resources.ApplyResources(this.label24, "label24");
             // 
             // numExpMultiple
             // 
@@ -1626,7 +1627,7 @@ namespace RentaRo
             this.label25.AutoSize = true;
             this.label25.Location = new System.Drawing.Point(155, 105);
             this.label25.Name = "label25";
-            this.label25.Text = "放大起点:";
+            resources.ApplyResources(this.label25, "label25");
             // 
             // numExpStartPoint
             // 
@@ -1645,7 +1646,7 @@ namespace RentaRo
             this.label26.AutoSize = true;
             this.label26.Location = new System.Drawing.Point(8, 133);
             this.label26.Name = "label26";
-            this.label26.Text = "完整性:";
+            resources.ApplyResources(this.label26, "label26");
             // 
             // cbIntegrityType
             // 
@@ -1703,7 +1704,7 @@ namespace RentaRo
             this.grpAnalyse.Name = "grpAnalyse";
             this.grpAnalyse.Size = new System.Drawing.Size(432, 165);
             this.grpAnalyse.TabStop = false;
-            this.grpAnalyse.Text = "分析参数";
+            resources.ApplyResources(this.grpAnalyse, "grpAnalyse");
             // 
             // eltevexWave3
             // 
@@ -1837,7 +1838,7 @@ namespace RentaRo
             this.MainMenuStrip = this.MainMenu;
             this.Name = "ELTEVEXMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "RentaRo 基桩低应变分析";
+            resources.ApplyResources(this, "$this");
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ELTEVEXMain_FormClosing);
             this.Resize += new System.EventHandler(this.ELTEVEXMain_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.numExpMultiple)).EndInit();

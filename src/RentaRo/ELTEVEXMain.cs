@@ -962,7 +962,7 @@ namespace RentaRo
             }
 
             // 状态栏显示保存进度,20步表示保存成功
-            toolStripSpace.Text = "正在保存:";
+            toolStripSpace.Text = Resources.String188;
             toolStripSpace.ForeColor = SystemColors.ControlText;
             toolStripSpace.Visible = true;
             statusProgressBar.Value = 0;
@@ -976,7 +976,7 @@ namespace RentaRo
             if (_curPileFile == null || _curPileFile.ListView == null)
                 return;
             CTagInfo info = _curPileFile.Tag as CTagInfo;
-            if (MessageBox.Show("确定删除桩文件" + _curPileFile.Text + "及其分析结果吗？", Resources.String2,
+            if (MessageBox.Show(string.Format(Resources.String181, _curPileFile.Text), Resources.String2,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                 return;
             foreach (string file in new string[] { info.PathName, info.PathName + ".log", info.PathName + ".logx" })
@@ -1024,7 +1024,7 @@ namespace RentaRo
             string folder = _recentFiles[index];
             if (deleteFolder)
             {
-                if (MessageBox.Show("确定删除工程文件夹" + folder + "吗？", Resources.String2,
+                if (MessageBox.Show(string.Format(Resources.String182, folder), Resources.String2,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                     return;
                 Directory.Delete(folder, true);
@@ -1597,13 +1597,13 @@ namespace RentaRo
             SoftVersion version = ServiceAPI.GetNewestVersion();
             if (version == null)
             {
-                MessageBox.Show("获取版本信息失败！", Resources.String2);
+                MessageBox.Show(Resources.String179, Resources.String2);
                 return;
             }
             string current = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             if (Global.VersionComparison(current, version.Version))
             {
-                MessageBox.Show("当前已是最新版本！", Resources.String2);
+                MessageBox.Show(Resources.String180, Resources.String2);
                 return;
             }
             new QuasaTra(version).ShowDialog();

@@ -11,7 +11,8 @@ namespace RentaRo.Tests
     public class ResourcesTests
     {
         // The strings the program passes to string.Format, with the arguments its callers pass
-        // (ReportLayout.cs, ELTEVEXWave.cs, QuasaTra.cs). Every other string is plain text or a
+        // (ReportLayout.cs, ELTEVEXWave.cs, QuasaTra.cs, ELTEVEXMain.cs, ELTEVEXFrmSelectFile.cs,
+        // CPITLayout.cs). Every other string is plain text or a
         // prefix joined to a format, so it must hold no placeholder at all.
         static readonly Dictionary<string, object[]> Formats = new Dictionary<string, object[]>
         {
@@ -24,6 +25,11 @@ namespace RentaRo.Tests
             { "String115", new object[] { "I", 3, 25.0d } },
             { "String163", new object[] { 2 } },
             { "String164", new object[] { "1.0.1\r\n", "2020-01-01\r\n", "fixes\r\n" } },
+            { "String181", new object[] { "1-1.PIT" } },
+            { "String182", new object[] { "/tmp/prj" } },
+            { "String183", new object[] { "1-1" } },
+            { "String189", new object[] { 1 } },
+            { "String190", new object[] { 1, "2" } },
         };
 
         [Fact]
@@ -33,7 +39,7 @@ namespace RentaRo.Tests
             var en = new CultureInfo("en");
             // tryParents false: the English set comes from the satellite en/RentaRo.resources.dll.
             var names = Keys(rm.GetResourceSet(CultureInfo.InvariantCulture, true, false));
-            Assert.Equal(123, names.Count);
+            Assert.Equal(135, names.Count);
             var enSet = rm.GetResourceSet(en, true, false);
             Assert.NotNull(enSet);
             // String65 names the shipped default layout files, so it stays as it is in every language.

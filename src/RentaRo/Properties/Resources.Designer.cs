@@ -791,6 +791,78 @@ namespace RentaRo.Properties {
             }
         }
         
+        internal static string String179 {
+            get {
+                return ResourceManager.GetString("String179", resourceCulture);
+            }
+        }
+        
+        internal static string String180 {
+            get {
+                return ResourceManager.GetString("String180", resourceCulture);
+            }
+        }
+        
+        internal static string String181 {
+            get {
+                return ResourceManager.GetString("String181", resourceCulture);
+            }
+        }
+        
+        internal static string String182 {
+            get {
+                return ResourceManager.GetString("String182", resourceCulture);
+            }
+        }
+        
+        internal static string String183 {
+            get {
+                return ResourceManager.GetString("String183", resourceCulture);
+            }
+        }
+        
+        internal static string String184 {
+            get {
+                return ResourceManager.GetString("String184", resourceCulture);
+            }
+        }
+        
+        internal static string String185 {
+            get {
+                return ResourceManager.GetString("String185", resourceCulture);
+            }
+        }
+        
+        internal static string String186 {
+            get {
+                return ResourceManager.GetString("String186", resourceCulture);
+            }
+        }
+        
+        internal static string String187 {
+            get {
+                return ResourceManager.GetString("String187", resourceCulture);
+            }
+        }
+        
+        internal static string String188 {
+            get {
+                return ResourceManager.GetString("String188", resourceCulture);
+            }
+        }
+        
+        internal static string String189 {
+            get {
+                return ResourceManager.GetString("String189", resourceCulture);
+            }
+        }
+        
+        internal static string String190 {
+            get {
+                return ResourceManager.GetString("String190", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   查找 System.Drawing.Bitmap 类型的本地化资源。
         /// </summary>
