@@ -4,6 +4,8 @@
 # (stubs/server) on 127.0.0.1:8765, which the addresses in stubs/server/RentaRo.local.config point at.
 set -euo pipefail
 cd "$(dirname "$0")"
+# stubs/Explorer: the stand-in for Windows Explorer, which the program starts to show a written file
+export PATH="$PWD/stubs/Explorer:$PATH"
 gcc -shared -fPIC -O2 -o stubs/WinApi/libwinapi.so stubs/WinApi/winapi.c
 mkdir -p ~/.mono && cp stubs/WinApi/mono-config ~/.mono/config
 dotnet build src/RentaRo -c Release -nologo -v q

@@ -520,8 +520,9 @@ namespace RentaRo
                 }
 
                 string prjName = cbxProject.SelectedItem.ToString();
-                dest = dest +"\\"
-                            + prjName + "\\";
+                // 路径分隔符随系统:Mono把启动参数末尾的反斜杠当作未完的转义,起不来资源管理器
+                dest = dest + Path.DirectorySeparatorChar
+                            + prjName + Path.DirectorySeparatorChar;
                 if (!Directory.Exists(dest))
                 {
                     Directory.CreateDirectory(dest);

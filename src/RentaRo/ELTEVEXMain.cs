@@ -918,10 +918,38 @@ namespace RentaRo
                     return;
                 }
             }
-            _curPileFile = item;
             CTagInfo tag = item.Tag as CTagInfo;
-            _controller = new CPITController(tag.PathName, _waveList);
+            CPITAnalyseLog log = new CPITAnalyseLog(tag.PathName);
+            if (!pileFileRead(log, tag.PathName))
+            {
+                // 选回原来的桩;原来的桩就是它(工程刚载入)时换成下一根,原来的桩还没打开(刚启动)时打开它
+                ListViewItem other = _curPileFile != null && _curPileFile != item && _curPileFile.ListView != null ? _curPileFile
+                    : item.Index + 1 < lvPileList.Items.Count ? lvPileList.Items[item.Index + 1] : null;
+                _isLoadPileFiles = true;
+                item.Selected = false;
+                if (other != null)
+                    other.Selected = true;
+                _isLoadPileFiles = false;
+                if (other != null && (other != _curPileFile || Controller == null))
+                {
+                    _curPileFile = other;
+                    lvPileList_SelectedIndexChanged(null, null);
+                }
+                return;
+            }
+            _curPileFile = item;
+            _controller = new CPITController(log, _waveList);
             showPile();
+        }
+
+        /// <summary>
+        /// 读不出的桩文件(如采样数据超出文件末尾)不打开,提示文件名和原因
+        /// </summary>
+        private static bool pileFileRead(CPITAnalyseLog log, string pathName)
+        {
+            if (!log.ReadXmlSuccess)
+                MessageBox.Show(Path.GetFileName(pathName) + ": " + log.Readxmlinfo, Resources.String94, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return log.ReadXmlSuccess;
         }
 
         private void lvPileList_ColumnClick(object sender, ColumnClickEventArgs e)
@@ -1534,6 +1562,11 @@ namespace RentaRo
                 {
                     CTagInfo info = item.Tag as CTagInfo;
                     CPITAnalyseLog log = new CPITAnalyseLog(info.PathName);
+                    if (!pileFileRead(log, info.PathName))
+                    {
+                        frm.Run();
+                        continue;
+                    }
                     log.SearchBottomPos(judgeMethod, tsmiAutoCheckBtm.Checked);
                     foreach (CPITChanelData chanel in log.ChanelList)
                         chanel.CalPileArgsByAnalyseInfo(chanel.AnalyseType == 2 ? chanel.RealPileSpeed : chanel.RealPileLen);

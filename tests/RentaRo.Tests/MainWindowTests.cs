@@ -264,6 +264,31 @@ namespace RentaRo.Tests
         }
 
         [Fact]
+        public void A_recording_the_reader_refuses_is_reported_and_the_other_piles_open_and_analyse()
+        {
+            string first = Pile("7-3");
+            string bad = Pile("7-4");
+            // SamplePointCount, the last Int32 of the parameter block, runs the samples past the end.
+            using (BinaryWriter w = new BinaryWriter(File.OpenWrite(bad)))
+            {
+                w.Seek(PitFileWriter.ParamOffset + 17 + 19 * 4, SeekOrigin.Begin);
+                w.Write(100000);
+            }
+            ELTEVEXMain form = null;
+            // Opened with the bad pile as the start argument; the project lists both piles.
+            List<string> boxes = AnswerBoxes(null, DialogResult.OK, () => form = Open(bad));
+            Assert.NotEmpty(boxes);
+            Assert.All(boxes, b => Assert.Equal(OnlineTests.Str("String94"), b));
+            Assert.Equal("7-3", DialogTests.Find<TextBox>(form, "txtPileNo").Text);
+
+            boxes = AnswerBoxes(form, DialogResult.OK, () => Key(form, Keys.C));
+            Assert.Equal(new[] { OnlineTests.Str("String94") }, boxes);
+            Assert.True(File.Exists(first + ".logx"));
+            Assert.False(File.Exists(bad + ".logx"));
+            Assert.Equal("1/2", DialogTests.Find<Label>(form, "lbAnaCnt").Text);
+        }
+
+        [Fact]
         public void The_project_report_is_filled_from_the_analysed_piles_of_the_project()
         {
             string first = Pile("8-1");
