@@ -113,6 +113,11 @@ namespace RentaRo.Tests
                 Assert.Equal("en", Thread.CurrentThread.CurrentUICulture.Name);
                 var rm = new ResourceManager("RentaRo.Properties.Resources", typeof(FrmStartForm).Assembly);
                 Assert.Equal(rm.GetString("String127", new CultureInfo("en")), CPITGlobal.IntegrityDesc[0]);
+                // the windows take their texts from the English satellites of their resources
+                using (var main = new ELTEVEXMain())
+                    Assert.Equal("&File", Field<ToolStripMenuItem>(main, "tsmiFile").Text);
+                using (var dlg = new ELTEVEXFrmSpectrumArg(2))
+                    Assert.Equal("OK", Field<Button>(dlg, "btnOK").Text);
             }
             finally
             {
