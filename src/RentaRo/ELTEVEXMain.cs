@@ -895,9 +895,7 @@ namespace RentaRo
                     if (selected != _curPileFile)
                         item = selected;
                 }
-                _isLoadPileFiles = true;
-                _curPileFile.Selected = false;
-                _isLoadPileFiles = false;
+                reselectPile(_curPileFile, null);
             }
             if (item == _curPileFile && Controller != null && sender != null)
                 return;
@@ -911,10 +909,7 @@ namespace RentaRo
                 if (!goOn && _curPileFile != null && _curPileFile.ListView != null)
                 {
                     // 取消切换,选回原来的桩
-                    _isLoadPileFiles = true;
-                    item.Selected = false;
-                    _curPileFile.Selected = true;
-                    _isLoadPileFiles = false;
+                    reselectPile(item, _curPileFile);
                     return;
                 }
             }
@@ -925,11 +920,7 @@ namespace RentaRo
                 // 选回原来的桩;原来的桩就是它(工程刚载入)时换成下一根,原来的桩还没打开(刚启动)时打开它
                 ListViewItem other = _curPileFile != null && _curPileFile != item && _curPileFile.ListView != null ? _curPileFile
                     : item.Index + 1 < lvPileList.Items.Count ? lvPileList.Items[item.Index + 1] : null;
-                _isLoadPileFiles = true;
-                item.Selected = false;
-                if (other != null)
-                    other.Selected = true;
-                _isLoadPileFiles = false;
+                reselectPile(item, other);
                 if (other != null && (other != _curPileFile || Controller == null))
                 {
                     _curPileFile = other;
@@ -940,6 +931,18 @@ namespace RentaRo
             _curPileFile = item;
             _controller = new CPITController(log, _waveList);
             showPile();
+        }
+
+        /// <summary>
+        /// 取消选中from、选中to(可为null),不触发载入
+        /// </summary>
+        private void reselectPile(ListViewItem from, ListViewItem to)
+        {
+            _isLoadPileFiles = true;
+            from.Selected = false;
+            if (to != null)
+                to.Selected = true;
+            _isLoadPileFiles = false;
         }
 
         /// <summary>
