@@ -257,9 +257,8 @@ namespace RentaRo
         }
         else if (dialog == DialogResult.No)
         {
-          // No discards the flag but still returns false, so the click does not go on.
+          // No discards the flag and leaves ret true, so the click goes on without saving.
           _isChanged = false;
-          ret        = false;
         }
         else if (dialog == DialogResult.Yes)
         {

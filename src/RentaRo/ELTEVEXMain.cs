@@ -1082,7 +1082,7 @@ namespace RentaRo
         private void ELTEVEXMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // 选择取消时保留修改标志,不关闭
-            if (_isChanged && !judgeChanged() && _isChanged)
+            if (!judgeChanged())
                 e.Cancel = true;
         }
 

@@ -173,7 +173,7 @@ namespace RentaRo.Tests
         public void Switching_piles_asks_to_save_and_cancel_keeps_the_pile()
         {
             string first = Pile("3-1");
-            Pile("3-2");
+            string second = Pile("3-2");
             ELTEVEXMain form = Open(first);
             ListView list = DialogTests.Find<ListView>(form, "lvPileList");
             Key(form, Keys.R);
@@ -183,9 +183,14 @@ namespace RentaRo.Tests
             AnswerBoxes(form, DialogResult.Cancel, () => other.Selected = true);
             Assert.Equal("3-1", DialogTests.Find<TextBox>(form, "txtPileNo").Text);
 
-            AnswerBoxes(form, DialogResult.Yes, () => other.Selected = true);
+            AnswerBoxes(form, DialogResult.No, () => other.Selected = true);
             Assert.Equal("3-2", DialogTests.Find<TextBox>(form, "txtPileNo").Text);
-            Assert.True(File.Exists(first + ".logx"));
+            Assert.False(File.Exists(first + ".logx"));
+
+            Key(form, Keys.R);
+            AnswerBoxes(form, DialogResult.Yes, () => list.Items[other.Index == 0 ? 1 : 0].Selected = true);
+            Assert.Equal("3-1", DialogTests.Find<TextBox>(form, "txtPileNo").Text);
+            Assert.True(File.Exists(second + ".logx"));
         }
 
         [Fact]
