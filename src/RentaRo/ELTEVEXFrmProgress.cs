@@ -31,6 +31,8 @@ namespace RentaRo
             pbProgress.PerformStep();
             showCount();
             Refresh();
+            lblInfo.Refresh();
+            lblCount.Refresh();
         }
 
         private void showCount()
