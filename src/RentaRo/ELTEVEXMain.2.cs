@@ -143,9 +143,10 @@ namespace RentaRo
 
           showPileAnalyseInfo();
         }
+        else
+          return;
       }
 
-      // Also reached when the add-defect dialog is closed without OK.
       setChanged();
     }
 
@@ -219,15 +220,12 @@ namespace RentaRo
     /// <param name="fileName">待选中桩的文件</param>
     private void selectPileFile(string fileName)
     {
-      string extName = Path.GetExtension(fileName);
       // Matching ignores the extension, so "A.PIT" and "A.PITX" both match list entry "A". The
       // first match wins.
-      string pileFileName = Path.GetFileName(fileName).Replace(extName, "");//获取待匹配的桩文件名，不包含扩展名
+      string pileFileName = Path.GetFileNameWithoutExtension(fileName);//获取待匹配的桩文件名，不包含扩展名
       for (int i = 0; i < lvPileList.Items.Count; i++)
       {
-        string file = lvPileList.Items[i].Text;
-        extName = Path.GetExtension(file);
-        file = file.Replace(extName, "");//获取list中对应桩文件名
+        string file = Path.GetFileNameWithoutExtension(lvPileList.Items[i].Text);//获取list中对应桩文件名
         if (pileFileName == file)
         {
           lvPileList.Focus();                   //让列表获取焦点
@@ -298,9 +296,8 @@ namespace RentaRo
     {
       if (e.Button == MouseButtons.Right && lvPileList.SelectedItems.Count != 0)
       {
-        // Show(Point) takes screen coordinates. The position is the click point shifted by the
-        // list's X and a fixed 156 vertically.
-        contextMenuStrip.Show(new Point(e.Location.X + lvPileList.Location.X + 1, e.Location.Y + 156));
+        // Show(Point) takes screen coordinates, so the click point is converted from the list's.
+        contextMenuStrip.Show(lvPileList.PointToScreen(e.Location));
       }
     }
 

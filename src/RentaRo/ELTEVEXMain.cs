@@ -38,7 +38,7 @@ namespace RentaRo
                 || (this.txtHighPass.Focused)
                 || (this.numExpMultiple.Focused)
                 || (this.numExpStartPoint.Focused)
-                || (this.txtIntegrityDetail.Focused))
+                || (this.cmbTestNormal.Focused))
                 return base.ProcessCmdKey(ref msg, keyData);
 
 
@@ -191,6 +191,7 @@ namespace RentaRo
                     {
                         // The modulo wraps F4 from the last item back to the first. For example,
                         // with 5 items and the current item at index 4, (4 + 1) % 5 = 0.
+                        if (_curPileFile == null || lvPileList.Items.Count == 0) break;
                         int index = (_curPileFile.Index + 1) % lvPileList.Items.Count;
 
                         // The list gets focus before the item is selected, so the selection shows
@@ -204,6 +205,7 @@ namespace RentaRo
                     {
                         // Stepping back from the first item gives -1, which is clamped to 0, so F5
                         // stops at the top of the list instead of wrapping.
+                        if (_curPileFile == null || lvPileList.Items.Count == 0) break;
                         int index = (_curPileFile.Index - 1) % lvPileList.Items.Count;
                         index = index < 0 ? 0 : index;
                         lvPileList.Focus();

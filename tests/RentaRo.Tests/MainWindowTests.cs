@@ -210,6 +210,25 @@ namespace RentaRo.Tests
         }
 
         [Fact]
+        public void Keys_leave_an_empty_project_and_the_test_standard_box_alone()
+        {
+            // A start file without extension, in a folder without recordings: F4 and F5 do nothing.
+            string empty = Path.Combine(_dir, "empty");
+            Directory.CreateDirectory(empty);
+            ELTEVEXMain form = Open(Path.Combine(empty, "notes"));
+            Key(form, Keys.F4);
+            Key(form, Keys.F5);
+
+            // Delete typed in the editable test-standard box stays in the box.
+            string file = Pile("4-3");
+            form = Open(file);
+            DialogTests.Find<ComboBox>(form, "cmbTestNormal").Focus();
+            Application.DoEvents();
+            AnswerBoxes(form, DialogResult.Yes, () => Key(form, Keys.Delete));
+            Assert.True(File.Exists(file));
+        }
+
+        [Fact]
         public void Paging_through_channels_keeps_the_current_one_in_view()
         {
             PitFileWriter w = new PitFileWriter { PileNo = "5-1" };
