@@ -108,10 +108,8 @@ namespace VeldaDex.PIT
                 // Every type named in the file goes through this binder first, so unexpected
                 // content fails before any object is built.
                 formatter.Binder = new AnalyseLogBinder();
-                Stream stream = new FileStream(logFileName, FileMode.Open, FileAccess.Read);
-                
-                log = formatter.Deserialize(stream) as CPRTAnalyseLog;
-                stream.Close();
+                using (Stream stream = new FileStream(logFileName, FileMode.Open, FileAccess.Read))
+                    log = (CPRTAnalyseLog)formatter.Deserialize(stream);
             }
             catch (Exception e)
             {
@@ -134,10 +132,8 @@ namespace VeldaDex.PIT
 
                 BinaryFormatter bf = new BinaryFormatter();
                 // FileMode.Create truncates an existing log file.
-                Stream stream = new FileStream(logFileName, FileMode.Create, FileAccess.Write);
-
-                bf.Serialize(stream, log);
-                stream.Close();
+                using (Stream stream = new FileStream(logFileName, FileMode.Create, FileAccess.Write))
+                    bf.Serialize(stream, log);
             }
             catch (Exception e)
             {
@@ -149,6 +145,8 @@ namespace VeldaDex.PIT
         // 只允许反序列化本程序集的类型和List
         private sealed class AnalyseLogBinder : SerializationBinder
         {
+            private const string ListPrefix = "System.Collections.Generic.List`1[[";
+
             public override Type BindToType(string assemblyName, string typeName)
             {
                 string ownAssembly = typeof(CPRTAnalyseLog).Assembly.GetName().Name;
@@ -166,13 +164,16 @@ namespace VeldaDex.PIT
                         return ownType;
                 }
                 else if (shortName == "mscorlib" && typeName != null &&
-                         typeName.StartsWith("System.Collections.Generic.List`1", StringComparison.Ordinal))
+                         typeName.StartsWith(ListPrefix, StringComparison.Ordinal) && typeName.EndsWith("]]", StringComparison.Ordinal))
                 {
                     // The generic List type is resolved only when its name starts with List`1 from
-                    // mscorlib.
-                    Type listType = Type.GetType(typeName + ", " + assemblyName, false);
-                    if (listType != null)
-                        return listType;
+                    // mscorlib. Its argument, written "Name, Assembly, ...", is a primitive type
+                    // such as float or goes through this binder too, before anything is loaded.
+                    string[] arg = typeName.Substring(ListPrefix.Length, typeName.Length - ListPrefix.Length - 2).Split(new[] { ',' }, 2);
+                    Type argType = typeof(int).Assembly.GetType(arg[0], false);
+                    if (argType == null || !argType.IsPrimitive)
+                        argType = BindToType(arg.Length > 1 ? arg[1] : null, arg[0]);
+                    return typeof(List<>).MakeGenericType(argType);
                 }
 
                 // Any type not accepted above aborts deserialization, and ReadAnalyseLog then
