@@ -38,7 +38,7 @@ namespace RentaRo.Tests
         [Fact]
         public void Pit_recording_is_read_field_by_field_and_channel_by_channel()
         {
-            var w = new W { ProjName = "工程A", PileNo = "桩1-2", PileLen = 12.5f, Diameter1 = 800, Diameter2 = 600,
+            var w = new W { ProjName = "工程A", PileNo = "桩1-2", PileLen = 12500f, Diameter1 = 800, Diameter2 = 600,
                 PileShape = 1, PileType = 1, ExpandBottom = 900, Speed = 3600, HighPass = 10, LowPass = 3000,
                 Integrate = 1, SensorType = 2, SampleInterval = 25, SensorArg = 1.5f };
             for (int i = 0; i < 3; i++) w.Add(W.Wave(512, 40 + 10 * i, -1, i + 1));
@@ -47,7 +47,7 @@ namespace RentaRo.Tests
             Assert.True(d.ReadXmlSuccess);
             Assert.Equal(EFileType.PIT, d.FileType);
             var b = d.BasicInfo;
-            Assert.Equal(new object[] { "工程A", "桩1-2", 12.5f, "800", "600", 1, 1, "900", 3600, 10, 3000, 1, 2, 25f, 1.5f, 3, 512 },
+            Assert.Equal(new object[] { "工程A", "桩1-2", 12500f, "800", "600", 1, 1, "900", 3600, 10, 3000, 1, 2, 25f, 1.5f, 3, 512 },
                 new object[] { b.ProjName, b.PileNo, b.PrePileLen, b.PileDiameter1, b.PileDiameter2, b.PileShape, b.PileType,
                     b.ExpandBottom, b.PreSpeed, b.HighPass, b.LowPass, b.Integrate, b.SensorType, b.SampleInterval,
                     b.SensorArg, b.SampleCount, b.SamplePointCount });
@@ -241,6 +241,8 @@ namespace RentaRo.Tests
             Assert.Equal(4, d.ChanelList.Count);
             Assert.Equal(new[] { 1, 1, 0, 0 }, d.ChanelList.Select(c => c.CalAvgOrNot));
             Assert.Equal(d.ChanelList[1].CurDataY, d.ChanelList[0].CurDataY);
+            // The silent ones take the recording's pile length (mm) in m, as the real one.
+            Assert.Equal(new[] { 10f, 10f }, new[] { d.ChanelList[1].RealPileLen, d.ChanelList[3].RealPileLen });
         }
 
         [Fact]

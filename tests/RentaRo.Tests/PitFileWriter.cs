@@ -17,7 +17,7 @@ namespace RentaRo.Tests
         public const int ParamOffset = 64, DataOffset = 256;
 
         public string ProjName = "测试工程", PileNo = "1-1", TestTime = "2023-05-01";
-        public float PileLen = 10f;            // m
+        public float PileLen = 10000f;         // mm
         public float SampleInterval = 25f;     // us
         public float SensorArg = 1f;
         public int Diameter1 = 800, Diameter2 = 600, PileShape = 0, PileType = 1, ExpandBottom = 0;

@@ -325,7 +325,7 @@ namespace VeldaDex.PIT
                 c.ChanelNum = i + 1;
                 c.TestTime = _basicInfo.TestTime;
                 c.RealPileSpeed = _basicInfo.PreSpeed;
-                c.RealPileLen = _basicInfo.PrePileLen;
+                c.RealPileLen = _basicInfo.PrePileLen / 1000;
                 c.ExpMultiple = _basicInfo.ExpNum;
                 c.ExpStartPoint = expBeginPos;
                 c.ExpEndPoint = expEndPos;

@@ -35,7 +35,7 @@ namespace VeldaDex.PIT
     {
         public string ProjName = "";            //工程名称
         public string PileNo = "";              //桩号
-        public float PrePileLen = 0;            //预设桩长，单位:m
+        public float PrePileLen = 0;            //预设桩长，单位:mm
         public string PileDiameter1 = "";       //桩径1，圆桩或方桩的直径，或异形桩的横截面积
         public string PileDiameter2 = "";       //桩径2，方桩的桩宽或异形桩的横截面周长
         public int PileShape = -1;              //桩形状
