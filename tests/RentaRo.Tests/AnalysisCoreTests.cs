@@ -241,7 +241,8 @@ namespace RentaRo.Tests
             Assert.Equal(4, d.ChanelList.Count);
             Assert.Equal(new[] { 1, 1, 0, 0 }, d.ChanelList.Select(c => c.CalAvgOrNot));
             Assert.Equal(d.ChanelList[1].CurDataY, d.ChanelList[0].CurDataY);
-            // The silent ones take the recording's pile length (mm) in m, as the real one.
+            // The silent ones stay zero and take the recording's pile length (mm) in m, as the real one.
+            Assert.Equal(new float[512], d.ChanelList[3].CurDataY);
             Assert.Equal(new[] { 10f, 10f }, new[] { d.ChanelList[1].RealPileLen, d.ChanelList[3].RealPileLen });
         }
 

@@ -1656,10 +1656,10 @@ namespace VeldaDex.PIT
             for (int i = 0; i < _chanelList.Count; i++)
             {
                 // Scales every channel so that its own peak magnitude maps to _maxYValue. For
-                // example, _maxYValue 5 and a channel peak of 2.5 give a factor of 2. Padded
-                // channels have BackupMaxY 0, so their factor is infinite; applied to their zero
-                // samples it gives NaN.
-                float times = _maxYValue / _chanelList[i].BackupMaxY;
+                // example, _maxYValue 5 and a channel peak of 2.5 give a factor of 2. Padded and
+                // other all-zero channels have BackupMaxY 0 and are left unscaled, since any
+                // factor keeps their samples zero.
+                float times = _chanelList[i].BackupMaxY == 0 ? 1 : _maxYValue / _chanelList[i].BackupMaxY;
 
                 for (int j = 0; j < _basicInfo.SamplePointCount; j++)
                 {
