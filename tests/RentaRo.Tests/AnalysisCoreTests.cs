@@ -381,6 +381,14 @@ namespace RentaRo.Tests
         }
 
         [Fact]
+        public void Replace_writes_the_new_samples_into_the_wave_and_its_backup()
+        {
+            var c = Channel();
+            c.Replace(Enumerable.Repeat(0.5f, 512).ToList(), 100, 110);
+            Assert.Equal(new[] { 0.5f, 0.5f, 0f }, new[] { c.CurDataY[109], c.BackupDataY[109], c.BackupDataY[110] });
+        }
+
+        [Fact]
         public void Speed_follows_from_length_and_length_from_speed()
         {
             var c = Channel();

@@ -230,7 +230,7 @@ namespace VeldaDex.PIT
             {
                 CurDataY[i] = newData[i];
                 int bkupPointIdx = CalBackupPointIndex(i);
-                BackupDataY[bkupPointIdx] *= newData[i];
+                BackupDataY[bkupPointIdx] = newData[i];
             }
         }
 
