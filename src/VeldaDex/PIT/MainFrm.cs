@@ -870,7 +870,7 @@ namespace VeldaDex.PIT
             // left/right shift; e.g. with MoveLRCounter = 3, displayed point 10 is backup point
             // 13. Negative results give 0, and results past the end give the last displayed index,
             // so callers always get an index inside the lists.
-            int tmp = (curPointIndex + MoveLRCounter) % BackupDataX.Count;
+            int tmp = curPointIndex + MoveLRCounter;
             if (tmp < 0)
             {
                 return 0;
