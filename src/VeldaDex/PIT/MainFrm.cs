@@ -1024,9 +1024,8 @@ namespace VeldaDex.PIT
             {
                 System.Runtime.Serialization.DataContractSerializer serializer =
                 new System.Runtime.Serialization.DataContractSerializer(typeof(CPITUIArgs));
-                FileStream file = new FileStream(cfgFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                args = serializer.ReadObject(file) as CPITUIArgs;
-                file.Close();
+                using (FileStream file = new FileStream(cfgFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    args = serializer.ReadObject(file) as CPITUIArgs;
             }
             catch (Exception)
             {
