@@ -614,10 +614,10 @@ namespace VeldaDex.PIT
 
             if (DateTime.TryParse(basicInfo.TestTime, out dtBuild))
             {
-                string showTimeFormat = CPITUIArgs.Instance.ShowTestTime ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
+                string showTimeFormat = CPITUIArgs.Instance.ShowBuildTime ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
 
                 // The build time is set only when the test time parses; otherwise it keeps its
-                // earlier value. This uses the ShowTestTime flag, not ShowBuildTime.
+                // earlier value.
                 basicInfo.BuildTime = Convert.ToDateTime(basicInfo.TestTime).AddDays(-31).ToString(showTimeFormat);
             }
 
