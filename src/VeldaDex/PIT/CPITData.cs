@@ -325,7 +325,7 @@ namespace VeldaDex.PIT
                 c.ChanelNum = i + 1;
                 c.TestTime = _basicInfo.TestTime;
                 c.RealPileSpeed = _basicInfo.PreSpeed;
-                c.RealPileLen = _basicInfo.PrePileLen;
+                c.RealPileLen = _basicInfo.PrePileLen / 1000;
                 c.ExpMultiple = _basicInfo.ExpNum;
                 c.ExpStartPoint = expBeginPos;
                 c.ExpEndPoint = expEndPos;
@@ -614,10 +614,10 @@ namespace VeldaDex.PIT
 
             if (DateTime.TryParse(basicInfo.TestTime, out dtBuild))
             {
-                string showTimeFormat = CPITUIArgs.Instance.ShowTestTime ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
+                string showTimeFormat = CPITUIArgs.Instance.ShowBuildTime ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
 
                 // The build time is set only when the test time parses; otherwise it keeps its
-                // earlier value. This uses the ShowTestTime flag, not ShowBuildTime.
+                // earlier value.
                 basicInfo.BuildTime = Convert.ToDateTime(basicInfo.TestTime).AddDays(-31).ToString(showTimeFormat);
             }
 
@@ -1656,10 +1656,10 @@ namespace VeldaDex.PIT
             for (int i = 0; i < _chanelList.Count; i++)
             {
                 // Scales every channel so that its own peak magnitude maps to _maxYValue. For
-                // example, _maxYValue 5 and a channel peak of 2.5 give a factor of 2. Padded
-                // channels have BackupMaxY 0, so their factor is infinite; applied to their zero
-                // samples it gives NaN.
-                float times = _maxYValue / _chanelList[i].BackupMaxY;
+                // example, _maxYValue 5 and a channel peak of 2.5 give a factor of 2. Padded and
+                // other all-zero channels have BackupMaxY 0 and are left unscaled, since any
+                // factor keeps their samples zero.
+                float times = _chanelList[i].BackupMaxY == 0 ? 1 : _maxYValue / _chanelList[i].BackupMaxY;
 
                 for (int j = 0; j < _basicInfo.SamplePointCount; j++)
                 {

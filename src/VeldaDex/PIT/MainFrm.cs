@@ -35,7 +35,7 @@ namespace VeldaDex.PIT
     {
         public string ProjName = "";            //工程名称
         public string PileNo = "";              //桩号
-        public float PrePileLen = 0;            //预设桩长，单位:m
+        public float PrePileLen = 0;            //预设桩长，单位:mm
         public string PileDiameter1 = "";       //桩径1，圆桩或方桩的直径，或异形桩的横截面积
         public string PileDiameter2 = "";       //桩径2，方桩的桩宽或异形桩的横截面周长
         public int PileShape = -1;              //桩形状
@@ -230,7 +230,7 @@ namespace VeldaDex.PIT
             {
                 CurDataY[i] = newData[i];
                 int bkupPointIdx = CalBackupPointIndex(i);
-                BackupDataY[bkupPointIdx] *= newData[i];
+                BackupDataY[bkupPointIdx] = newData[i];
             }
         }
 
@@ -870,7 +870,7 @@ namespace VeldaDex.PIT
             // left/right shift; e.g. with MoveLRCounter = 3, displayed point 10 is backup point
             // 13. Negative results give 0, and results past the end give the last displayed index,
             // so callers always get an index inside the lists.
-            int tmp = (curPointIndex + MoveLRCounter) % BackupDataX.Count;
+            int tmp = curPointIndex + MoveLRCounter;
             if (tmp < 0)
             {
                 return 0;
@@ -1024,9 +1024,8 @@ namespace VeldaDex.PIT
             {
                 System.Runtime.Serialization.DataContractSerializer serializer =
                 new System.Runtime.Serialization.DataContractSerializer(typeof(CPITUIArgs));
-                FileStream file = new FileStream(cfgFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                args = serializer.ReadObject(file) as CPITUIArgs;
-                file.Close();
+                using (FileStream file = new FileStream(cfgFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    args = serializer.ReadObject(file) as CPITUIArgs;
             }
             catch (Exception)
             {
