@@ -184,6 +184,20 @@ namespace RentaRo.Tests
         }
 
         [Fact]
+        public void Pile_pictures_export_with_the_sketch_when_the_expand_bottom_is_empty()
+        {
+            CPITAnalyseLog log = Pile("P1", 0, 4000);
+            Assert.Equal("", log.BasicInfo.ExpandBottom);
+            using (var bmp = log.ExportBitmap(log.GetCurChanelData(), 400, 300, 0, true, true, true))
+                Assert.Equal(300, bmp.Height);
+            // The metafile gives its device context back, so collecting the helper Graphics is safe.
+            log.ExportEmf(400, 300, 0, true, true, true);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(File.Exists(log.EMFPath));
+        }
+
+        [Fact]
         public void Pile_layout_editor_saves_under_a_new_name_but_never_over_the_default()
         {
             string defaultFile = Path.Combine(CPITGlobal.PileLayoutPath, Res("String65") + ".pir");

@@ -861,6 +861,7 @@ namespace VeldaDex.PIT
                 // The metafile takes its resolution from a screen-compatible bitmap's device
                 // context, and drawing is recorded straight into EMFPath.
                 Metafile bmpresult = new Metafile(EMFPath, orggraph.GetHdc());
+                orggraph.ReleaseHdc();
                 Graphics grap = Graphics.FromImage(bmpresult);
                 grap.Clear(Color.White);
                 // With the sketch, the heights split 9.4 + 1.0 + 1.6 = 12 twelfths. Without it
@@ -878,6 +879,10 @@ namespace VeldaDex.PIT
                 }
                 grap.Save();
                 grap.Dispose();
+                // Disposing the metafile ends the recording so that the file on disk is complete.
+                bmpresult.Dispose();
+                orggraph.Dispose();
+                tmpbp.Dispose();
             }
             catch (Exception ex)
             {
@@ -1038,11 +1043,11 @@ namespace VeldaDex.PIT
                         using (SolidBrush brush = new SolidBrush(Color.Blue))
                         {
                             grap.DrawRectangle(p, topPos, startPoint, bottomPos - topPos, pileHeight);
-                            // Both fields are converted with Convert.ToInt32. A null string counts
-                            // as 0, but text that is empty or non-numeric throws. An enlarged
-                            // bottom is drawn only when its size is larger than the first
-                            // diameter.
-                            if (Convert.ToInt32(this.BasicInfo.ExpandBottom) > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            // A missing or non-numeric bottom size counts as 0; the first diameter
+                            // is converted with Convert.ToInt32. An enlarged bottom is drawn only
+                            // when its size is larger than the first diameter.
+                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 // The white fill clears the pile outline under the wider bottom
@@ -1465,7 +1470,8 @@ namespace VeldaDex.PIT
                         {
                             grap.DrawRectangle(p, topPos, startPoint, bottomPos - topPos, pileHeight);
 
-                            if (Convert.ToInt32(this.BasicInfo.ExpandBottom) > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 grap.FillRectangle(Brushes.White, bottomPos - blowWidth, startPoint - blowHeight, blowWidth, pileHeight + 2 * blowHeight);
