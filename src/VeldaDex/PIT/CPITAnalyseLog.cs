@@ -842,7 +842,7 @@ namespace VeldaDex.PIT
         public void ExportEmf(int imageWidth, int imageHeight, int showAll, bool showSimpile,
             bool showTop, bool showBottom)
         {
-            // Any failure while exporting is swallowed, so the method just produces no file.
+            // Any failure while exporting is passed on to the caller.
             try
             {
                 if (FileType == EFileType.LOGX)
@@ -886,7 +886,7 @@ namespace VeldaDex.PIT
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
 
