@@ -1251,12 +1251,14 @@ namespace VeldaDex.PIT
                 grap.DrawImage(img1, new Point(0, 0));
                 grap.DrawImage(img2, new Point(0, img1.Height));
                 grap.DrawImage(img3, new Point(0, img1.Height + img2.Height));
+                img1.Dispose(); img2.Dispose(); img3.Dispose();
             }
             else
             {
                 Bitmap img1 = new Bitmap(imageWidth, imageHeight);
                 exportWave(img1, chanel, showAll, showTop, showBottom, listDrawPoints);
                 grap.DrawImage(img1, new Point(0, 0));
+                img1.Dispose();
             }
             grap.Dispose();
             return bg;
@@ -1280,6 +1282,7 @@ namespace VeldaDex.PIT
             var tmpbp = new Bitmap(imageWidth, imageHeight, PixelFormat.Format24bppRgb);
             Graphics orggraph = Graphics.FromImage(tmpbp);
             Metafile bmpresult = new Metafile(EMFPath, orggraph.GetHdc());
+            orggraph.ReleaseHdc();
             Graphics grap = Graphics.FromImage(bmpresult);
             grap.Clear(Color.White);
             // These settings apply when the section bitmaps are copied into the metafile; the
@@ -1302,6 +1305,7 @@ namespace VeldaDex.PIT
                 grap.DrawImage(img1, new Point(0, 0));
                 grap.DrawImage(img2, new Point(0, img1.Height));
                 grap.DrawImage(img3, new Point(0, img1.Height + img2.Height));
+                img1.Dispose(); img2.Dispose(); img3.Dispose();
             }
             else
             {
@@ -1313,11 +1317,14 @@ namespace VeldaDex.PIT
 
                 grap.DrawImage(img1, new Point(0, 0));
                 grap.DrawImage(img2, new Point(0, img1.Height));
+                img1.Dispose(); img2.Dispose();
             }
             grap.Save();
             grap.Dispose();
             // Disposing the metafile ends the recording so that the file on disk is complete.
             bmpresult.Dispose();
+            orggraph.Dispose();
+            tmpbp.Dispose();
         }
 
         private void exportWave(Bitmap bmp, CPITChanelData curChanel, int showAll, bool showTop, bool showBottom,
@@ -1845,6 +1852,8 @@ namespace VeldaDex.PIT
             grap.Save();
             grap.Dispose();
             bmpresult.Dispose();
+            orggraph.Dispose();
+            bp.Dispose();
         }
 
         /// <summary>
