@@ -2218,12 +2218,12 @@ namespace VeldaDex.PIT
                         SizeF sizef = grap.MeasureString(dist, font2);
                         var rectf = new RectangleF(pointF, sizef);
 
-                        // When the next label starts right of the previous one at the same height,
-                        // it is pushed down one line. This comparison uses lastDef.Right <
+                        // When the next label starts before the previous one ends at the same
+                        // height, it is pushed down one line. This comparison uses lastDef.Right >
                         // pointF.X. The first label always keeps its place.
                         if (i != 0)
                         {
-                            if (lastDef.Right < pointF.X && lastDef.Y == rectf.Y)
+                            if (lastDef.Right > pointF.X && lastDef.Y == rectf.Y)
                             {
                                 rectf.Y = rectf.Bottom;
                             }
