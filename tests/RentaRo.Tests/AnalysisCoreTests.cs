@@ -430,6 +430,11 @@ namespace RentaRo.Tests
             y = W.Wave(512, 100).Select(v => v + 1f).ToList();
             CPITAlogrithm.LHFilter(false, y, 25, 200);
             Assert.True(y.Skip(412).Average(Math.Abs) < 0.05);
+
+            // An odd number of samples is filtered the same way.
+            y = W.Wave(511, 100).ToList();
+            CPITAlogrithm.LHFilter(true, y, 25, 2000);
+            Assert.Equal(100, CPITAlogrithm.GetMaxPointIndex(y));
         }
 
         #endregion

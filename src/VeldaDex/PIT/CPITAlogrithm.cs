@@ -459,7 +459,7 @@ namespace VeldaDex.PIT
             {
                 listReceive.Add(listY[0]);
             }
-            for (i = wavelen / 2; i < wavelen * 1.5; ++i)
+            for (i = wavelen / 2; i < wavelen * 3 / 2; ++i)
             {
                 listReceive.Add(listY[i - wavelen / 2]);
             }
