@@ -97,7 +97,7 @@ namespace VeldaDex.PIT
                 if (x > 0)
                 {
                     endIndex = i;
-                    if (x >= pileLen)
+                    if (x >= pileLen && endIndex > 0)
                     {
                         float x1 = (axisType == 0) ? listX[endIndex - 1] * speed / 1000f / 2.0f : 
                             listX[endIndex - 1];
@@ -129,7 +129,7 @@ namespace VeldaDex.PIT
             //在搜索范围内寻找最大点,该点为波谷
             int sIndex = tIndex - searchRange < topPos ? topPos + 1 : tIndex - searchRange;
             // The window never starts before topPos + 1; eIndex is exclusive.
-            int eIndex = tIndex + searchRange > listX.Count ? listX.Count - 1 : tIndex + searchRange;
+            int eIndex = tIndex + searchRange > listX.Count ? listX.Count : tIndex + searchRange;
             bIndex = tIndex;
             for (int i = sIndex; i < eIndex; ++i)
             {
@@ -362,7 +362,7 @@ namespace VeldaDex.PIT
         {
             // Exact inverse of ExpAmplify with the same arguments.
             int PileLen = endPoint - startPoint + 1;  // 截取段的长度
-            if (PileLen <= 1 || startPoint < 0)
+            if (PileLen < 1 || startPoint < 0)
             {
                 return;
             }
