@@ -364,6 +364,17 @@ namespace RentaRo.Tests
         }
 
         [Fact]
+        public void The_spectrum_readout_ignores_a_mouse_dragged_past_the_graph()
+        {
+            ELTEVEXMain form = Open(Pile("11-1"));
+            AnswerBoxes(form, DialogResult.OK, () => Call(form, "tsmiSpectrum_Click", null, EventArgs.Empty));
+            ELTEVEXSpectrum spectrum = Field<ELTEVEXSpectrum>(form, "eltevexSpectrum");
+            MethodInfo move = typeof(ELTEVEXSpectrum).GetMethod("pictureBoxGraph_MouseMove", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int x in new[] { -30, 3 * spectrum.Width })
+                move.Invoke(spectrum, new object[] { null, new MouseEventArgs(MouseButtons.Left, 0, x, 10, 0) });
+        }
+
+        [Fact]
         public void Remove_crest_smooths_only_the_marked_range_of_the_current_channel()
         {
             ELTEVEXMain form = Open(Pile("10-1"));

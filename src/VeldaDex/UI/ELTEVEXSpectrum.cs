@@ -361,6 +361,8 @@ namespace VeldaDex.UI
             if (this._pointXDistance == 0) { return; }
             // Pixel to spectrum index, rounded to the nearest point.
             int iPointIndex = Convert.ToInt32(xVal / _pointXDistance);
+            // A mouse captured beyond the graph's edges points at no sample.
+            if (iPointIndex < 0 || iPointIndex >= _specData.Count) { return; }
 
             _mousePointInfo.PosIndex = iPointIndex;
             _mousePointInfo.Amp = _specData[iPointIndex];
