@@ -232,9 +232,9 @@ namespace VeldaDex.UI
             int[] cnt = {10,20,25,50,100,200,250,300,400,500,600,750,800,1000,2000,5000,10000,15000,20000,25000,30000,50000,75000,
             100000,125000,150000,175000,200000,250000,300000,350000,400000,500000,750000,1000000 };
             int maxIndex = cnt.Count() - 1;
-            // Picks the largest step in cnt that still gives at least 5 major ticks. For 25000,
-            // step 10000 gives only 2.5, so 5000 is chosen.
-            for (; maxIndex >= 0 && sampleRate / cnt[maxIndex] < 5; maxIndex--) ;
+            // Picks the largest step in cnt that still gives at least 5 major ticks, or else the
+            // smallest. For 25000, step 10000 gives only 2.5, so 5000 is chosen.
+            for (; maxIndex > 0 && sampleRate / cnt[maxIndex] < 5; maxIndex--) ;
             // The number of major ticks, rounded. 25000 / 5000 gives 5.
             int count = Convert.ToInt32(sampleRate / (cnt[maxIndex]));//刻写比例
             float bScaleAmp = cnt[maxIndex];//计算每格大小
@@ -304,7 +304,8 @@ namespace VeldaDex.UI
                             // closing major tick and label for step * count are then drawn.
                             if (j == 10)
                             {//兼容等分10格需要最后移动距离9*temp 
-                                g.DrawLine(myPen, w - rightIndent, 0, w - rightIndent, 8);
+                                num = Convert.ToInt32(scaleDistance * bScaleAmp * i / sampleRate) + leftIndent;
+                                g.DrawLine(myPen, num, 0, num, 8);
                                 if (bScaleAmp * (count - 1) / mutiple > 5)
                                 {
                                     unit = string.Format("{0:F0}", bScaleAmp * i / mutiple);
@@ -313,7 +314,6 @@ namespace VeldaDex.UI
                                 {
                                     unit = string.Format("{0:F1}", bScaleAmp * i / mutiple);
                                 }
-                                num = Convert.ToInt32(scaleDistance * bScaleAmp * i / sampleRate) + leftIndent;
                                 layoutPosition.X = Convert.ToSingle(num - 5);
                                 layoutPosition.Y = 8;
                                 g.DrawString(unit, strFont, blackBrush, layoutPosition);
