@@ -508,7 +508,7 @@ namespace VeldaDex.UI
 				int height = pictureBoxRight.Height;
 				Graphics graphics = e.Graphics;
 
-				CPITChanelData curChanelData = _controller.CurAnalyseLog.GetCurChanelData();
+				CPITChanelData curChanelData = _controller?.CurAnalyseLog.GetCurChanelData();
 				using (SolidBrush backBrush = new SolidBrush(_backColorStart))
 				using (StringFormat format = new StringFormat())
 				using (Font titleFont = new Font("宋体", 9f))
@@ -664,6 +664,7 @@ namespace VeldaDex.UI
 							graphics.DrawLine(gridPen, 0, currentDrawPos, width, currentDrawPos);
 							currentDrawPos += this._minXInterval;
 						}
+						gridPen.Dispose();
 					}
 					#endregion
 
@@ -762,6 +763,7 @@ namespace VeldaDex.UI
 								catch (Exception ex) { }
 							}
 						}
+						savePen.Dispose();
 					}
 					else
 					{
