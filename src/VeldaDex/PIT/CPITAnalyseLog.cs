@@ -842,7 +842,7 @@ namespace VeldaDex.PIT
         public void ExportEmf(int imageWidth, int imageHeight, int showAll, bool showSimpile,
             bool showTop, bool showBottom)
         {
-            // Any failure while exporting is swallowed, so the method just produces no file.
+            // Any failure while exporting is passed on to the caller.
             try
             {
                 if (FileType == EFileType.LOGX)
@@ -861,6 +861,7 @@ namespace VeldaDex.PIT
                 // The metafile takes its resolution from a screen-compatible bitmap's device
                 // context, and drawing is recorded straight into EMFPath.
                 Metafile bmpresult = new Metafile(EMFPath, orggraph.GetHdc());
+                orggraph.ReleaseHdc();
                 Graphics grap = Graphics.FromImage(bmpresult);
                 grap.Clear(Color.White);
                 // With the sketch, the heights split 9.4 + 1.0 + 1.6 = 12 twelfths. Without it
@@ -878,10 +879,14 @@ namespace VeldaDex.PIT
                 }
                 grap.Save();
                 grap.Dispose();
+                // Disposing the metafile ends the recording so that the file on disk is complete.
+                bmpresult.Dispose();
+                orggraph.Dispose();
+                tmpbp.Dispose();
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
 
@@ -1038,11 +1043,11 @@ namespace VeldaDex.PIT
                         using (SolidBrush brush = new SolidBrush(Color.Blue))
                         {
                             grap.DrawRectangle(p, topPos, startPoint, bottomPos - topPos, pileHeight);
-                            // Both fields are converted with Convert.ToInt32. A null string counts
-                            // as 0, but text that is empty or non-numeric throws. An enlarged
-                            // bottom is drawn only when its size is larger than the first
-                            // diameter.
-                            if (Convert.ToInt32(this.BasicInfo.ExpandBottom) > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            // A missing or non-numeric bottom size counts as 0; the first diameter
+                            // is converted with Convert.ToInt32. An enlarged bottom is drawn only
+                            // when its size is larger than the first diameter.
+                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 // The white fill clears the pile outline under the wider bottom
@@ -1246,12 +1251,14 @@ namespace VeldaDex.PIT
                 grap.DrawImage(img1, new Point(0, 0));
                 grap.DrawImage(img2, new Point(0, img1.Height));
                 grap.DrawImage(img3, new Point(0, img1.Height + img2.Height));
+                img1.Dispose(); img2.Dispose(); img3.Dispose();
             }
             else
             {
                 Bitmap img1 = new Bitmap(imageWidth, imageHeight);
                 exportWave(img1, chanel, showAll, showTop, showBottom, listDrawPoints);
                 grap.DrawImage(img1, new Point(0, 0));
+                img1.Dispose();
             }
             grap.Dispose();
             return bg;
@@ -1275,6 +1282,7 @@ namespace VeldaDex.PIT
             var tmpbp = new Bitmap(imageWidth, imageHeight, PixelFormat.Format24bppRgb);
             Graphics orggraph = Graphics.FromImage(tmpbp);
             Metafile bmpresult = new Metafile(EMFPath, orggraph.GetHdc());
+            orggraph.ReleaseHdc();
             Graphics grap = Graphics.FromImage(bmpresult);
             grap.Clear(Color.White);
             // These settings apply when the section bitmaps are copied into the metafile; the
@@ -1297,6 +1305,7 @@ namespace VeldaDex.PIT
                 grap.DrawImage(img1, new Point(0, 0));
                 grap.DrawImage(img2, new Point(0, img1.Height));
                 grap.DrawImage(img3, new Point(0, img1.Height + img2.Height));
+                img1.Dispose(); img2.Dispose(); img3.Dispose();
             }
             else
             {
@@ -1308,11 +1317,14 @@ namespace VeldaDex.PIT
 
                 grap.DrawImage(img1, new Point(0, 0));
                 grap.DrawImage(img2, new Point(0, img1.Height));
+                img1.Dispose(); img2.Dispose();
             }
             grap.Save();
             grap.Dispose();
             // Disposing the metafile ends the recording so that the file on disk is complete.
             bmpresult.Dispose();
+            orggraph.Dispose();
+            tmpbp.Dispose();
         }
 
         private void exportWave(Bitmap bmp, CPITChanelData curChanel, int showAll, bool showTop, bool showBottom,
@@ -1465,7 +1477,8 @@ namespace VeldaDex.PIT
                         {
                             grap.DrawRectangle(p, topPos, startPoint, bottomPos - topPos, pileHeight);
 
-                            if (Convert.ToInt32(this.BasicInfo.ExpandBottom) > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 grap.FillRectangle(Brushes.White, bottomPos - blowWidth, startPoint - blowHeight, blowWidth, pileHeight + 2 * blowHeight);
@@ -1839,6 +1852,8 @@ namespace VeldaDex.PIT
             grap.Save();
             grap.Dispose();
             bmpresult.Dispose();
+            orggraph.Dispose();
+            bp.Dispose();
         }
 
         /// <summary>
@@ -2203,12 +2218,12 @@ namespace VeldaDex.PIT
                         SizeF sizef = grap.MeasureString(dist, font2);
                         var rectf = new RectangleF(pointF, sizef);
 
-                        // When the next label starts right of the previous one at the same height,
-                        // it is pushed down one line. This comparison uses lastDef.Right <
+                        // When the next label starts before the previous one ends at the same
+                        // height, it is pushed down one line. This comparison uses lastDef.Right >
                         // pointF.X. The first label always keeps its place.
                         if (i != 0)
                         {
-                            if (lastDef.Right < pointF.X && lastDef.Y == rectf.Y)
+                            if (lastDef.Right > pointF.X && lastDef.Y == rectf.Y)
                             {
                                 rectf.Y = rectf.Bottom;
                             }
