@@ -519,7 +519,8 @@ namespace RentaRo
                     dest = fi.Directory.FullName;
                 }
 
-                string prjName = cbxProject.SelectedItem.ToString();
+                // 服务器给的工程名与文件名只取名字部分(末尾的点Windows也不要), 下载留在所选目录下
+                string prjName = Path.GetFileName(cbxProject.SelectedItem.ToString()).TrimEnd('.');
                 // 路径分隔符随系统:Mono把启动参数末尾的反斜杠当作未完的转义,起不来资源管理器
                 dest = dest + Path.DirectorySeparatorChar
                             + prjName + Path.DirectorySeparatorChar;
@@ -536,7 +537,7 @@ namespace RentaRo
                     if (pitFileInfo != null)
                     {
                         this._curLoadFileName = pitFileInfo.name;
-                        string fileName = dest + pitFileInfo.name;
+                        string fileName = dest + Path.GetFileName(pitFileInfo.name);
                         ServiceAPI.DownloadFile(pitFileInfo.url, fileName);
                         Thread.Sleep(100);
                     }
