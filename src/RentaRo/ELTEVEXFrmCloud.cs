@@ -528,6 +528,7 @@ namespace RentaRo
                 {
                     Directory.CreateDirectory(dest);
                 }
+                resetLoadInfo();
                 _totalSelectFile = lvFileList.CheckedItems.Count;
                 lblSuccesCount.Text = string.Format("{0}/{1}", _totalloadSuccecs, _totalSelectFile);
                 this.Loading = true;

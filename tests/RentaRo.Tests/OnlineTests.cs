@@ -184,6 +184,60 @@ namespace RentaRo.Tests
             }
         }
 
+        /// <summary>Clicks 下载 and picks dir in its folder dialog.</summary>
+        static void DownloadInto(ELTEVEXFrmCloud frm, string dir)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                if (box == null)
+                    return;
+                timer.Stop();
+                ((FolderBrowserDialog)Get(box, "owner")).SelectedPath = dir;
+                box.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+            try
+            {
+                Click(frm, "btnLoadFile_Click");
+            }
+            catch (TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception)
+            {
+                // 下载完后打开资源管理器, 它在这里没有
+            }
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void Cloud_download_after_a_failed_file_counts_afresh()
+        {
+            Put("cloud/DEV4/P/a.PIT", new byte[] { 1 });
+            string b = Put("cloud/DEV4/P/b.PIT", new byte[] { 2 });
+            string dir = Path.Combine(_srv.Temp, "dl");
+            Directory.CreateDirectory(dir);
+            List<DownloadFileState> states = new List<DownloadFileState>();
+            ServiceAPI.DownloadFileEvenHandler seen = (st, info) => states.Add(st);
+            using (ELTEVEXFrmCloud frm = new ELTEVEXFrmCloud())
+            {
+                frm.Show();
+                ((TextBox)Get(frm, "tbxDevNo")).Text = "DEV4";
+                Click(frm, "btnLogin_Click");
+                ((CheckBox)Get(frm, "cbxSelectAll")).Checked = true;
+                File.Move(b, b + "~");
+                DownloadInto(frm, dir);
+                File.Move(b + "~", b);
+                ServiceAPI.DownloadFileEven += seen;
+                DownloadInto(frm, dir);
+                ServiceAPI.DownloadFileEven -= seen;
+                string count = ((Label)Get(frm, "lblSuccesCount")).Text;
+                frm.Close();
+                Assert.DoesNotContain(DownloadFileState.ERROR, states);
+                Assert.Equal(new byte[] { 2 }, File.ReadAllBytes(Path.Combine(dir, "P", "b.PIT")));
+                Assert.Equal("2/2", count);
+            }
+        }
+
         [Fact]
         public void Share_goes_up_with_its_logx_and_comes_back_by_code()
         {
