@@ -76,6 +76,7 @@ namespace RentaRo
         {
             try
             {
+                ReturnJson = null;
                 string suffix = Path.GetExtension(filename).Remove(0, 1);
                 Curl.GlobalInit((int)CURLinitFlag.CURL_GLOBAL_ALL);
 
@@ -135,6 +136,7 @@ namespace RentaRo
             try
             {
                 _savePath = savePath;
+                File.Delete(_savePath);
                 Curl.GlobalInit((int)CURLinitFlag.CURL_GLOBAL_ALL);
                 Easy easy = new Easy();
                 Easy.WriteFunction onWriteData = new Easy.WriteFunction(OnWriteDataDownload);
@@ -147,9 +149,7 @@ namespace RentaRo
                 easy.SetOpt(CURLoption.CURLOPT_CONNECTTIMEOUT, 10);
                 easy.SetOpt(CURLoption.CURLOPT_FILETIME, 10);
 
-                Slist slist = new Slist();
-                slist.Append("Accept-Encoding:gzip");
-                easy.SetOpt(CURLoption.CURLOPT_HTTPHEADER, slist);
+                easy.SetOpt(CURLoption.CURLOPT_ENCODING, "gzip");
 
                 Easy.ProgressFunction onProgress = new Easy.ProgressFunction(OnProgress);
                 easy.SetOpt(CURLoption.CURLOPT_PROGRESSFUNCTION, onProgress);

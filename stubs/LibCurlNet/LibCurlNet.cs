@@ -53,7 +53,8 @@ namespace SeasideResearch.LibCurlNet
         CURLOPT_UPLOAD,
         CURLOPT_INFILESIZE,
         CURLOPT_CONNECTTIMEOUT,
-        CURLOPT_FILETIME
+        CURLOPT_FILETIME,
+        CURLOPT_ENCODING
     }
 
     public static class Curl
@@ -138,6 +139,9 @@ namespace SeasideResearch.LibCurlNet
             object timeout;
             if (_options.TryGetValue(CURLoption.CURLOPT_CONNECTTIMEOUT, out timeout))
                 request.Timeout = Convert.ToInt32(timeout) * 1000;
+            // As libcurl, ENCODING asks for compressed answers and decodes them.
+            if (Get<string>(CURLoption.CURLOPT_ENCODING) != null)
+                request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             Slist headers = Get<Slist>(CURLoption.CURLOPT_HTTPHEADER);
             if (headers != null)
                 foreach (string line in headers.Lines)

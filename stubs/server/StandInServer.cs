@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
@@ -119,6 +120,15 @@ namespace StandIn
                 return;
             }
             byte[] data = File.ReadAllBytes(file);
+            // 同真服务器, 请求gzip时压缩
+            if ((ctx.Request.Headers["Accept-Encoding"] ?? "").Contains("gzip"))
+            {
+                MemoryStream packed = new MemoryStream();
+                using (GZipStream gz = new GZipStream(packed, CompressionMode.Compress))
+                    gz.Write(data, 0, data.Length);
+                data = packed.ToArray();
+                ctx.Response.AddHeader("Content-Encoding", "gzip");
+            }
             Reply(ctx, 200, "application/octet-stream", data);
         }
 

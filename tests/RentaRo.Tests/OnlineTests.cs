@@ -239,6 +239,21 @@ namespace RentaRo.Tests
         }
 
         [Fact]
+        public void Curl_download_and_upload_give_the_file_and_the_answer_each_time()
+        {
+            byte[] pile = System.Text.Encoding.ASCII.GetBytes(new string('7', 500));
+            Put("cloud/DEV3/P/z.PIT", pile);
+            string dest = Path.Combine(_srv.Temp, "z.PIT");
+            ExecuteServerAPI api = new ExecuteServerAPI();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.True(api.FileDownload(_srv.Url + "cloud/DEV3/P/z.PIT", dest));
+                Assert.Equal(pile, File.ReadAllBytes(dest));
+                Assert.Equal("ok", api.FileUpload(_srv.Url + "share/temp/z.PIT", "tok", dest));
+            }
+        }
+
+        [Fact]
         public void Share_goes_up_with_its_logx_and_comes_back_by_code()
         {
             string dir = Path.Combine(_srv.Temp, "share");
