@@ -27,7 +27,7 @@ namespace RentaRo
             request.ContentType = "application/json";
             request.Accept = "application/json";
             request.Headers.Add("token", token);
-            request.Headers.Add("devdype", "pc");
+            request.Headers.Add("devtype", "pc");
 
             byte[] data = Encoding.UTF8.GetBytes(bodyJson);
             request.ContentLength = data.Length;
@@ -55,6 +55,9 @@ namespace RentaRo
             request.KeepAlive = false;
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
+            // 调用方给的是内容类型的参数(如charset=UTF-8)
+            foreach (string header in headers)
+                request.ContentType += ";" + header;
 
             byte[] data = Encoding.UTF8.GetBytes(bodyJson);
             request.ContentLength = data.Length;
@@ -77,7 +80,7 @@ namespace RentaRo
             try
             {
                 ReturnJson = null;
-                string suffix = Path.GetExtension(filename).Remove(0, 1);
+                string suffix = Path.GetExtension(filename).TrimStart('.');
                 Curl.GlobalInit((int)CURLinitFlag.CURL_GLOBAL_ALL);
 
                 FileStream fileToUpload = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
