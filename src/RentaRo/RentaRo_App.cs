@@ -493,8 +493,9 @@ namespace RentaRo
         {
             string[] version1Arry = version1.Split('.');
             string[] version2Arry = version2.Split('.');
-            double curVersion = 0.0;
-            double hisVersion = 0.0;
+            // 每段最大65535, 按65536进位才不会让低段盖过高段; decimal存得下不丢位
+            decimal curVersion = 0;
+            decimal hisVersion = 0;
             int versionIndex = version1Arry.Length > version2Arry.Length ? version1Arry.Length : version2Arry.Length;
 
             for (int i = 0; i < versionIndex; i++)
@@ -504,7 +505,7 @@ namespace RentaRo
                 {
                     curChar = Convert.ToInt32(version1Arry[i]);
                 }
-                curVersion += curChar * Math.Pow(10, (versionIndex - i));
+                curVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
             }
             for (int i = 0; i < versionIndex; i++)
             {
@@ -513,7 +514,7 @@ namespace RentaRo
                 {
                     curChar = Convert.ToInt32(version2Arry[i]);
                 }
-                hisVersion += curChar * Math.Pow(10, (versionIndex - i));
+                hisVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
             }
             if (curVersion >= hisVersion)
             {

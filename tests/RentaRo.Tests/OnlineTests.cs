@@ -348,6 +348,7 @@ namespace RentaRo.Tests
             string current = typeof(ServiceAPI).Assembly.GetName().Version.ToString();
             Assert.False(Global.VersionComparison(current, v.Version));
             Assert.True(Global.VersionComparison("1.0.1.0", v.Version));
+            Assert.False(Global.VersionComparison("1.0.10.0", "1.1.0.0"));
         }
     }
 }
