@@ -403,7 +403,10 @@ namespace RentaRo
             {
                 byte[] arr = Convert.FromBase64String(strbaser64);
                 MemoryStream ms = new MemoryStream(arr);
-                Bitmap bmp = new Bitmap(ms);
+                Bitmap img = new Bitmap(ms);
+                // 复制一份: 从流读的位图要流一直开着, 复制的不用
+                Bitmap bmp = new Bitmap(img);
+                img.Dispose();
                 ms.Close();
                 return bmp;
             }
