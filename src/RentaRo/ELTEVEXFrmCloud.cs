@@ -236,7 +236,7 @@ namespace RentaRo
 
         List<PITFileInfo> loadFileList(string devNo, string prjName, out string errorStr)
         {
-            string paras = string.Format("macId={0}&project={1}&pageIndex={2}&pageSize={3}&fileType={4}", devNo, prjName, 1, 9999, c_server_file_tag);
+            string paras = string.Format("macId={0}&project={1}&pageIndex={2}&pageSize={3}&fileType={4}", devNo, Uri.EscapeDataString(prjName), 1, 9999, c_server_file_tag);
             List<string> headers = new List<string>();
             List<PITFileInfo> projectList = new List<PITFileInfo>();
             headers.Add("charset=UTF-8");
@@ -354,6 +354,10 @@ namespace RentaRo
             string errorStr = "";
             string prjName = cbxProject.SelectedItem.ToString();
             List<PITFileInfo> fileList = loadFileList(_devNo, prjName, out errorStr);
+            if (!string.IsNullOrEmpty(errorStr))
+            {
+                MessageBox.Show(errorStr);
+            }
             lvFileList.BeginUpdate();
             lvFileList.Items.Clear();
             for (int i = 0; i < fileList.Count; i++)

@@ -550,7 +550,7 @@ namespace RentaRo
                     json.WriteObject(stream, obj);
                     string szJson = Encoding.UTF8.GetString(stream.ToArray());
                     string p = @"\\/Date\((\d+)\+\d+\)\\/";
-                    MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertDateStringToJsonDate);
+                    MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertJsonDateToDateString);
                     Regex reg = new Regex(p);
                     szJson = reg.Replace(szJson, matchEvaluator);
                     return szJson;
@@ -797,7 +797,8 @@ namespace RentaRo
                 }
                 SoftVersion ret = new SoftVersion();
                 //从本地解析版本信息文件
-                StreamReader stream = new StreamReader(localpath);
+                //整个读入内存, 解析出错时文件也不会一直开着
+                StreamReader stream = new StreamReader(new MemoryStream(File.ReadAllBytes(localpath)));
                 JsonTextReader jsonReader = new JsonTextReader(stream);
                 JObject jb = (JObject)JToken.ReadFrom(jsonReader);
                 string str_ret = jb.ToString();
