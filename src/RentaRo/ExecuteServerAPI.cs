@@ -153,6 +153,7 @@ namespace RentaRo
                 easy.SetOpt(CURLoption.CURLOPT_FILETIME, 10);
 
                 easy.SetOpt(CURLoption.CURLOPT_ENCODING, "gzip");
+                easy.SetOpt(CURLoption.CURLOPT_FAILONERROR, true);
 
                 Easy.ProgressFunction onProgress = new Easy.ProgressFunction(OnProgress);
                 easy.SetOpt(CURLoption.CURLOPT_PROGRESSFUNCTION, onProgress);

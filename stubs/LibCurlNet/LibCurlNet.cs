@@ -22,6 +22,7 @@ namespace SeasideResearch.LibCurlNet
         CURLE_UNSUPPORTED_PROTOCOL = 1,
         CURLE_URL_MALFORMAT = 3,
         CURLE_COULDNT_CONNECT = 7,
+        CURLE_HTTP_RETURNED_ERROR = 22,
         CURLE_WRITE_ERROR = 23,
         CURLE_READ_ERROR = 26,
         CURLE_OPERATION_TIMEOUTED = 28,
@@ -54,7 +55,8 @@ namespace SeasideResearch.LibCurlNet
         CURLOPT_INFILESIZE,
         CURLOPT_CONNECTTIMEOUT,
         CURLOPT_FILETIME,
-        CURLOPT_ENCODING
+        CURLOPT_ENCODING,
+        CURLOPT_FAILONERROR
     }
 
     public static class Curl
@@ -163,8 +165,14 @@ namespace SeasideResearch.LibCurlNet
                 }
                 catch (WebException ex) when (ex.Response != null)
                 {
-                    // libcurl hands on the body of an error status too.
+                    // libcurl hands on the body of an error status too, unless FAILONERROR is set.
                     response = (HttpWebResponse)ex.Response;
+                    object fail;
+                    if (_options.TryGetValue(CURLoption.CURLOPT_FAILONERROR, out fail) && Convert.ToBoolean(fail))
+                    {
+                        response.Close();
+                        return CURLcode.CURLE_HTTP_RETURNED_ERROR;
+                    }
                 }
                 using (response)
                     return Receive(response);

@@ -251,6 +251,7 @@ namespace RentaRo.Tests
                 Assert.Equal(pile, File.ReadAllBytes(dest));
                 Assert.Equal("ok", api.FileUpload(_srv.Url + "share/temp/z.PIT", "tok", dest));
             }
+            Assert.False(api.FileDownload(_srv.Url + "cloud/DEV3/P/gone.PIT", dest));
         }
 
         [Fact]
