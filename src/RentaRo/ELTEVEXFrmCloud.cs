@@ -236,7 +236,7 @@ namespace RentaRo
 
         List<PITFileInfo> loadFileList(string devNo, string prjName, out string errorStr)
         {
-            string paras = string.Format("macId={0}&project={1}&pageIndex={2}&pageSize={3}&fileType={4}", devNo, prjName, 1, 9999, c_server_file_tag);
+            string paras = string.Format("macId={0}&project={1}&pageIndex={2}&pageSize={3}&fileType={4}", devNo, Uri.EscapeDataString(prjName), 1, 9999, c_server_file_tag);
             List<string> headers = new List<string>();
             List<PITFileInfo> projectList = new List<PITFileInfo>();
             headers.Add("charset=UTF-8");
@@ -354,6 +354,10 @@ namespace RentaRo
             string errorStr = "";
             string prjName = cbxProject.SelectedItem.ToString();
             List<PITFileInfo> fileList = loadFileList(_devNo, prjName, out errorStr);
+            if (!string.IsNullOrEmpty(errorStr))
+            {
+                MessageBox.Show(errorStr);
+            }
             lvFileList.BeginUpdate();
             lvFileList.Items.Clear();
             for (int i = 0; i < fileList.Count; i++)
@@ -519,7 +523,8 @@ namespace RentaRo
                     dest = fi.Directory.FullName;
                 }
 
-                string prjName = cbxProject.SelectedItem.ToString();
+                // 服务器给的工程名与文件名只取名字部分(末尾的点Windows也不要), 下载留在所选目录下
+                string prjName = Path.GetFileName(cbxProject.SelectedItem.ToString()).TrimEnd('.');
                 // 路径分隔符随系统:Mono把启动参数末尾的反斜杠当作未完的转义,起不来资源管理器
                 dest = dest + Path.DirectorySeparatorChar
                             + prjName + Path.DirectorySeparatorChar;
@@ -527,6 +532,7 @@ namespace RentaRo
                 {
                     Directory.CreateDirectory(dest);
                 }
+                resetLoadInfo();
                 _totalSelectFile = lvFileList.CheckedItems.Count;
                 lblSuccesCount.Text = string.Format("{0}/{1}", _totalloadSuccecs, _totalSelectFile);
                 this.Loading = true;
@@ -536,7 +542,7 @@ namespace RentaRo
                     if (pitFileInfo != null)
                     {
                         this._curLoadFileName = pitFileInfo.name;
-                        string fileName = dest + pitFileInfo.name;
+                        string fileName = dest + Path.GetFileName(pitFileInfo.name);
                         ServiceAPI.DownloadFile(pitFileInfo.url, fileName);
                         Thread.Sleep(100);
                     }

@@ -27,7 +27,7 @@ namespace RentaRo
             request.ContentType = "application/json";
             request.Accept = "application/json";
             request.Headers.Add("token", token);
-            request.Headers.Add("devdype", "pc");
+            request.Headers.Add("devtype", "pc");
 
             byte[] data = Encoding.UTF8.GetBytes(bodyJson);
             request.ContentLength = data.Length;
@@ -55,6 +55,9 @@ namespace RentaRo
             request.KeepAlive = false;
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
+            // 调用方给的是内容类型的参数(如charset=UTF-8)
+            foreach (string header in headers)
+                request.ContentType += ";" + header;
 
             byte[] data = Encoding.UTF8.GetBytes(bodyJson);
             request.ContentLength = data.Length;
@@ -76,7 +79,8 @@ namespace RentaRo
         {
             try
             {
-                string suffix = Path.GetExtension(filename).Remove(0, 1);
+                ReturnJson = null;
+                string suffix = Path.GetExtension(filename).TrimStart('.');
                 Curl.GlobalInit((int)CURLinitFlag.CURL_GLOBAL_ALL);
 
                 FileStream fileToUpload = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
@@ -135,6 +139,7 @@ namespace RentaRo
             try
             {
                 _savePath = savePath;
+                File.Delete(_savePath);
                 Curl.GlobalInit((int)CURLinitFlag.CURL_GLOBAL_ALL);
                 Easy easy = new Easy();
                 Easy.WriteFunction onWriteData = new Easy.WriteFunction(OnWriteDataDownload);
@@ -147,9 +152,8 @@ namespace RentaRo
                 easy.SetOpt(CURLoption.CURLOPT_CONNECTTIMEOUT, 10);
                 easy.SetOpt(CURLoption.CURLOPT_FILETIME, 10);
 
-                Slist slist = new Slist();
-                slist.Append("Accept-Encoding:gzip");
-                easy.SetOpt(CURLoption.CURLOPT_HTTPHEADER, slist);
+                easy.SetOpt(CURLoption.CURLOPT_ENCODING, "gzip");
+                easy.SetOpt(CURLoption.CURLOPT_FAILONERROR, true);
 
                 Easy.ProgressFunction onProgress = new Easy.ProgressFunction(OnProgress);
                 easy.SetOpt(CURLoption.CURLOPT_PROGRESSFUNCTION, onProgress);

@@ -403,7 +403,10 @@ namespace RentaRo
             {
                 byte[] arr = Convert.FromBase64String(strbaser64);
                 MemoryStream ms = new MemoryStream(arr);
-                Bitmap bmp = new Bitmap(ms);
+                Bitmap img = new Bitmap(ms);
+                // 复制一份: 从流读的位图要流一直开着, 复制的不用
+                Bitmap bmp = new Bitmap(img);
+                img.Dispose();
                 ms.Close();
                 return bmp;
             }
@@ -493,8 +496,9 @@ namespace RentaRo
         {
             string[] version1Arry = version1.Split('.');
             string[] version2Arry = version2.Split('.');
-            double curVersion = 0.0;
-            double hisVersion = 0.0;
+            // 每段最大65535, 按65536进位才不会让低段盖过高段; decimal存得下不丢位
+            decimal curVersion = 0;
+            decimal hisVersion = 0;
             int versionIndex = version1Arry.Length > version2Arry.Length ? version1Arry.Length : version2Arry.Length;
 
             for (int i = 0; i < versionIndex; i++)
@@ -504,7 +508,7 @@ namespace RentaRo
                 {
                     curChar = Convert.ToInt32(version1Arry[i]);
                 }
-                curVersion += curChar * Math.Pow(10, (versionIndex - i));
+                curVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
             }
             for (int i = 0; i < versionIndex; i++)
             {
@@ -513,7 +517,7 @@ namespace RentaRo
                 {
                     curChar = Convert.ToInt32(version2Arry[i]);
                 }
-                hisVersion += curChar * Math.Pow(10, (versionIndex - i));
+                hisVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
             }
             if (curVersion >= hisVersion)
             {
@@ -546,7 +550,7 @@ namespace RentaRo
                     json.WriteObject(stream, obj);
                     string szJson = Encoding.UTF8.GetString(stream.ToArray());
                     string p = @"\\/Date\((\d+)\+\d+\)\\/";
-                    MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertDateStringToJsonDate);
+                    MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertJsonDateToDateString);
                     Regex reg = new Regex(p);
                     szJson = reg.Replace(szJson, matchEvaluator);
                     return szJson;
@@ -793,7 +797,8 @@ namespace RentaRo
                 }
                 SoftVersion ret = new SoftVersion();
                 //从本地解析版本信息文件
-                StreamReader stream = new StreamReader(localpath);
+                //整个读入内存, 解析出错时文件也不会一直开着
+                StreamReader stream = new StreamReader(new MemoryStream(File.ReadAllBytes(localpath)));
                 JsonTextReader jsonReader = new JsonTextReader(stream);
                 JObject jb = (JObject)JToken.ReadFrom(jsonReader);
                 string str_ret = jb.ToString();

@@ -22,6 +22,7 @@ namespace SeasideResearch.LibCurlNet
         CURLE_UNSUPPORTED_PROTOCOL = 1,
         CURLE_URL_MALFORMAT = 3,
         CURLE_COULDNT_CONNECT = 7,
+        CURLE_HTTP_RETURNED_ERROR = 22,
         CURLE_WRITE_ERROR = 23,
         CURLE_READ_ERROR = 26,
         CURLE_OPERATION_TIMEOUTED = 28,
@@ -53,7 +54,9 @@ namespace SeasideResearch.LibCurlNet
         CURLOPT_UPLOAD,
         CURLOPT_INFILESIZE,
         CURLOPT_CONNECTTIMEOUT,
-        CURLOPT_FILETIME
+        CURLOPT_FILETIME,
+        CURLOPT_ENCODING,
+        CURLOPT_FAILONERROR
     }
 
     public static class Curl
@@ -138,6 +141,9 @@ namespace SeasideResearch.LibCurlNet
             object timeout;
             if (_options.TryGetValue(CURLoption.CURLOPT_CONNECTTIMEOUT, out timeout))
                 request.Timeout = Convert.ToInt32(timeout) * 1000;
+            // As libcurl, ENCODING asks for compressed answers and decodes them.
+            if (Get<string>(CURLoption.CURLOPT_ENCODING) != null)
+                request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             Slist headers = Get<Slist>(CURLoption.CURLOPT_HTTPHEADER);
             if (headers != null)
                 foreach (string line in headers.Lines)
@@ -159,8 +165,14 @@ namespace SeasideResearch.LibCurlNet
                 }
                 catch (WebException ex) when (ex.Response != null)
                 {
-                    // libcurl hands on the body of an error status too.
+                    // libcurl hands on the body of an error status too, unless FAILONERROR is set.
                     response = (HttpWebResponse)ex.Response;
+                    object fail;
+                    if (_options.TryGetValue(CURLoption.CURLOPT_FAILONERROR, out fail) && Convert.ToBoolean(fail))
+                    {
+                        response.Close();
+                        return CURLcode.CURLE_HTTP_RETURNED_ERROR;
+                    }
                 }
                 using (response)
                     return Receive(response);
