@@ -515,9 +515,13 @@ public class CPITProjectLayout : CPITLayout
     PrintReportPageNum(ref graph);
     CurPageIndex++;
 
-    // Returning here leaves HasMorePages at false, which ends the job once the range is done.
+    // Returning here leaves HasMorePages at false, which ends the job once the range is done;
+    // CurPageIndex is reset as after the last page.
     if( e.PageSettings.PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.SomePages && CurPageIndex > toPage )
+    {
+      CurPageIndex = 0;
       return;
+    }
 
     if (CurPageIndex == totalpage)
     {

@@ -446,9 +446,11 @@ namespace RentaRo
                 toPage = toPage >= realCount ? realCount - 1 : toPage;
                 fromPage = fromPage > toPage ? toPage : fromPage;
                 // 增加对部分面的打印
-                // 页号调整
-                if (CurPageIndex < fromPage)
-                    CurPageIndex = fromPage;
+                // 页号调整：跳过的页在空裁剪区内绘制，记录下标随之前移
+                graphics.SetClip(Rectangle.Empty);
+                for (; CurPageIndex < fromPage; ++CurPageIndex)
+                    printReportCells(ref graphics);
+                graphics.ResetClip();
             }
             PrintReportHeader(ref graphics);
             PrintReportFooter(ref graphics);
@@ -462,11 +464,16 @@ namespace RentaRo
             // 解决不是按照指定页面打印时，第2页为空报的状况。
             if (e.PageSettings.PrinterSettings.PrintRange == PrintRange.SomePages &&
                 CurPageIndex > toPage)
+            {
+                CurPageIndex = 0;
+                _curRecord = 0;
                 return;
+            }
             // 判断是否结束
             if (_curRecord >= Tables.Count + 6)
             {
                 CurPageIndex = 0;
+                _curRecord = 0;
                 e.HasMorePages = false;
                 return;
             }

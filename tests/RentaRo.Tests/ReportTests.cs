@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -102,6 +105,28 @@ namespace RentaRo.Tests
             GC.WaitForPendingFinalizers();
         }
 
+        /// <summary>A print job of the layout, run as PrintDocument.Print runs it (which, like PrintPreview
+        /// past its A4 paper size, needs a printer queue here): each page drawn on a bitmap; at most 20.</summary>
+        private static List<string> Pages(CPITLayout layout, PrinterSettings settings)
+        {
+            PrintPageEventHandler printPage = (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), layout, "PrintDocument_PrintPage");
+            List<string> pages = new List<string>();
+            PrintPageEventArgs e;
+            do
+            {
+                using (Bitmap page = new Bitmap(827, 1169))
+                using (Graphics g = Graphics.FromImage(page))
+                using (MemoryStream png = new MemoryStream())
+                {
+                    e = new PrintPageEventArgs(g, Rectangle.Empty, Rectangle.Empty, new PageSettings(settings));
+                    printPage(null, e);
+                    page.Save(png, ImageFormat.Png);
+                    pages.Add(Convert.ToBase64String(png.ToArray()));
+                }
+            } while (e.HasMorePages && pages.Count < 20);
+            return pages;
+        }
+
         [Theory]
         [InlineData(16, 2, 4)]
         [InlineData(17, 3, 1)]
@@ -126,6 +151,34 @@ namespace RentaRo.Tests
                 Assert.Contains("桩号：P" + piles, lastPile);
                 Assert.Contains("波速(m/s)：" + (3500 + 100 * piles), lastPile);
             }
+        }
+
+        [Fact]
+        public void Project_report_previewed_after_printing_runs_each_page_once()
+        {
+            CPITProjectLayout layout;
+            CLayoutSerialize.ReadProjectLayout(out layout, Res("String65") + ".pjr");
+            Fill(layout, Piles(9));
+            List<string> pages = Pages(layout, new PrinterSettings());
+            Assert.Equal(2, pages.Count);
+            // Printing takes the print dialog's range, all pages by default.
+            Assert.Equal(pages, Pages(layout, new PrinterSettings { PrintRange = PrintRange.SomePages, FromPage = 1, ToPage = 2 }));
+            Assert.Equal(pages, Pages(layout, new PrinterSettings()));
+        }
+
+        [Fact]
+        public void Summary_report_prints_the_previewed_pages_again_and_in_part()
+        {
+            CPITSummaryLayout layout;
+            CLayoutSerialize.ReadSummaryLayout(out layout, Res("String65") + ".psr");
+            Fill(layout, Piles(40));
+            List<string> pages = Pages(layout, new PrinterSettings());
+            Assert.Equal(2, pages.Count);
+            // The preview window's print button runs the same document again.
+            Assert.Equal(pages, Pages(layout, new PrinterSettings()));
+            // Printing the second page alone gives that page; a preview afterwards is whole again.
+            Assert.Equal(pages.Skip(1), Pages(layout, new PrinterSettings { PrintRange = PrintRange.SomePages, FromPage = 2, ToPage = 2 }));
+            Assert.Equal(pages, Pages(layout, new PrinterSettings()));
         }
 
         [Fact]
