@@ -412,6 +412,8 @@ public class CPITProjectLayout : CPITLayout
       graph.Save();
       graph.Dispose();
     }
+    // CurPageIndex is reset so that the next export, preview or print starts again at the first page.
+    CurPageIndex = 0;
   }
 
 

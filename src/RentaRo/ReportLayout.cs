@@ -342,7 +342,8 @@ namespace RentaRo
                 dpiY = graph.DpiY;
                 graph.Dispose();
             }
-            while (_curRecord < LogList.Count + 6)
+            _curRecord = 0;
+            while (_curRecord < Tables.Count + 6)
             {
                 string emfFileName = String.Format(@"{0}\{1}_{2}.emf",
                     Path.GetDirectoryName(filename),
@@ -374,6 +375,7 @@ namespace RentaRo
                 graph.Save();
                 graph.Dispose();
             }
+            CurPageIndex = 0;
         }
         #endregion
         public void PrintPreview(bool print)

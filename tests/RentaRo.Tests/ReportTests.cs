@@ -229,11 +229,17 @@ namespace RentaRo.Tests
             Directory.CreateDirectory(Path.Combine(_dir, "emf"));
             Export(() => project.ExportToEMF(Path.Combine(_dir, "emf", "project.emf")));
             Export(() => summary.ExportToEMF(Path.Combine(_dir, "emf", "summary.emf")));
+            // Exporting again, or previewing after an export, starts again at the first page.
+            Export(() => project.ExportToEMF(Path.Combine(_dir, "emf", "project2.emf")));
+            Export(() => summary.ExportToEMF(Path.Combine(_dir, "emf", "summary2.emf")));
+            Assert.Equal(2, Pages(project, new PrinterSettings()).Count);
 
             // The page files are named "<dir>\<name>_<n>.emf"; off Windows the backslash stays in the name.
             string[] files = Directory.GetFiles(_dir, "*.emf", SearchOption.AllDirectories).Select(Path.GetFileName).ToArray();
             Assert.Equal(2, files.Count(f => f.Contains("project_")));
             Assert.Equal(1, files.Count(f => f.Contains("summary_")));
+            Assert.Contains(files, f => f.EndsWith("project2_2.emf"));
+            Assert.Contains(files, f => f.EndsWith("summary2_1.emf"));
         }
 
         [Fact]
