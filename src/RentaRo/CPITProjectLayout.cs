@@ -395,22 +395,32 @@ public class CPITProjectLayout : CPITLayout
       Graphics graph0 = Graphics.FromImage(b);
       // The metafile takes its reference device from the bitmap's HDC, so the page it records
       // matches the bitmap's size and resolution.
-      Graphics graph = Graphics.FromImage(new System.Drawing.Imaging.Metafile(newfilename, graph0.GetHdc()));
+      System.Drawing.Imaging.Metafile mf = new System.Drawing.Imaging.Metafile(newfilename, graph0.GetHdc());
+      Graphics graph = Graphics.FromImage(mf);
       graph0.ReleaseHdc();
 
-      graph.Clear(Color.White);
-      graph.DrawRectangle(Pens.White, 0, 0, pixwidth, pixheight);
-      // All report drawing below works in millimetres on an A4 page.
-      graph.PageUnit = GraphicsUnit.Millimeter;
+      try
+      {
+        graph.Clear(Color.White);
+        graph.DrawRectangle(Pens.White, 0, 0, pixwidth, pixheight);
+        // All report drawing below works in millimetres on an A4 page.
+        graph.PageUnit = GraphicsUnit.Millimeter;
 
-      PrintReportHeader(ref graph);
-      PrintReportTitle(ref graph);
-      printReportCells(ref graph);
-      PrintReportFooter(ref graph);
-      PrintReportPageNum(ref graph);
-      CurPageIndex++;
-      graph.Save();
-      graph.Dispose();
+        PrintReportHeader(ref graph);
+        PrintReportTitle(ref graph);
+        printReportCells(ref graph);
+        PrintReportFooter(ref graph);
+        PrintReportPageNum(ref graph);
+        CurPageIndex++;
+        graph.Save();
+      }
+      finally
+      {
+        graph.Dispose();
+        mf.Dispose();
+        graph0.Dispose();
+        b.Dispose();
+      }
     }
     // CurPageIndex is reset so that the next export, preview or print starts again at the first page.
     CurPageIndex = 0;

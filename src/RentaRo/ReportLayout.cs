@@ -353,9 +353,10 @@ namespace RentaRo
                 int h = (int)(297 * dpiY / 25.4);
 
                 // 新建的bmp 为了继承DPI 信息
-                Graphics graph1 = Graphics.FromImage(new Bitmap(w, h, PixelFormat.Format24bppRgb));
-                Graphics graph = Graphics.FromImage(new System.Drawing.Imaging.Metafile(emfFileName,
-                    graph1.GetHdc()));
+                Bitmap bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+                Graphics graph1 = Graphics.FromImage(bmp);
+                Metafile mf = new Metafile(emfFileName, graph1.GetHdc());
+                Graphics graph = Graphics.FromImage(mf);
                 graph1.ReleaseHdc();
                 graph.Clear(Color.White);
                 graph.DrawRectangle(Pens.White, 0, 0, w, h);
@@ -374,6 +375,9 @@ namespace RentaRo
 
                 graph.Save();
                 graph.Dispose();
+                mf.Dispose();
+                graph1.Dispose();
+                bmp.Dispose();
             }
             CurPageIndex = 0;
         }
