@@ -377,8 +377,8 @@ public class CPITProjectLayout : CPITLayout
     }
 
 
-    // The page count here comes from LogList and always adds one page.
-    int totalPage = LogList.Count / (PileCols * PileRows) + 1;
+    // The page count here comes from LogList, rounded up to whole pages.
+    int totalPage = (LogList.Count + PileCols * PileRows - 1) / (PileCols * PileRows);
     for (int i = 0; i < totalPage; i++)
     {
       // File names are numbered from CurPageIndex, which this loop advances. A run that starts
