@@ -285,7 +285,7 @@ public class CPITProjectLayout : CPITLayout
     {
       // Empty paragraphs are stripped so they do not stretch the row past the height set here.
       pileTable.Rows[i2].Height = normalRowHeight;
-      for (int j2 = 0; j2 < pileTable.Rows[i2].Paragraphs.Count; j2++)
+      for (int j2 = pileTable.Rows[i2].Paragraphs.Count - 1; j2 >= 0; j2--)
         if (string.IsNullOrEmpty(pileTable.Rows[i2].Paragraphs[j2].Text))
           pileTable.Rows[i2].RemoveParagraphAt(j2);
       // This running total of fixed-row heights is what the plot row gets sized from.
