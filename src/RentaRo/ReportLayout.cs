@@ -713,9 +713,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read);
-                layout = formatter.Deserialize(fsIn) as CPITSummaryLayout;
-                fsIn.Close();
+                using (FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read))
+                    layout = formatter.Deserialize(fsIn) as CPITSummaryLayout;
             }
             catch (Exception)
             {
@@ -732,9 +731,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsOut = new FileStream(fn, FileMode.Create,FileAccess.Write);
-                formatter.Serialize(fsOut, layout);
-                fsOut.Close();
+                using (FileStream fsOut = new FileStream(fn, FileMode.Create,FileAccess.Write))
+                    formatter.Serialize(fsOut, layout);
             }
             catch (Exception)
             {
@@ -756,9 +754,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read);
-                layout = formatter.Deserialize(fsIn) as CPITProjectLayout;
-                fsIn.Close();
+                using (FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read))
+                    layout = formatter.Deserialize(fsIn) as CPITProjectLayout;
             }
             catch (Exception)
             {
@@ -774,9 +771,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write);
-                formatter.Serialize(fsOut, layout);
-                fsOut.Close();
+                using (FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write))
+                    formatter.Serialize(fsOut, layout);
             }
             catch (Exception)
             {
@@ -796,9 +792,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read);
-                layout = formatter.Deserialize(fsIn) as CPITPileLayout;
-                fsIn.Close();
+                using (FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read))
+                    layout = formatter.Deserialize(fsIn) as CPITPileLayout;
             }
             catch (Exception err)
             {
@@ -813,9 +808,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write);
-                formatter.Serialize(fsOut, layout);
-                fsOut.Close();
+                using (FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write))
+                    formatter.Serialize(fsOut, layout);
             }
             catch (Exception)
             {
