@@ -483,6 +483,12 @@ public class CPITProjectLayout : CPITLayout
     {
 		MessageBox.Show("打印失败！" + e.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);		
     }
+    finally
+    {
+      PrintPrevDlg.Dispose();
+      PrintDlg.Dispose();
+      PrintDoc.Dispose();
+    }
   }
 
 

@@ -419,6 +419,12 @@ namespace RentaRo
                 MessageBox.Show(Properties.Resources.String111 + err.Message, Properties.Resources.String112,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                PrintPrevDlg.Dispose();
+                PrintDlg.Dispose();
+                PrintDoc.Dispose();
+            }
         }
         // 针对打印机设备打印或者打印预览
         void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
