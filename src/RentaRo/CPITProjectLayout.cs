@@ -285,7 +285,7 @@ public class CPITProjectLayout : CPITLayout
     {
       // Empty paragraphs are stripped so they do not stretch the row past the height set here.
       pileTable.Rows[i2].Height = normalRowHeight;
-      for (int j2 = 0; j2 < pileTable.Rows[i2].Paragraphs.Count; j2++)
+      for (int j2 = pileTable.Rows[i2].Paragraphs.Count - 1; j2 >= 0; j2--)
         if (string.IsNullOrEmpty(pileTable.Rows[i2].Paragraphs[j2].Text))
           pileTable.Rows[i2].RemoveParagraphAt(j2);
       // This running total of fixed-row heights is what the plot row gets sized from.
@@ -377,8 +377,8 @@ public class CPITProjectLayout : CPITLayout
     }
 
 
-    // The page count here comes from LogList and always adds one page.
-    int totalPage = LogList.Count / (PileCols * PileRows) + 1;
+    // The page count here comes from LogList, rounded up to whole pages.
+    int totalPage = (LogList.Count + PileCols * PileRows - 1) / (PileCols * PileRows);
     for (int i = 0; i < totalPage; i++)
     {
       // File names are numbered from CurPageIndex, which this loop advances. A run that starts
@@ -395,23 +395,35 @@ public class CPITProjectLayout : CPITLayout
       Graphics graph0 = Graphics.FromImage(b);
       // The metafile takes its reference device from the bitmap's HDC, so the page it records
       // matches the bitmap's size and resolution.
-      Graphics graph = Graphics.FromImage(new System.Drawing.Imaging.Metafile(newfilename, graph0.GetHdc()));
+      System.Drawing.Imaging.Metafile mf = new System.Drawing.Imaging.Metafile(newfilename, graph0.GetHdc());
+      Graphics graph = Graphics.FromImage(mf);
       graph0.ReleaseHdc();
 
-      graph.Clear(Color.White);
-      graph.DrawRectangle(Pens.White, 0, 0, pixwidth, pixheight);
-      // All report drawing below works in millimetres on an A4 page.
-      graph.PageUnit = GraphicsUnit.Millimeter;
+      try
+      {
+        graph.Clear(Color.White);
+        graph.DrawRectangle(Pens.White, 0, 0, pixwidth, pixheight);
+        // All report drawing below works in millimetres on an A4 page.
+        graph.PageUnit = GraphicsUnit.Millimeter;
 
-      PrintReportHeader(ref graph);
-      PrintReportTitle(ref graph);
-      printReportCells(ref graph);
-      PrintReportFooter(ref graph);
-      PrintReportPageNum(ref graph);
-      CurPageIndex++;
-      graph.Save();
-      graph.Dispose();
+        PrintReportHeader(ref graph);
+        PrintReportTitle(ref graph);
+        printReportCells(ref graph);
+        PrintReportFooter(ref graph);
+        PrintReportPageNum(ref graph);
+        CurPageIndex++;
+        graph.Save();
+      }
+      finally
+      {
+        graph.Dispose();
+        mf.Dispose();
+        graph0.Dispose();
+        b.Dispose();
+      }
     }
+    // CurPageIndex is reset so that the next export, preview or print starts again at the first page.
+    CurPageIndex = 0;
   }
 
 
@@ -471,6 +483,12 @@ public class CPITProjectLayout : CPITLayout
     {
 		MessageBox.Show("打印失败！" + e.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);		
     }
+    finally
+    {
+      PrintPrevDlg.Dispose();
+      PrintDlg.Dispose();
+      PrintDoc.Dispose();
+    }
   }
 
 
@@ -515,9 +533,13 @@ public class CPITProjectLayout : CPITLayout
     PrintReportPageNum(ref graph);
     CurPageIndex++;
 
-    // Returning here leaves HasMorePages at false, which ends the job once the range is done.
+    // Returning here leaves HasMorePages at false, which ends the job once the range is done;
+    // CurPageIndex is reset as after the last page.
     if( e.PageSettings.PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.SomePages && CurPageIndex > toPage )
+    {
+      CurPageIndex = 0;
       return;
+    }
 
     if (CurPageIndex == totalpage)
     {

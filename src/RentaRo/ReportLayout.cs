@@ -342,7 +342,8 @@ namespace RentaRo
                 dpiY = graph.DpiY;
                 graph.Dispose();
             }
-            while (_curRecord < LogList.Count + 6)
+            _curRecord = 0;
+            while (_curRecord < Tables.Count + 6)
             {
                 string emfFileName = String.Format(@"{0}\{1}_{2}.emf",
                     Path.GetDirectoryName(filename),
@@ -352,9 +353,10 @@ namespace RentaRo
                 int h = (int)(297 * dpiY / 25.4);
 
                 // 新建的bmp 为了继承DPI 信息
-                Graphics graph1 = Graphics.FromImage(new Bitmap(w, h, PixelFormat.Format24bppRgb));
-                Graphics graph = Graphics.FromImage(new System.Drawing.Imaging.Metafile(emfFileName,
-                    graph1.GetHdc()));
+                Bitmap bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+                Graphics graph1 = Graphics.FromImage(bmp);
+                Metafile mf = new Metafile(emfFileName, graph1.GetHdc());
+                Graphics graph = Graphics.FromImage(mf);
                 graph1.ReleaseHdc();
                 graph.Clear(Color.White);
                 graph.DrawRectangle(Pens.White, 0, 0, w, h);
@@ -373,7 +375,11 @@ namespace RentaRo
 
                 graph.Save();
                 graph.Dispose();
+                mf.Dispose();
+                graph1.Dispose();
+                bmp.Dispose();
             }
+            CurPageIndex = 0;
         }
         #endregion
         public void PrintPreview(bool print)
@@ -413,6 +419,12 @@ namespace RentaRo
                 MessageBox.Show(Properties.Resources.String111 + err.Message, Properties.Resources.String112,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                PrintPrevDlg.Dispose();
+                PrintDlg.Dispose();
+                PrintDoc.Dispose();
+            }
         }
         // 针对打印机设备打印或者打印预览
         void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
@@ -446,9 +458,11 @@ namespace RentaRo
                 toPage = toPage >= realCount ? realCount - 1 : toPage;
                 fromPage = fromPage > toPage ? toPage : fromPage;
                 // 增加对部分面的打印
-                // 页号调整
-                if (CurPageIndex < fromPage)
-                    CurPageIndex = fromPage;
+                // 页号调整：跳过的页在空裁剪区内绘制，记录下标随之前移
+                graphics.SetClip(Rectangle.Empty);
+                for (; CurPageIndex < fromPage; ++CurPageIndex)
+                    printReportCells(ref graphics);
+                graphics.ResetClip();
             }
             PrintReportHeader(ref graphics);
             PrintReportFooter(ref graphics);
@@ -462,11 +476,16 @@ namespace RentaRo
             // 解决不是按照指定页面打印时，第2页为空报的状况。
             if (e.PageSettings.PrinterSettings.PrintRange == PrintRange.SomePages &&
                 CurPageIndex > toPage)
+            {
+                CurPageIndex = 0;
+                _curRecord = 0;
                 return;
+            }
             // 判断是否结束
             if (_curRecord >= Tables.Count + 6)
             {
                 CurPageIndex = 0;
+                _curRecord = 0;
                 e.HasMorePages = false;
                 return;
             }
@@ -700,9 +719,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read);
-                layout = formatter.Deserialize(fsIn) as CPITSummaryLayout;
-                fsIn.Close();
+                using (FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read))
+                    layout = formatter.Deserialize(fsIn) as CPITSummaryLayout;
             }
             catch (Exception)
             {
@@ -719,9 +737,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsOut = new FileStream(fn, FileMode.Create,FileAccess.Write);
-                formatter.Serialize(fsOut, layout);
-                fsOut.Close();
+                using (FileStream fsOut = new FileStream(fn, FileMode.Create,FileAccess.Write))
+                    formatter.Serialize(fsOut, layout);
             }
             catch (Exception)
             {
@@ -743,9 +760,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read);
-                layout = formatter.Deserialize(fsIn) as CPITProjectLayout;
-                fsIn.Close();
+                using (FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read))
+                    layout = formatter.Deserialize(fsIn) as CPITProjectLayout;
             }
             catch (Exception)
             {
@@ -761,9 +777,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write);
-                formatter.Serialize(fsOut, layout);
-                fsOut.Close();
+                using (FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write))
+                    formatter.Serialize(fsOut, layout);
             }
             catch (Exception)
             {
@@ -783,9 +798,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read);
-                layout = formatter.Deserialize(fsIn) as CPITPileLayout;
-                fsIn.Close();
+                using (FileStream fsIn = new FileStream(fn, FileMode.Open,FileAccess.Read))
+                    layout = formatter.Deserialize(fsIn) as CPITPileLayout;
             }
             catch (Exception err)
             {
@@ -800,9 +814,8 @@ namespace RentaRo
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write);
-                formatter.Serialize(fsOut, layout);
-                fsOut.Close();
+                using (FileStream fsOut = new FileStream(fn, FileMode.Create, FileAccess.Write))
+                    formatter.Serialize(fsOut, layout);
             }
             catch (Exception)
             {
