@@ -72,14 +72,16 @@ namespace RentaRo
         private Dictionary<string, string> readConfig()
         {
             var dict = new Dictionary<string, string>();
-            var sr = new StreamReader(@"Carousel\dist\img\config.dat");
-            string text;
-            while ((text = sr.ReadLine()) != null)
+            using (var sr = new StreamReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Carousel\dist\img\config.dat")))
             {
-                var temp = text.Trim().Split(',');
-                dict.Add(temp[0],temp[1]);
+                string text;
+                while ((text = sr.ReadLine()) != null)
+                {
+                    var temp = text.Trim().Split(',');
+                    dict.Add(temp[0],temp[1]);
+                }
+                sr.Close();
             }
-            sr.Close();
 
             return dict;
         }

@@ -11,8 +11,8 @@ using Xunit;
 
 namespace RentaRo.Tests
 {
-    // FrmStartForm reads Carousel\dist\img\config.dat from the working folder, so these tests
-    // change it and run alone.
+    // FrmStartForm reads Carousel\dist\img\config.dat beside the program, whatever the working
+    // folder, so these tests change them and run alone.
     [CollectionDefinition("Start", DisableParallelization = true)]
     public class StartCollection { }
 
@@ -71,14 +71,17 @@ namespace RentaRo.Tests
         public void CsharpFunction_opens_the_url_of_the_clicked_key_from_config_dat()
         {
             var dir = Path.Combine(Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Carousel", "dist", "img"));
+            Directory.CreateDirectory(dir);
+            var config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Carousel", "dist", "img", "config.dat");
+            var shipped = File.ReadAllText(config);
             try
             {
                 var script = Path.Combine(dir, "open.sh");
                 var mark = Path.Combine(dir, "opened");
                 File.WriteAllText(script, "#!/bin/sh\ntouch '" + mark + "'\n");
                 Process.Start("chmod", "+x '" + script + "'").WaitForExit();
-                File.WriteAllText(Path.Combine(dir, "Carousel", "dist", "img", "config.dat"), "1,http://127.0.0.1/\r\n2," + script + " \r\n");
+                File.WriteAllText(config, "1,http://127.0.0.1/\r\n2," + script + " \r\n");
+                // started from another folder, as through a shortcut
                 InFolder(dir, () =>
                 {
                     using (var form = new FrmStartForm(1))
@@ -88,7 +91,7 @@ namespace RentaRo.Tests
                     Thread.Sleep(100);
                 Assert.True(File.Exists(mark));
             }
-            finally { Directory.Delete(dir, true); }
+            finally { File.WriteAllText(config, shipped); Directory.Delete(dir, true); }
         }
 
         [Fact]
