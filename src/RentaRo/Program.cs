@@ -37,6 +37,7 @@ namespace RentaRo
             {
                 // Any non-empty argument that is not an existing file is read as a download
                 // request.
+                PitData pitDataTemp = null;
                 try
                 {
                     // The waiting window runs on its own thread while the download blocks this
@@ -57,7 +58,7 @@ namespace RentaRo
                     }
                     else
                     {
-                        PitData pitDataTemp = ServiceAPI.DownloadPitData(argsarray[1], Convert.ToInt32(argsarray[2].Trim()));
+                        pitDataTemp = ServiceAPI.DownloadPitData(argsarray[1], Convert.ToInt32(argsarray[2].Trim()));
                         if (pitDataTemp != null)
                         {
                             TestRecordSubmit.Abort();
@@ -74,7 +75,10 @@ namespace RentaRo
                 }
                 catch (Exception exp)
                 {
-                    // Also reached when the id is not a number.
+                    // Also reached when the id is not a number. A failure of the main form after the
+                    // data has loaded is no loading error.
+                    if (pitDataTemp != null)
+                        throw;
                     TestRecordSubmit.Abort();
                     MessageBox.Show(Resources.String46+"：" + VeldaDex.PIT.Platform.GetPlatformName() + ", 数据加载有误:"+exp.ToString(), "提示",
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -88,7 +92,10 @@ namespace RentaRo
                     new FrmStartForm().ShowDialog();
                         Application.Run(new ELTEVEXMain());
                 }
-                catch (Exception) { }
+                catch (Exception exp)
+                {
+                    MessageBox.Show(exp.ToString(), Resources.String2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
