@@ -181,19 +181,27 @@ namespace RentaRo
                 CurLayoutFileName = frmSaveAs.FileName + ".pir";
 
                 // Saving goes through the update handler with the new name, which validates again
-                // before writing.
+                // before writing and shows String66 only when it has written the file. Otherwise
+                // the current layout stays selected.
+                lblStatus.Text = "";
                 btnUpdate_Click(null, null);
+                if (lblStatus.Text != Properties.Resources.String66)
+                {
+                    CurLayoutFileName = lvLayoutList.Items[_curPileFileIndex].Text;
+                    return;
+                }
 
-                lvLayoutList.Items.Add(CurLayoutFileName);
+                // A name already listed was overwritten and keeps its one entry.
+                ListViewItem newItem = lvLayoutList.FindItemWithText(CurLayoutFileName, false, 0, false) ?? lvLayoutList.Items.Add(CurLayoutFileName);
 
                 lblStatus.ForeColor = Color.Green;
                 lblStatus.Text = Properties.Resources.String67;
 
                 lvLayoutList.Focus();
-                // Moving the selection to the new last item raises SelectedIndexChanged, which
+                // Moving the selection to the saved item raises SelectedIndexChanged, which
                 // reloads that file and updates the current index.
                 lvLayoutList.Items[_curPileFileIndex].Selected = false;
-                lvLayoutList.Items[lvLayoutList.Items.Count - 1].Selected = true;
+                newItem.Selected = true;
             }
         }
 
@@ -207,6 +215,7 @@ namespace RentaRo
             // Nothing is deleted when no layout is selected, when it is the last one left, or when
             // its name contains String65.
             if (_curPileFileIndex < 0
+                || lvLayoutList.SelectedItems.Count == 0
                 || lvLayoutList.Items.Count == 1
                 || CurLayoutFileName.Contains(Properties.Resources.String65))
             {
@@ -845,16 +854,25 @@ namespace RentaRo
             }
 
             ELTEVEXFrmRename frmRename = new ELTEVEXFrmRename();
-            // Only No cancels. Any other dialog result goes on with the rename.
-            if (frmRename.ShowDialog() == DialogResult.No)
+            // Only OK goes on; Cancel, Esc and the close box keep the layout. A name already
+            // listed, its own included, is not taken.
+            if (frmRename.ShowDialog() != DialogResult.OK
+                || lvLayoutList.FindItemWithText(frmRename.FileName + ".pir", false, 0, false) != null)
             {
                 return;
             }
 
             // A rename is a save under the new name followed by deletion of the old file, in that
-            // order, so the old file is removed only after the update has run.
+            // order, so the old file is removed only after the update has written the new one,
+            // which it shows with String66.
             CurLayoutFileName = frmRename.FileName + ".pir";
+            lblStatus.Text = "";
             btnUpdate_Click(null, null);
+            if (lblStatus.Text != Properties.Resources.String66)
+            {
+                CurLayoutFileName = curListItem.Text;
+                return;
+            }
 
             lvLayoutList.Items.Add(CurLayoutFileName);
 

@@ -601,16 +601,23 @@ namespace RentaRo
             ELTEVEXFrmSaveAs fenlaTorFrmSaveAs = new ELTEVEXFrmSaveAs();
             if (fenlaTorFrmSaveAs.ShowDialog() == DialogResult.Yes)
             {
-                // The new layout is written through btnUpdate_Click and then selected. That
-                // selection reloads it from disk through the change handler.
+                // The new layout is written through btnUpdate_Click, which shows String66 only when
+                // it has written the file, and then selected. That selection reloads it from disk
+                // through the change handler. A name already listed keeps its one entry.
                 CurLayoutFileName = fenlaTorFrmSaveAs.FileName + ".pjr";
+                lblStatus.Text = "";
                 btnUpdate_Click(null, null);
-                lvLayoutList.Items.Add(CurLayoutFileName);
+                if (lblStatus.Text != Resources.String66)
+                {
+                    CurLayoutFileName = lvLayoutList.Items[_curPileFileIndex].Text;
+                    return;
+                }
+                ListViewItem newItem = lvLayoutList.FindItemWithText(CurLayoutFileName, false, 0, false) ?? lvLayoutList.Items.Add(CurLayoutFileName);
                 lblStatus.ForeColor = Color.Green;
                 lblStatus.Text = Resources.String67;
                 lvLayoutList.Focus();
                 lvLayoutList.Items[_curPileFileIndex].Selected = false;
-                lvLayoutList.Items[lvLayoutList.Items.Count - 1].Selected = true;
+                newItem.Selected = true;
             }
         }
 
@@ -620,7 +627,7 @@ namespace RentaRo
         /// </summary>
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            if (_curPileFileIndex < 0 || lvLayoutList.Items.Count == 1 || CurLayoutFileName.Contains(Resources.String65))
+            if (_curPileFileIndex < 0 || lvLayoutList.SelectedItems.Count == 0 || lvLayoutList.Items.Count == 1 || CurLayoutFileName.Contains(Resources.String65))
                 return;
             if (MessageBox.Show(Resources.String73, Resources.String2, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) ==
                 DialogResult.Cancel)
@@ -956,11 +963,19 @@ namespace RentaRo
                 return;
             }
             ELTEVEXFrmRename f = new ELTEVEXFrmRename();
-            if (f.ShowDialog() == DialogResult.No)
+            // Only OK goes on. A name already listed, its own included, is not taken.
+            if (f.ShowDialog() != DialogResult.OK || lvLayoutList.FindItemWithText(f.FileName + ".pjr", false, 0, false) != null)
                 return;
-            // The new file is written before the old file and list entry are removed.
+            // The new file is written before the old file and list entry are removed, and only
+            // when btnUpdate_Click has written it (it then shows String66).
             CurLayoutFileName = f.FileName + ".pjr";
+            lblStatus.Text = "";
             btnUpdate_Click(null, null);
+            if (lblStatus.Text != Resources.String66)
+            {
+                CurLayoutFileName = selectedItem.Text;
+                return;
+            }
             lvLayoutList.Items.Add(CurLayoutFileName);
             File.Delete(CPITGlobal.ProjectLayoutPath + selectedItem.Text);
             lvLayoutList.Items.Remove(selectedItem);

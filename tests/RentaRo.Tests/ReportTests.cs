@@ -209,6 +209,61 @@ namespace RentaRo.Tests
             Assert.Equal(original.LineWidth, saved.LineWidth);
         }
 
+        /// <summary>Runs act while a timer gives each dialog it opens the name and the result.</summary>
+        private static void Answer(string name, DialogResult result, Action act)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form o in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        foreach (Control box in o.Controls.Find("txtFileName", true))
+                            box.Text = name;
+                        o.DialogResult = result;
+                    }
+                };
+                timer.Start();
+                act();
+            }
+        }
+
+        [Fact]
+        public void Layout_editors_save_as_rename_and_delete_keep_one_entry_per_file()
+        {
+            Form[] forms = { new ELTEVEXFrmSetPileLayout(), new FENLATORFrmSetProjectLayout() };
+            string[] dirs = { CPITGlobal.PileLayoutPath, CPITGlobal.ProjectLayoutPath };
+            for (int i = 0; i < forms.Length; i++)
+            {
+                Form form = forms[i];
+                ListView list = (ListView)form.GetType().GetField("lvLayoutList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Action<string> click = name => form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                Action<string> listed = selected =>
+                {
+                    Assert.Equal(Directory.GetFiles(dirs[i]).Select(Path.GetFileName).OrderBy(n => n), list.Items.Cast<ListViewItem>().Select(it => it.Text).OrderBy(n => n));
+                    Assert.Equal(selected, Path.GetFileNameWithoutExtension(list.SelectedItems[0].Text));
+                };
+                form.Show();
+                // Save As twice under one name, then under a name the update refuses.
+                Answer("a", DialogResult.Yes, () => click("btnSaveAs_Click"));
+                Answer("a", DialogResult.Yes, () => click("btnSaveAs_Click"));
+                Answer("x" + Res("String65"), DialogResult.Yes, () => click("btnSaveAs_Click"));
+                listed("a");
+                // Rename to its own name, to a refused name and closed with the close box.
+                Answer("a", DialogResult.OK, () => click("buttonModify_Click"));
+                Answer(Res("String65") + "2", DialogResult.OK, () => click("buttonModify_Click"));
+                Answer("", DialogResult.Cancel, () => click("buttonModify_Click"));
+                listed("a");
+                Answer("b", DialogResult.OK, () => click("buttonModify_Click"));
+                listed("b");
+                // Delete with the selection cleared deletes nothing.
+                list.SelectedItems.Clear();
+                Answer(null, DialogResult.OK, () => click("btnDelete_Click"));
+                Assert.Equal(2, Directory.GetFiles(dirs[i]).Length);
+                form.Dispose();
+            }
+        }
+
         [Fact]
         public void Layout_editors_refuse_a_layout_without_title_size()
         {
