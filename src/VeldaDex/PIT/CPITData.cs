@@ -145,10 +145,10 @@ namespace VeldaDex.PIT
 
         private void initData()
         {
-            // Substring(1) drops the leading dot; a name with no extension gives an empty string
-            // here and Substring(1) throws. Only "PIT" and "PITX" in any letter case are loaded,
-            // and any other extension leaves the object empty with ReadXmlSuccess false.
-            string fileExtension = Path.GetExtension(_fileName).Substring(1);
+            // TrimStart drops the leading dot; a name with no extension gives an empty string. Only
+            // "PIT" and "PITX" in any letter case are loaded, and any other extension leaves the
+            // object empty with ReadXmlSuccess false.
+            string fileExtension = Path.GetExtension(_fileName).TrimStart('.');
 
             if (fileExtension.ToUpper() == EFileType.PIT.ToString())
             {
