@@ -80,7 +80,6 @@ namespace RentaRo
                     var temp = text.Trim().Split(',');
                     dict.Add(temp[0],temp[1]);
                 }
-                sr.Close();
             }
 
             return dict;
