@@ -1644,7 +1644,7 @@ namespace RentaRo
                 MessageBox.Show(Resources.String180, Resources.String2);
                 return;
             }
-            new QuasaTra(version).ShowDialog();
+            new FrmUpdate(version).ShowDialog();
         }
         #endregion
         #region 报告

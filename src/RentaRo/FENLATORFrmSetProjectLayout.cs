@@ -598,13 +598,13 @@ namespace RentaRo
         {
             if (!validateLayoutInput()) return;
 
-            ELTEVEXFrmSaveAs fenlaTorFrmSaveAs = new ELTEVEXFrmSaveAs();
-            if (fenlaTorFrmSaveAs.ShowDialog() == DialogResult.Yes)
+            ELTEVEXFrmSaveAs frmSaveAs = new ELTEVEXFrmSaveAs();
+            if (frmSaveAs.ShowDialog() == DialogResult.Yes)
             {
                 // The new layout is written through btnUpdate_Click, which shows String66 only when
                 // it has written the file, and then selected. That selection reloads it from disk
                 // through the change handler. A name already listed keeps its one entry.
-                CurLayoutFileName = fenlaTorFrmSaveAs.FileName + ".pjr";
+                CurLayoutFileName = frmSaveAs.FileName + ".pjr";
                 lblStatus.Text = "";
                 btnUpdate_Click(null, null);
                 if (lblStatus.Text != Resources.String66)

@@ -1,4 +1,4 @@
-// Stand-in for the separate updater RentaRoUpdate.exe. QuasaTra downloads the update package
+// Stand-in for the separate updater RentaRoUpdate.exe. FrmUpdate downloads the update package
 // beside the program and starts this as "RentaRoUpdate.exe <package.zip> <program.exe>", then
 // exits. This unpacks the package over the folder it sits in (beside the program), deletes the
 // package and starts the program again.

@@ -11,7 +11,7 @@ namespace RentaRo.Tests
     public class ResourcesTests
     {
         // The strings the program passes to string.Format, with the arguments its callers pass
-        // (ReportLayout.cs, ELTEVEXWave.cs, QuasaTra.cs, ELTEVEXMain.cs, ELTEVEXFrmSelectFile.cs,
+        // (ReportLayout.cs, ELTEVEXWave.cs, FrmUpdate.cs, ELTEVEXMain.cs, ELTEVEXFrmSelectFile.cs,
         // CPITLayout.cs). Every other string is plain text or a
         // prefix joined to a format, so it must hold no placeholder at all.
         static readonly Dictionary<string, object[]> Formats = new Dictionary<string, object[]>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace RentaRo
 {
-    public class QuasaTra : Form
+    public class FrmUpdate : Form
     {
         private SoftVersion _version;
         private string zipFileName = "Pit_Analyse_UpdateFile.zip";//压缩包名字.zip
@@ -20,20 +20,20 @@ namespace RentaRo
         private Button btnUpdate;
         private Label lblProgressBar;
 
-        public QuasaTra(SoftVersion version)
+        public FrmUpdate(SoftVersion version)
         {
             InitializeComponent();
             _version = version;
         }
 
-        private void QuasaTra_Load(object sender, EventArgs e)
+        private void FrmUpdate_Load(object sender, EventArgs e)
         {
             ServiceAPI.DownloadFileEven += ServiceAPI_DownloadFileEven;
             var content = string.Format(Properties.Resources.String164, _version.Version + "\r\n", _version.UpdateTime + "\r\n", _version.UpdateDesc + "\r\n");
             this.tbxContent.Text = content;
         }
 
-        private void QuasaTra_FormClosed(object sender, FormClosedEventArgs e)
+        private void FrmUpdate_FormClosed(object sender, FormClosedEventArgs e)
         {
             ServiceAPI.DownloadFileEven -= ServiceAPI_DownloadFileEven;
         }
@@ -123,7 +123,7 @@ namespace RentaRo
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(QuasaTra));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmUpdate));
             this.label2 = new Label();
             this.progressBar = new ProgressBar();
             this.label1 = new Label();
@@ -173,7 +173,7 @@ namespace RentaRo
             resources.ApplyResources(this.lblProgressBar, "lblProgressBar");
             this.lblProgressBar.Name = "lblProgressBar";
             // 
-            // QuasaTra
+            // FrmUpdate
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -187,10 +187,10 @@ namespace RentaRo
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "QuasaTra";
+            this.Name = "FrmUpdate";
             this.ShowIcon = false;
-            this.FormClosed += new FormClosedEventHandler(this.QuasaTra_FormClosed);
-            this.Load += new EventHandler(this.QuasaTra_Load);
+            this.FormClosed += new FormClosedEventHandler(this.FrmUpdate_FormClosed);
+            this.Load += new EventHandler(this.FrmUpdate_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
