@@ -201,9 +201,9 @@ namespace RentaRo
                     _curPileFileIndex = lvLayoutList.SelectedItems[0].Index;
                     CurLayoutFileName = lvLayoutList.SelectedItems[0].Text;
 
-                    CPITProjectLayout temp = new CPITProjectLayout();
-                    CLayoutSerialize.ReadProjectLayout(out temp, lvLayoutList.SelectedItems[0].Text);
-                    refreshProjectLayoutInfo(temp);
+                    CPITProjectLayout projectLayout = new CPITProjectLayout();
+                    CLayoutSerialize.ReadProjectLayout(out projectLayout, lvLayoutList.SelectedItems[0].Text);
+                    refreshProjectLayoutInfo(projectLayout);
                 }
             }
         }
@@ -463,11 +463,11 @@ namespace RentaRo
                 if (_curButton.Name == "btnCustom")
                 {
                     _curButton.Enabled = true;
-                    ELTEVEXFrmReportField f = new ELTEVEXFrmReportField();
-                    if (f.ShowDialog() == DialogResult.OK)
+                    ELTEVEXFrmReportField frmReportField = new ELTEVEXFrmReportField();
+                    if (frmReportField.ShowDialog() == DialogResult.OK)
                     {
-                        tb.Text = f.FieldName;
-                        tb.Tag = string.Format("{0};{1}", "Custom", f.FieldValue);
+                        tb.Text = frmReportField.FieldName;
+                        tb.Tag = string.Format("{0};{1}", "Custom", frmReportField.FieldValue);
                     }
                     else
                     {
@@ -962,13 +962,13 @@ namespace RentaRo
                 MessageBox.Show(Resources.String82);
                 return;
             }
-            ELTEVEXFrmRename f = new ELTEVEXFrmRename();
+            ELTEVEXFrmRename frmRename = new ELTEVEXFrmRename();
             // Only OK goes on. A name already listed, its own included, is not taken.
-            if (f.ShowDialog() != DialogResult.OK || lvLayoutList.FindItemWithText(f.FileName + ".pjr", false, 0, false) != null)
+            if (frmRename.ShowDialog() != DialogResult.OK || lvLayoutList.FindItemWithText(frmRename.FileName + ".pjr", false, 0, false) != null)
                 return;
             // The new file is written before the old file and list entry are removed, and only
             // when btnUpdate_Click has written it (it then shows String66).
-            CurLayoutFileName = f.FileName + ".pjr";
+            CurLayoutFileName = frmRename.FileName + ".pjr";
             lblStatus.Text = "";
             btnUpdate_Click(null, null);
             if (lblStatus.Text != Resources.String66)
