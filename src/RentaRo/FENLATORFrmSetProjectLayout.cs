@@ -231,7 +231,6 @@ namespace RentaRo
             cbWaveLen.SelectedIndex = projectLyout.ShowAllWave;
             cbShowPile.Checked = projectLyout.ShowSimpile;
             chkIntegrityDetail.Checked = projectLyout.ShowDirect;
-            chkIntegrityDetail.Checked = projectLyout.ShowDirect;
 
             // Must come before cbBtmTime. Unchecking cbShowBottom clears and disables cbBtmTime
             // through its handler.
