@@ -217,9 +217,7 @@ namespace RentaRo
             numMarginTop.Value = (int) projectLyout.Margin.Top;
             numMarginBottom.Value = (int) projectLyout.Margin.Bottom;
             cbPrintPageNum.Checked = projectLyout.PageNum.Show;
-            // ReSharper disable once PossibleLossOfFraction
             cbPageNumsStyle.SelectedIndex = projectLyout.PageNum.Style - 1;
-            // ReSharper disable once PossibleInvalidCastException
             cbPageNumsAlignment.SelectedIndex = (int) (projectLyout.PageNum.Align);
             // Checked must be set before the header text and size. The CheckedChanged handler
             // overwrites those controls with defaults or blanks.
@@ -787,11 +785,9 @@ namespace RentaRo
             CPageNum pageNum = new CPageNum();
             if (cbPrintPageNum.Checked)
             {
-                // ReSharper disable once PossibleLossOfFraction
                 pageNum.Style = cbPageNumsStyle.SelectedIndex + 1;
                 pageNum.Height = 16;
                 pageNum.Show = cbPrintPageNum.Checked;
-                // ReSharper disable once PossibleInvalidCastException
                 pageNum.Align = (ETextAlign) (cbPageNumsAlignment.SelectedIndex);
             }
             return pageNum;
