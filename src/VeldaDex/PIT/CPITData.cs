@@ -273,11 +273,11 @@ namespace VeldaDex.PIT
 
             string showTimeFormat = CPITUIArgs.Instance.ShowTestTime ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
 
-            DateTime dtBuild;
+            DateTime parsedTestTime;
 
             // A time that cannot be parsed is replaced with the current time, so the
             // Convert.ToDateTime call below cannot throw.
-            if (!DateTime.TryParse(_basicInfo.TestTime, out dtBuild))
+            if (!DateTime.TryParse(_basicInfo.TestTime, out parsedTestTime))
             {
                 _basicInfo.TestTime = DateTime.Now.ToString(showTimeFormat);
             }
@@ -339,12 +339,12 @@ namespace VeldaDex.PIT
                 for (int j = (i * analyPointCount); j < (i + 1) * analyPointCount; j++)
 
                 {
-                    int jj = j - (i * analyPointCount);
+                    int pointIndex = j - (i * analyPointCount);
 
                     float x, y;
                     // X is the sample time in ms. Interval is in µs, so sample 40 at 25 µs gives
                     // 1.0 ms.
-                    x = c.Interval * jj;
+                    x = c.Interval * pointIndex;
                     x /= 1000;
                     y = BitConverter.ToSingle(datas, j * 4);
                     c.BackupDataX.Add(x);
@@ -610,9 +610,9 @@ namespace VeldaDex.PIT
 
             basicInfo.TestTime = xmlEle != null ? xmlEle.InnerText : "";
 
-            DateTime dtBuild = new DateTime();
+            DateTime parsedTestTime = new DateTime();
 
-            if (DateTime.TryParse(basicInfo.TestTime, out dtBuild))
+            if (DateTime.TryParse(basicInfo.TestTime, out parsedTestTime))
             {
                 string showTimeFormat = CPITUIArgs.Instance.ShowBuildTime ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
 
@@ -1571,9 +1571,7 @@ namespace VeldaDex.PIT
                 return null;
             }
 
-            CPITChanelData avgChanelData = new CPITChanelData();
-
-            avgChanelData = CPITAlogrithm.Clone<CPITChanelData>(_chanelList[0]);
+            CPITChanelData avgChanelData = CPITAlogrithm.Clone<CPITChanelData>(_chanelList[0]);
 
             avgChanelData.ChanelNum = 0;
 
