@@ -336,19 +336,19 @@ namespace VeldaDex.PIT
                 return;
             }
 
-            int PileLen = endPoint - startPoint + 1;
-            if (PileLen < 1)
+            int segmentLen = endPoint - startPoint + 1;
+            if (segmentLen < 1)
             {
                 return;
             }
             // Gain grows as exp(k*Ratio) so it reaches num at the segment end; e.g. num 8 over 3
             // points gives gains 2, 4, 8.
-            float Ratio = (float)Math.Log(num) / PileLen;  //截取段的指数化斜率
-            float tMean = 0.0f;
+            float Ratio = (float)Math.Log(num) / segmentLen;  //截取段的指数化斜率
+            float gain = 0.0f;
             for (int i = startPoint; i < endPoint; ++i)
             {
-                tMean = (float)Math.Exp((i - startPoint + 1) * Ratio);
-                listY[i] = listY[i] * tMean;
+                gain = (float)Math.Exp((i - startPoint + 1) * Ratio);
+                listY[i] = listY[i] * gain;
             }
             // After endPoint every sample gets the full gain num.
             for (int i = endPoint; i < listY.Count; ++i)
@@ -361,18 +361,18 @@ namespace VeldaDex.PIT
         public static void ExpRecovery(List<float> listY, int startPoint, int endPoint, int num)
         {
             // Exact inverse of ExpAmplify with the same arguments.
-            int PileLen = endPoint - startPoint + 1;  // 截取段的长度
-            if (PileLen < 1 || startPoint < 0)
+            int segmentLen = endPoint - startPoint + 1;  // 截取段的长度
+            if (segmentLen < 1 || startPoint < 0)
             {
                 return;
             }
 
-            float Ratio = (float)Math.Log(num) / PileLen;  //截取段的指数化斜率
-            float tMean = 0.0f;
+            float Ratio = (float)Math.Log(num) / segmentLen;  //截取段的指数化斜率
+            float gain = 0.0f;
             for (int i = startPoint; i < endPoint; ++i)
             {
-                tMean = (float)Math.Exp((i - startPoint + 1) * Ratio);
-                listY[i] = listY[i] / tMean;
+                gain = (float)Math.Exp((i - startPoint + 1) * Ratio);
+                listY[i] = listY[i] / gain;
             }
             for (int i = endPoint; i < listY.Count; ++i)
             {
@@ -436,7 +436,7 @@ namespace VeldaDex.PIT
             int wavelen = listY.Count();
             int iNeg = 0;
             // Search window scales with length: 255 points per 1024.
-            int idumy = 255 * wavelen / 1024;   //锤击时间255点，约为50ms
+            int peakSearchLen = 255 * wavelen / 1024;   //锤击时间255点，约为50ms
 
             int j = 0;
             float tmpdata = 0.0f;
@@ -445,7 +445,7 @@ namespace VeldaDex.PIT
 
             i = 0;
             float MaxData = Math.Abs(listY[0]);
-            for (i = iNeg; i < iNeg + idumy; i++)
+            for (i = iNeg; i < iNeg + peakSearchLen; i++)
             {
                 if (Math.Abs(listY[i]) > MaxData)
                 {
@@ -482,22 +482,22 @@ namespace VeldaDex.PIT
                 listY[i - wavelen / 2] = listReceive[i];
             }
 
-            int maxR = numPrior - 200;
-            int maxL = numPrior + 200;
-            if (maxR < 0)
+            int searchStart = numPrior - 200;
+            int searchEnd = numPrior + 200;
+            if (searchStart < 0)
             {
-                maxR = 0;
+                searchStart = 0;
             }
-            if (maxL >= wavelen)
+            if (searchEnd >= wavelen)
             {
-                maxL = wavelen - 1;
+                searchEnd = wavelen - 1;
             }
 
             // Finds the filtered peak of the same sign within 200 points of the original peak.
             if (listY[numPrior] >= 0.0f)
             {
                 tmpdata = listY[0];
-                for (i = maxR; i < maxL; ++i)
+                for (i = searchStart; i < searchEnd; ++i)
                 {
                     if (listY[i] > tmpdata)
                     {
@@ -509,7 +509,7 @@ namespace VeldaDex.PIT
             else
             {
                 tmpdata = listY[0];
-                for (i = maxR; i < maxL; ++i)
+                for (i = searchStart; i < searchEnd; ++i)
                 {
                     if (listY[i] < tmpdata)
                     {
@@ -524,27 +524,27 @@ namespace VeldaDex.PIT
             }
             // Shifts the whole curve by the peak offset so the filtered peak lines up with the
             // original, filling vacated ends with edge values.
-            int dumy = 0;
-            dumy = j - numPrior;
-            if (dumy > 0)
+            int shift = 0;
+            shift = j - numPrior;
+            if (shift > 0)
             {
-                for (i = 0; i < wavelen - dumy; i++)
+                for (i = 0; i < wavelen - shift; i++)
                 {
-                    listY[i] = listY[i + dumy];
+                    listY[i] = listY[i + shift];
                 }
-                for (i = wavelen - dumy; i < wavelen; i++)
+                for (i = wavelen - shift; i < wavelen; i++)
                 {
                     listY[i] = listY[wavelen - 1];
                 }
             }
-            else if (dumy < 0)
+            else if (shift < 0)
             {
-                dumy = -dumy;
-                for (i = wavelen - 1; i > dumy; i--)
+                shift = -shift;
+                for (i = wavelen - 1; i > shift; i--)
                 {
-                    listY[i] = listY[i - dumy];
+                    listY[i] = listY[i - shift];
                 }
-                for (i = dumy; i >= 0; i--)
+                for (i = shift; i >= 0; i--)
                 {
                     listY[i] = listY[0];
                 }
@@ -753,12 +753,12 @@ namespace VeldaDex.PIT
             List<float> xinRe = new List<float>();
             List<float> xinIm = new List<float>();
 
-            int g_iWaveDataNum = listY.Count;
+            int waveDataNum = listY.Count;
             int i;
             float average = 0.0f;
 
             // 粗化数据
-            for (i = 0; i < g_iWaveDataNum / refineIndex; i++)
+            for (i = 0; i < waveDataNum / refineIndex; i++)
             {
                 xinRe.Add(listY[i * refineIndex]);
                 average += xinRe[i];
@@ -766,10 +766,10 @@ namespace VeldaDex.PIT
             }
             // Mean of the kept samples: sum times refineIndex over the full count.
             average *= refineIndex;
-            average /= g_iWaveDataNum;
+            average /= waveDataNum;
             if (refineIndex > 1)
             {
-                for (i = g_iWaveDataNum / refineIndex; i < g_iWaveDataNum; i++)
+                for (i = waveDataNum / refineIndex; i < waveDataNum; i++)
                 {
                     xinRe.Add(0f);
                     xinIm.Add(0.0f);
@@ -777,7 +777,7 @@ namespace VeldaDex.PIT
             }
 
             // 消去数据平均值
-            for (i = 0; i < g_iWaveDataNum / refineIndex; i++)
+            for (i = 0; i < waveDataNum / refineIndex; i++)
             {
                 xinRe[i] -= average;
             }
@@ -786,14 +786,14 @@ namespace VeldaDex.PIT
             // untransformed.
             FFT(ref xinRe, ref xinIm, 10);
 
-            for (i = 0; i < g_iWaveDataNum; i++)
+            for (i = 0; i < waveDataNum; i++)
             {
                 // Only the first 512 bins are kept, scaled by 512; the rest are zero-filled up to
                 // the input length.
                 if (i < 512)
                 {
                     specData.Add(Convert.ToSingle(Math.Sqrt(
-                        (double)(xinRe[i] * xinRe[i] + xinIm[i] * xinIm[i])) / 512));
+                        xinRe[i] * xinRe[i] + xinIm[i] * xinIm[i]) / 512));
                 }
                 else
                 {
