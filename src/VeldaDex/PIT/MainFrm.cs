@@ -316,8 +316,8 @@ namespace VeldaDex.PIT
             for (int i = startIndex; i <= endIndex; i++)
             {
                 CurDataY[i] *= factor;
-                int bkupStartIndex = CalBackupPointIndex(i);
-                BackupDataY[bkupStartIndex] *= factor;
+                int bkupPointIdx = CalBackupPointIndex(i);
+                BackupDataY[bkupPointIdx] *= factor;
             }
         }
 
@@ -542,7 +542,7 @@ namespace VeldaDex.PIT
                 defect.Distance = RealPileLen * (defect.Pos - PileTopPos) / (PileBottomPos - PileTopPos);
                 defect.Desc = string.Format(Resources.String42 + "{0}{1}{2}", CPITGlobal.DefectGradeDesc[(int)defect.Grade],
                     CPITGlobal.DefectTypeDesc[(int)defect.Type], defect.Desc);
-                bool insertFail = false;
+                bool inserted = false;
                 // Keeps DefectList sorted by distance from the top. Equal distances go after the
                 // existing ones.
                 for (int i = 0; i < DefectList.Count; i++)
@@ -550,11 +550,11 @@ namespace VeldaDex.PIT
                     if (defect.Distance < DefectList[i].Distance)
                     {
                         DefectList.Insert(i, defect);
-                        insertFail = true;
+                        inserted = true;
                         break;
                     }
                 }
-                if (!insertFail)
+                if (!inserted)
                 {
                     DefectList.Add(defect);
                 }
@@ -666,10 +666,10 @@ namespace VeldaDex.PIT
                     lstX.Add(curVal);
                 }
             }
-            float y0 = lstX[PileTopPos];
+            float topX = lstX[PileTopPos];
             for (int i = 0; i < lstX.Count; i++)
             {
-                lstX[i] -= y0;
+                lstX[i] -= topX;
             }
             return lstX;
         }
@@ -751,15 +751,14 @@ namespace VeldaDex.PIT
             }
             if (AnalyseMode == 2)//内部桩长计算
             {
-                int tmpIndex = PileBottomPos;
+                int oldBottomPos = PileBottomPos;
                 // Internal mode places the toe from length and speed: e.g. 10 m at 4000 m/s is a
                 // 0.005 s round trip, which at 20 us is 250 points after the top.
                 PileBottomPos = PileTopPos + (int)(2 * RealPileLen / RealPileSpeed / Interval * 1000 * 1000);
                 //重新调用指数放大函数，根据新的起始点和结束点进行波形复合
                 ExpAmplify(ExpStartPoint, ExpMultiple);
-                // Scales the toe marker X by the same ratio the toe index moved. tmpIndex is the
-                // old toe.
-                BottomPointX *= PileBottomPos / (float)tmpIndex;
+                // Scales the toe marker X by the same ratio the toe index moved.
+                BottomPointX *= PileBottomPos / (float)oldBottomPos;
             }
             calDefectToPiletopDistance();
         }
@@ -782,7 +781,7 @@ namespace VeldaDex.PIT
             pointIndex *= data2count;//w是鼠标点击在显示窗口中的绝对点号，这里乘以显示的点数后转换为实际波形数据的序号
             // Rounding offset: 1 - 0.5/multiple, e.g. 0.75 when multiple is 2, so the click snaps
             // to the nearest sample.
-            float tmp = 1 - ((float)0.5 / multiple);
+            float tmp = 1 - (0.5f / multiple);
             int index = (int)(pointIndex + tmp);//四舍五入
             if (ExpandMultiple > 0)
             {
@@ -916,10 +915,10 @@ namespace VeldaDex.PIT
 
         private void adjustXAxis()
         {
-            float baseY0 = CurDataX[PileTopPos];//桩顶为零
+            float topX = CurDataX[PileTopPos];//桩顶为零
             for (int i = 0; i < CurDataX.Count; i++)
             {
-                CurDataX[i] -= baseY0;
+                CurDataX[i] -= topX;
             }
         }
     }
