@@ -11,17 +11,17 @@ namespace VeldaDex.PIT
         /// 压栈
         /// </summary>
         /// <param name="log"></param>
-        public void Push(CPITAnalyseLog log, List<int> list)
+        public void Push(CPITAnalyseLog log, List<int> curPageWave)
         {
             // Index 0 is the newest entry. Both lists are inserted and removed together so their
             // indices stay paired. Clones keep later edits by the caller out of the cache.
             _dataCacheList.Insert(0,CPITAlogrithm.Clone<CPITAnalyseLog>(log));
-            _curPageWave.Insert(0, CPITAlogrithm.Clone<List<int>>(list));
+            _pageWaveCacheList.Insert(0, CPITAlogrithm.Clone<List<int>>(curPageWave));
             // At most 15 entries are kept, and the oldest is dropped first.
             if (_dataCacheList.Count > this._maxLength)
             {
                 _dataCacheList.RemoveAt(this._maxLength);
-                _curPageWave.RemoveAt(this._maxLength);
+                _pageWaveCacheList.RemoveAt(this._maxLength);
             }
         }
 
@@ -29,15 +29,15 @@ namespace VeldaDex.PIT
         /// 出栈
         /// </summary>
         /// <returns>日志</returns>
-        public CPITAnalyseLog Pop(ref List<int> list)
+        public CPITAnalyseLog Pop(ref List<int> curPageWave)
         {
-            // On an empty stack the list argument is left unchanged.
+            // On an empty stack the curPageWave argument is left unchanged.
             if (_dataCacheList.Count == 0) { return null; }
             // A clone is returned, so editing it never alters cache contents.
             CPITAnalyseLog log = CPITAlogrithm.Clone<CPITAnalyseLog>(_dataCacheList[0]);
-            list = CPITAlogrithm.Clone<List<int>> (_curPageWave[0]);
+            curPageWave = CPITAlogrithm.Clone<List<int>> (_pageWaveCacheList[0]);
             _dataCacheList.RemoveAt(0);
-            _curPageWave.RemoveAt(0);
+            _pageWaveCacheList.RemoveAt(0);
             return log;
         }
 
@@ -56,11 +56,11 @@ namespace VeldaDex.PIT
         public void Clear()
         {
             _dataCacheList.Clear();
-            _curPageWave.Clear();
+            _pageWaveCacheList.Clear();
         }
 
         private List<CPITAnalyseLog> _dataCacheList = new List<CPITAnalyseLog>();//缓存数据列表
-        private List<List<int>> _curPageWave = new List<List<int>>();
+        private List<List<int>> _pageWaveCacheList = new List<List<int>>();
         private int _maxLength = 15;//最大数据缓存条数
     }
 

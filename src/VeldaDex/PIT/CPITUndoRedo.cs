@@ -11,31 +11,31 @@ namespace VeldaDex.PIT
 
         /// <summary>
         /// The current state goes onto the redo stack before the undo stack's top replaces it, so a
-        /// later Redo can bring it back; list is swapped along with the log.
+        /// later Redo can bring it back; curPageWave is swapped along with the log.
         /// </summary>
-        public void Undo(ref CPITAnalyseLog analyseLog, ref List<int> list)
+        public void Undo(ref CPITAnalyseLog analyseLog, ref List<int> curPageWave)
         {
             if (analyseLog == null || UndoStack.Count() == 0)
             {
                 return;
             }
 
-            RedoStack.Push(analyseLog, list);
-            analyseLog = UndoStack.Pop(ref list);
+            RedoStack.Push(analyseLog, curPageWave);
+            analyseLog = UndoStack.Pop(ref curPageWave);
         }
 
         /// <summary>
         /// Mirror of Undo; does nothing when there is no current log or nothing to redo.
         /// </summary>
-        public void Redo(ref CPITAnalyseLog analyseLog, ref List<int> list)
+        public void Redo(ref CPITAnalyseLog analyseLog, ref List<int> curPageWave)
         {
             if (analyseLog == null || RedoStack.Count() == 0)
             {
                 return;
             }
 
-            UndoStack.Push(analyseLog, list);
-            analyseLog = RedoStack.Pop(ref list);
+            UndoStack.Push(analyseLog, curPageWave);
+            analyseLog = RedoStack.Pop(ref curPageWave);
         }
 
         public void Clear()
