@@ -171,7 +171,7 @@ public class CPITProjectLayout : CPITLayout
   }
 
   //单个桩测试报告
-  private void insertSinglePileTable_Do(DocX document, Cell cell, double colWidth, double rowHeight, int wordTableNum, int i, int j, int cTableNum)
+  private void insertSinglePileTable_Do(DocX document, Cell cell, double tableWidth, double tableHeight, int wordTableNum, int i, int j, int cTableNum)
   {
     FontFamily font = new FontFamily("宋体");
     // The row count comes from the first table. Every pile table is assumed to have the same
@@ -195,8 +195,8 @@ public class CPITProjectLayout : CPITLayout
 
 
     //设置行高
-    double rowHeight_1 = SignatureTop.FontSize * CPITGlobal.Factor7 + 1.5;
-    double colWidth_1 = colWidth / colCount - 10;
+    double rowHeight = SignatureTop.FontSize * CPITGlobal.Factor7 + 1.5;
+    double colWidth = tableWidth / colCount - 10;
     // With ShowDirect, the last two rows are kept for the waveform and the direct-reading line.
     // Without it, only the last row is kept, for the waveform.
     int normalRowCount = ShowDirect ? rowCount - 2 : rowCount - 1;
@@ -205,13 +205,13 @@ public class CPITProjectLayout : CPITLayout
 
     for (int q = 0; q < colCount; q++)
     {
-      pileTable.SetColumnWidth(q, colWidth_1);
+      pileTable.SetColumnWidth(q, colWidth);
       for (int w = 0; w < rowCount; w++)
         pileTable.Rows[w].Cells[q].VerticalAlignment = Novacode.VerticalAlignment.Center;
     }
 
     // The final row is left out here because its height is set later from whatever space remains.
-    for (int q = 0; q < rowCount - 1; q++)	 pileTable.Rows[q].Height = rowHeight_1;
+    for (int q = 0; q < rowCount - 1; q++)	 pileTable.Rows[q].Height = rowHeight;
 
     //合并单元格
     for (int q = 0; q < normalRowCount; q++)
@@ -260,7 +260,7 @@ public class CPITProjectLayout : CPITLayout
       }
     }
 
-    normalRowHeight = rowHeight_1;
+    normalRowHeight = rowHeight;
 
     for (int i2 = 0; i2 < normalRowCount; i2++)
     {
@@ -272,7 +272,7 @@ public class CPITProjectLayout : CPITLayout
         Novacode.Paragraph p = pileTable.Rows[i2].Cells[j2].Paragraphs[0];
 
         //调整行高
-        if (SignatureTop.FontSize * str.Length * CPITGlobal.Factor7 > colWidth_1 / 20.0 * CPITGlobal.Factor7)
+        if (SignatureTop.FontSize * str.Length * CPITGlobal.Factor7 > colWidth / 20.0 * CPITGlobal.Factor7)
           normalRowHeight = SignatureTop.FontSize * CPITGlobal.Factor7 * 2.5;
 
         p.Append(str);
@@ -297,9 +297,9 @@ public class CPITProjectLayout : CPITLayout
     {
       // The plot row takes the cell height left over after the normal rows and the double-height
       // direct-reading row.
-      double bottomRowHeight = rowHeight - usedHeight - 2 * rowHeight_1;
+      double bottomRowHeight = tableHeight - usedHeight - 2 * rowHeight;
       pileTable.Rows[rowCount - 2].Height = bottomRowHeight;
-      pileTable.Rows[rowCount - 1].Height = 2 * rowHeight_1;
+      pileTable.Rows[rowCount - 1].Height = 2 * rowHeight;
 
       //合并最后两行
       for (int i2 = rowCount - 1; i2 >= rowCount - 2; i2--)
@@ -311,51 +311,51 @@ public class CPITProjectLayout : CPITLayout
 
       // The EMF is drawn to the row's final size, so the row height must be set before this call.
       float theightF = (float)pileTable.Rows[rowCount - 2].Height * CPITGlobal.Factor8;
-      float twidthF = (float)colWidth / 20.0f;
+      float twidthF = (float)tableWidth / 20.0f;
 
       LogList[cTableNum].ExportEmf(twidthF, theightF, ShowAllWave, ShowSimpile, ShowPileTop, ShowPileBottom, ShowBtmTime, DoubleXaxis,ShowSpectrum,ShowDefDitance, LineWidth);
       
       string imgpath = LogList[cTableNum].EMFPath;
 
       cell = pileTable.Rows[rowCount - 2].Cells[0];
-      Novacode.Paragraph signatureParagraph = cell.Paragraphs[0];
-      signatureParagraph.Font(font);
-      signatureParagraph.FontSize(SignatureTop.FontSize);
+      Novacode.Paragraph plotParagraph = cell.Paragraphs[0];
+      plotParagraph.Font(font);
+      plotParagraph.FontSize(SignatureTop.FontSize);
 
       Novacode.Image image = document.AddImage(imgpath);
       Picture p = image.CreatePicture();
-      signatureParagraph.AppendPicture(p);
+      plotParagraph.AppendPicture(p);
 
-      Novacode.Paragraph datetimeParagraph = pileTable.Rows[rowCount - 1].Cells[0].Paragraphs[0];
+      Novacode.Paragraph directParagraph = pileTable.Rows[rowCount - 1].Cells[0].Paragraphs[0];
       // The direct-reading text is the first field of the table's last row.
-      datetimeParagraph.Append(Tables[cTableNum].Rows[rowCount - 1].Cells[0].FieldValue);
-      datetimeParagraph.Font(font);
-      datetimeParagraph.FontSize(SignatureTop.FontSize);
+      directParagraph.Append(Tables[cTableNum].Rows[rowCount - 1].Cells[0].FieldValue);
+      directParagraph.Font(font);
+      directParagraph.FontSize(SignatureTop.FontSize);
 
     }
     else
     {
       // Without the direct-reading row, the plot takes all of the remaining height.
-      double bottomRowHeight = rowHeight - usedHeight;
+      double bottomRowHeight = tableHeight - usedHeight;
       pileTable.Rows[rowCount - 1].Height = bottomRowHeight;
       pileTable.Rows[rowCount - 1].MergeCells(0, colCount - 1);
       for (int j2 = 0; j2 < colCount - 1; j2++)
         pileTable.Rows[rowCount - 1].Cells[0].RemoveParagraphAt(1);
 
       float theightF = (float)pileTable.Rows[rowCount - 1].Height * CPITGlobal.Factor8;
-      float twidthF = (float)colWidth / 20.0f;
+      float twidthF = (float)tableWidth / 20.0f;
       LogList[cTableNum].ExportEmf(twidthF, theightF, ShowAllWave, ShowSimpile, ShowPileTop, ShowPileBottom, ShowBtmTime, DoubleXaxis, ShowSpectrum, ShowDefDitance, LineWidth);
 
       string imgpath = LogList[cTableNum].EMFPath;
 
       cell = pileTable.Rows[rowCount - 1].Cells[0];
-      Novacode.Paragraph signatureParagraph = cell.Paragraphs[0];
-      signatureParagraph.Font(font);
-      signatureParagraph.FontSize(SignatureTop.FontSize);
+      Novacode.Paragraph plotParagraph = cell.Paragraphs[0];
+      plotParagraph.Font(font);
+      plotParagraph.FontSize(SignatureTop.FontSize);
 
       Novacode.Image image = document.AddImage(imgpath);
       Picture p = image.CreatePicture();
-      signatureParagraph.AppendPicture(p);
+      plotParagraph.AppendPicture(p);
     }
 
   }
