@@ -495,7 +495,6 @@ public class CPITProjectLayout : CPITLayout
   private void PrintDocument_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
   {
     Graphics graph = e.Graphics;
-    float dpiX = graph.DpiX;
 
     graph.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
     graph.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
@@ -560,14 +559,14 @@ public class CPITProjectLayout : CPITLayout
     // The A4 width in mm, minus the side margins.
     float tableWidth = 210.0f - Margin.Left - Margin.Right;
 
-    // Here tableHeight is the top of the grid, measured below the margin and the title.
-    float tableHeight = Margin.Top + Titile.Height * Factor;
+    // The grid starts below the top margin and the title.
+    float tableTop = Margin.Top + Titile.Height * Factor;
 
     // The usable width is split evenly after the gaps between columns. For example, with 10 mm
     // margins and 2 columns at a 1 mm gap, each column is (190-1)/2 = 94.5 mm.
     float widthDivid = (tableWidth - HorizontalMargin * (PileCols - 1)) / PileCols;
-    float heightDivid = (297.0f - Margin.Bottom - tableHeight - VerticalMargin * (PileRows-1)) / PileRows;
-    RectangleF rect = new RectangleF(Margin.Left, tableHeight, widthDivid, heightDivid);
+    float heightDivid = (297.0f - Margin.Bottom - tableTop - VerticalMargin * (PileRows-1)) / PileRows;
+    RectangleF rect = new RectangleF(Margin.Left, tableTop, widthDivid, heightDivid);
 
     float rowHeight = SignatureTop.FontSize * 1.2f * Factor;
 
