@@ -145,20 +145,20 @@ namespace RentaRo
 
             // 统计各个类别桩的个数
             int rc = LogList.Count;
-            int errNone = 0;        // 完整桩
-            int errNeckNecking = 0; // 缩径桩
-            int errNeckNeck = 0;    // 离析
-            int errNeckPool = 0;    // 夹泥(空洞)桩
+            int class1Count = 0;    // Ⅰ类桩
+            int class2Count = 0;    // Ⅱ类桩
+            int class3Count = 0;    // Ⅲ类桩
+            int class4Count = 0;    // Ⅳ类桩
             for (int i = 0; i < rc; i++)
             {
                 if (LogList[i].GetCurChanelData().IntegrityType == 0)
-                    errNone++;
+                    class1Count++;
                 else if (LogList[i].GetCurChanelData().IntegrityType == 1)
-                    errNeckNecking++;
+                    class2Count++;
                 else if (LogList[i].GetCurChanelData().IntegrityType == 2)
-                    errNeckNeck++;
+                    class3Count++;
                 else if (LogList[i].GetCurChanelData().IntegrityType == 3)
-                    errNeckPool++;
+                    class4Count++;
             }
 
             Paragraph countDesc = table.Rows[rowCount - 5].Cells[1].Paragraphs[0];
@@ -167,22 +167,22 @@ namespace RentaRo
             countDesc.FontSize(SignatureTop.FontSize);
             countDesc.Alignment = Alignment.center;
             Paragraph c0 = table.Rows[rowCount - 4].Cells[1].Paragraphs[0];
-            c0.Append(string.Format(Properties.Resources.String101, errNone, 100.0d * errNone / rc));
+            c0.Append(string.Format(Properties.Resources.String101, class1Count, 100.0d * class1Count / rc));
             c0.Font(family);
             c0.FontSize(SignatureTop.FontSize);
             c0.Alignment = Alignment.center;
             Paragraph c1 = table.Rows[rowCount - 3].Cells[1].Paragraphs[0];
-            c1.Append(string.Format(Properties.Resources.String102, errNeckNecking, 100.0d * errNeckNecking / rc));
+            c1.Append(string.Format(Properties.Resources.String102, class2Count, 100.0d * class2Count / rc));
             c1.Font(family);
             c1.FontSize(SignatureTop.FontSize);
             c1.Alignment = Alignment.center;
             Paragraph c2 = table.Rows[rowCount - 2].Cells[1].Paragraphs[0];
-            c2.Append(string.Format(Properties.Resources.String103, errNeckNeck, 100.0d * errNeckNeck / rc));
+            c2.Append(string.Format(Properties.Resources.String103, class3Count, 100.0d * class3Count / rc));
             c2.Font(family);
             c2.FontSize(SignatureTop.FontSize);
             c2.Alignment = Alignment.center;
             Paragraph c3 = table.Rows[rowCount - 1].Cells[1].Paragraphs[0];
-            c3.Append(string.Format(Properties.Resources.String104, errNeckPool, 100.0d * errNeckPool / rc));
+            c3.Append(string.Format(Properties.Resources.String104, class4Count, 100.0d * class4Count / rc));
             c3.Font(family);
             c3.FontSize(SignatureTop.FontSize);
             c3.Alignment = Alignment.center;
@@ -591,26 +591,26 @@ namespace RentaRo
 
                 // 统计各个类别桩的个数
                 int rc = LogList.Count;
-                int errNone = 0;        // 完整桩
-                int errNeckNecking = 0; // 缩径桩
-                int errNeckNeck = 0;    // 离析
-                int errNeckPool = 0;    // 夹泥(空洞)桩
+                int class1Count = 0;    // Ⅰ类桩
+                int class2Count = 0;    // Ⅱ类桩
+                int class3Count = 0;    // Ⅲ类桩
+                int class4Count = 0;    // Ⅳ类桩
                 for (int i = 0; i < rc; i++)
                 {
                     if (LogList[i].GetCurChanelData().IntegrityType == 0)
-                        errNone++;
+                        class1Count++;
                     else if (LogList[i].GetCurChanelData().IntegrityType == 1)
-                        errNeckNecking++;
+                        class2Count++;
                     else if (LogList[i].GetCurChanelData().IntegrityType == 2)
-                        errNeckNeck++;
+                        class3Count++;
                     else if (LogList[i].GetCurChanelData().IntegrityType == 3)
-                        errNeckPool++;
+                        class4Count++;
                 }
-                List<int> errList = new List<int>();
-                errList.Add(errNone);
-                errList.Add(errNeckNecking);
-                errList.Add(errNeckNeck);
-                errList.Add(errNeckPool);
+                List<int> classCounts = new List<int>();
+                classCounts.Add(class1Count);
+                classCounts.Add(class2Count);
+                classCounts.Add(class3Count);
+                classCounts.Add(class4Count);
 
                 #endregion 统计信息
 
@@ -640,7 +640,7 @@ namespace RentaRo
                             graph.DrawRectangle(blackPen, rect.X, rect.Y, rect.Width, rect.Height);
                             graph.DrawString(
                                 string.Format(Properties.Resources.String115,
-                                CPITGlobal.IntegrityDesc[i - 1], errList[i - 1], 100.0d * errList[i - 1] / rc),
+                                CPITGlobal.IntegrityDesc[i - 1], classCounts[i - 1], 100.0d * classCounts[i - 1] / rc),
                                 pFont, Brushes.Black, rect, drawFormat);
                         }
                         if (realRowCount == 5)
@@ -672,7 +672,7 @@ namespace RentaRo
                         {
                             graph.DrawRectangle(blackPen, rect.X, rect.Y, rect.Width, rect.Height);
                             graph.DrawString(string.Format(Properties.Resources.String115,
-                                CPITGlobal.IntegrityDesc[i - 1], errList[i - 1], 100.0d * errList[i - 1] / rc), pFont,
+                                CPITGlobal.IntegrityDesc[i - 1], classCounts[i - 1], 100.0d * classCounts[i - 1] / rc), pFont,
                                 Brushes.Black, rect, drawFormat);
                             rect.Y += rowHeight;
                         }
