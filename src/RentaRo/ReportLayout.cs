@@ -84,18 +84,18 @@ namespace RentaRo
             Novacode.Table table = document.InsertTable(rowCount, colCount);
 
             // 设置内部线
-            Border hBorder = new Border(Novacode.BorderStyle.Tcbs_single,
+            Border innerBorder = new Border(Novacode.BorderStyle.Tcbs_single,
                 BorderSize.two, 0, Color.Black);
-            table.SetBorder(Novacode.TableBorderType.InsideH, hBorder);
-            table.SetBorder(Novacode.TableBorderType.InsideV, hBorder);
+            table.SetBorder(Novacode.TableBorderType.InsideH, innerBorder);
+            table.SetBorder(Novacode.TableBorderType.InsideV, innerBorder);
 
             // 设置外框线
-            Border vBorder = new Border(Novacode.BorderStyle.Tcbs_single,
+            Border outerBorder = new Border(Novacode.BorderStyle.Tcbs_single,
                 BorderSize.two, 0, Color.Black);
-            table.SetBorder(TableBorderType.Top, vBorder);
-            table.SetBorder(TableBorderType.Bottom, vBorder);
-            table.SetBorder(TableBorderType.Left, vBorder);
-            table.SetBorder(TableBorderType.Right, vBorder);
+            table.SetBorder(TableBorderType.Top, outerBorder);
+            table.SetBorder(TableBorderType.Bottom, outerBorder);
+            table.SetBorder(TableBorderType.Left, outerBorder);
+            table.SetBorder(TableBorderType.Right, outerBorder);
 
             // Specify some properties for this Table.
             // Provide Left Padding for every cell in this table.
