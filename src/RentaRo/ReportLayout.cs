@@ -235,19 +235,19 @@ namespace RentaRo
         public void ExportToExcel_Np(string filename)
         {
             bool isOK = true;
-            HSSFWorkbook app = new HSSFWorkbook();
+            HSSFWorkbook workbook = new HSSFWorkbook();
             try
             {
                 DocumentSummaryInformation dsi =
                     PropertySetFactory.CreateDocumentSummaryInformation();
                 dsi.Company = Properties.Resources.String106;
-                app.DocumentSummaryInformation = dsi;
+                workbook.DocumentSummaryInformation = dsi;
                 SummaryInformation si =
                     PropertySetFactory.CreateSummaryInformation();
                 si.Subject = Properties.Resources.String107;
-                app.SummaryInformation = si;
+                workbook.SummaryInformation = si;
 
-                ISheet sheet = app.CreateSheet("sheet1");
+                ISheet sheet = workbook.CreateSheet("sheet1");
                 // 创建行
                 int rowcount = Tables.Count + 2;  // 报告生成过程里行数有规律变化
                 int colcount = Tables[0].Rows[0].Count + 1;
@@ -314,7 +314,7 @@ namespace RentaRo
 
                 using (FileStream fs = new FileStream(filename, FileMode.Create))
                 {
-                    app.Write(fs);//向打开的这个xls文件中写入mySheet表并保存。
+                    workbook.Write(fs);//向打开的这个xls文件中写入mySheet表并保存。
                     fs.Close();
                 }
             }
