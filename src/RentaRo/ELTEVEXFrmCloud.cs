@@ -238,7 +238,7 @@ namespace RentaRo
         {
             string paras = string.Format("macId={0}&project={1}&pageIndex={2}&pageSize={3}&fileType={4}", devNo, Uri.EscapeDataString(prjName), 1, 9999, c_server_file_tag);
             List<string> headers = new List<string>();
-            List<PITFileInfo> projectList = new List<PITFileInfo>();
+            List<PITFileInfo> fileList = new List<PITFileInfo>();
             headers.Add("charset=UTF-8");
             errorStr = "";
             try
@@ -248,7 +248,7 @@ namespace RentaRo
                 if (jo == null)
                 {
                     errorStr = Resources.String174;
-                    return projectList;
+                    return fileList;
                 }
                 if (jo["code"].ToString() == "0")
                 {
@@ -262,7 +262,7 @@ namespace RentaRo
 
                             fileInfo = JsonHelp.DeserializeObject<PITFileInfo>(json);
 
-                            projectList.Add(fileInfo);
+                            fileList.Add(fileInfo);
                         }
                     }
                 }
@@ -271,12 +271,12 @@ namespace RentaRo
                     errorStr = jo["msg"].ToString();
                 }
 
-                return projectList;
+                return fileList;
             }
             catch (Exception e)
             {
                 errorStr = e.Message;
-                return projectList;
+                return fileList;
             }
         }
 
