@@ -129,7 +129,7 @@ namespace RentaRo
         void downFileLoading(string info)
         {
             progressBar.Value = _totalloadSuccecs;
-            percent = (float.Parse(info) / (float)_curFileSize) * 100;
+            percent = (float.Parse(info) / _curFileSize) * 100;
             lblCurFileName.Text = _curLoadFileName + "   " + ((int)percent).ToString() + "%";
         }
 
@@ -254,13 +254,11 @@ namespace RentaRo
                 {
                     if (jo["data"] != null)
                     {
-                        JToken[] fileData = jo["data"]["list"].ToArray(); ;
+                        JToken[] fileData = jo["data"]["list"].ToArray();
                         for (int i = 0; i < fileData.Length; i++)
                         {
                             string json = fileData[i].ToString();
-                            PITFileInfo fileInfo = new PITFileInfo();
-
-                            fileInfo = JsonHelp.DeserializeObject<PITFileInfo>(json);
+                            PITFileInfo fileInfo = JsonHelp.DeserializeObject<PITFileInfo>(json);
 
                             fileList.Add(fileInfo);
                         }
