@@ -58,7 +58,7 @@ namespace RentaRo
             // Spaces are swallowed.
             if (e.KeyChar == (char)32)
                 e.KeyChar = (char)0;
-            if (e.KeyChar == '-' && ((TextBox)sender).Text.Length == 0)
+            if (e.KeyChar == '-' && sen.Text.Length == 0)
                 return;
             // Control keys such as Backspace fall outside this test. Anything else must keep the
             // text parsable as an int, so digits past int range are rejected too.
