@@ -99,8 +99,6 @@ namespace VeldaDex.PIT
             {
                 // A zero window handle selects the whole screen.
                 IntPtr hdc = GetDC(IntPtr.Zero);
-                int x1 = GetDeviceCaps(hdc, DESKTOPHORZRES);
-                int x2 = GetDeviceCaps(hdc, HORZRES);
                 float x = (float)GetDeviceCaps(hdc, DESKTOPHORZRES) / (float)GetDeviceCaps(hdc, HORZRES);
                 ReleaseDC(IntPtr.Zero, hdc);
                 return x;
