@@ -131,9 +131,9 @@ namespace VeldaDex.PIT
             // All derived factors follow from dpi. For example, 120 gives Factor6 ≈ 0.2117 mm per
             // pixel, Factor7 ≈ 1.667 and Factor8 = 0.6.
             Factor5 = dpi;
-            Factor6 = 25.4f / dpi;
-            Factor7 = dpi / 72.0f;
-            Factor8 = 72.0f / dpi;
+            Factor6 = Factor1 / dpi;
+            Factor7 = dpi / Factor2;
+            Factor8 = Factor2 / dpi;
             DpiX = dpi;
         }
 
