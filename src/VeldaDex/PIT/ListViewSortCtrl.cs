@@ -33,7 +33,7 @@ namespace VeldaDex.PIT
                 (lv.ListViewItemSorter as ListViewColumnSorter).Order = SortOrder.Ascending;
             }
 
-            ((ListView)sender).Sort();
+            lv.Sort();
         }
 
     }
@@ -131,7 +131,7 @@ namespace VeldaDex.PIT
                 if (int.TryParse(c, out val))
                 {
                     isPreNumber = true;
-                    temp += c.ToString();
+                    temp += c;
                     continue;
                 }
 
