@@ -1007,9 +1007,8 @@ namespace VeldaDex.PIT
                             xcounter++;
                             xPoi += onlen;
                         }
-                        var curUinit = CPITUIArgs.Instance;
                         var unit = "ms";
-                        if (curUinit.XAxisUnit == EAxisUnit.Time)
+                        if (CPITUIArgs.Instance.XAxisUnit == EAxisUnit.Time)
                             unit = "ms";
                         else
                             unit = "m";
@@ -2318,9 +2317,8 @@ namespace VeldaDex.PIT
                             xcounter++;
                             xPoi += onlen;
                         }
-                        var curUinit = CPITUIArgs.Instance;
                         var unit = "ms";
-                        if (curUinit.XAxisUnit == EAxisUnit.Time)
+                        if (CPITUIArgs.Instance.XAxisUnit == EAxisUnit.Time)
                             unit = "ms";
                         else
                             unit = "m";
