@@ -1063,10 +1063,9 @@ namespace VeldaDex.PIT
                             for (int i = 0; i < curChanel.DefectList.Count; i++)
                             {
                                 // Both values come from the same X, so each defect mark is
-                                // vertical. The Y name refers to the bottom end of the mark, not a
-                                // vertical coordinate.
-                                float defectPosX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
-                                float defectPosY = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                // vertical.
+                                float defectTopX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                float defectBottomX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
                                 float defectTopY = startPoint + 0;
                                 float defectBottomY = startPoint + pileHeight - 0;
 
@@ -1078,67 +1077,67 @@ namespace VeldaDex.PIT
                                         // A white outline first erases the pile edges in a 4-unit
                                         // band, and then the two black slants mark the break.
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     case EDefectType.Concave://缩颈
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
                                         PointF[] OneArc = new PointF[4];
-                                        OneArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        OneArc[1] = new PointF(defectPosX - 2, defectTopY + 2);
-                                        OneArc[2] = new PointF(defectPosX + 2, defectTopY + 2);
-                                        OneArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        OneArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        OneArc[1] = new PointF(defectTopX - 2, defectTopY + 2);
+                                        OneArc[2] = new PointF(defectTopX + 2, defectTopY + 2);
+                                        OneArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, OneArc);
 
-                                        OneArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        OneArc[1] = new PointF(defectPosY - 2, defectBottomY - 2);
-                                        OneArc[2] = new PointF(defectPosY + 2, defectBottomY - 2);
-                                        OneArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        OneArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        OneArc[1] = new PointF(defectBottomX - 2, defectBottomY - 2);
+                                        OneArc[2] = new PointF(defectBottomX + 2, defectBottomY - 2);
+                                        OneArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, OneArc);
                                         break;
                                     case EDefectType.Convex://鼓肚
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.FillRectangle(Brushes.White, defectPosX - 2, defectTopY - 2, 4, pileHeight + 4);
+                                        grap.FillRectangle(Brushes.White, defectTopX - 2, defectTopY - 2, 4, pileHeight + 4);
                                         p.Color = Color.Black;
                                         PointF[] TwoArc = new PointF[4];
-                                        TwoArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        TwoArc[1] = new PointF(defectPosX - 2, defectTopY - 2);
-                                        TwoArc[2] = new PointF(defectPosX + 2, defectTopY - 2);
-                                        TwoArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        TwoArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        TwoArc[1] = new PointF(defectTopX - 2, defectTopY - 2);
+                                        TwoArc[2] = new PointF(defectTopX + 2, defectTopY - 2);
+                                        TwoArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, TwoArc);
 
-                                        TwoArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        TwoArc[1] = new PointF(defectPosY - 2, defectBottomY + 2);
-                                        TwoArc[2] = new PointF(defectPosY + 2, defectBottomY + 2);
-                                        TwoArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        TwoArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        TwoArc[1] = new PointF(defectBottomX - 2, defectBottomY + 2);
+                                        TwoArc[2] = new PointF(defectBottomX + 2, defectBottomY + 2);
+                                        TwoArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, TwoArc);
                                         break;
                                     case EDefectType.Crack://裂缝
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, startPoint + (int)(pileHeight * 0.45));
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, startPoint + (int)(pileHeight * 0.45));
                                         break;
                                     case EDefectType.Mud://泥团
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
                                         defectTopY = startPoint + (int)(pileHeight * 3 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 19 / 25.0);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 18 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 1, defectTopY, defectPosY - 1, defectBottomY);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 1, defectTopY, defectBottomX - 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 8 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 15 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 16 / 25.0);
-                                        grap.DrawLine(p, defectPosX + 1, defectTopY, defectPosY + 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 1, defectTopY, defectBottomX + 1, defectBottomY);
                                         break;
                                     case EDefectType.Sediment://泥沙夹层
-                                        defectPosX = defectPosX - 8;
+                                        defectTopX = defectTopX - 8;
                                         defectTopY = defectTopY + 2;
                                         // The dots step down in rows 5 units apart while
                                         // zig-zagging 2 units left and right. Even rows get a
@@ -1148,28 +1147,28 @@ namespace VeldaDex.PIT
                                         {
                                             if ((j - 2) % 5 == 0)
                                             {
-                                                grap.FillRectangle(Brushes.Black, defectPosX, defectTopY, 3, 3); //FillRectangle
+                                                grap.FillRectangle(Brushes.Black, defectTopX, defectTopY, 3, 3); //FillRectangle
                                                 if (xi % 2 == 0)
                                                 {//偶数点多绘制一个点，达到密点的效果
-                                                    grap.FillRectangle(Brushes.Black, defectPosX + 5, defectTopY - 1, 3, 3); //FillRectangle
+                                                    grap.FillRectangle(Brushes.Black, defectTopX + 5, defectTopY - 1, 3, 3); //FillRectangle
                                                 }
                                                 defectTopY += 5; xi++;
-                                                if (xi % 2 == 1) defectPosX += 2;
-                                                else defectPosX -= 2;
+                                                if (xi % 2 == 1) defectTopX += 2;
+                                                else defectTopX -= 2;
                                             }
                                         }
                                         break;
                                     case EDefectType.Segregation://松散
                                         p.DashStyle = DashStyle.DashDotDot;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     default:
                                         p.DashStyle = DashStyle.DashDot;
                                         p.Color = Color.Blue;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         break;
                                 }
                                 rectDisPlay.X = listDrawPoints[curChanel.DefectList[i].Pos].X + 2;
@@ -1491,8 +1490,8 @@ namespace VeldaDex.PIT
                             RectangleF rectDisPlay = new RectangleF(0, 0, 60, 15);
                             for (int i = 0; i < curChanel.DefectList.Count; i++)
                             {
-                                float defectPosX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
-                                float defectPosY = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                float defectTopX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                float defectBottomX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
                                 float defectTopY = startPoint + 0;
                                 float defectBottomY = startPoint + pileHeight - 0;
 
@@ -1502,96 +1501,96 @@ namespace VeldaDex.PIT
                                     case EDefectType.Broken://断裂
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     case EDefectType.Concave://缩颈
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
                                         PointF[] OneArc = new PointF[4];
-                                        OneArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        OneArc[1] = new PointF(defectPosX - 2, defectTopY + 2);
-                                        OneArc[2] = new PointF(defectPosX + 2, defectTopY + 2);
-                                        OneArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        OneArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        OneArc[1] = new PointF(defectTopX - 2, defectTopY + 2);
+                                        OneArc[2] = new PointF(defectTopX + 2, defectTopY + 2);
+                                        OneArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, OneArc);
 
-                                        OneArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        OneArc[1] = new PointF(defectPosY - 2, defectBottomY - 2);
-                                        OneArc[2] = new PointF(defectPosY + 2, defectBottomY - 2);
-                                        OneArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        OneArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        OneArc[1] = new PointF(defectBottomX - 2, defectBottomY - 2);
+                                        OneArc[2] = new PointF(defectBottomX + 2, defectBottomY - 2);
+                                        OneArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, OneArc);
                                         break;
                                     case EDefectType.Convex://鼓肚
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
                                         grap.FillRectangle(Brushes.White,
-                                            defectPosX - 2, defectTopY - 2, 4, pileHeight + 4);
+                                            defectTopX - 2, defectTopY - 2, 4, pileHeight + 4);
                                         p.Color = Color.Black;
                                         PointF[] TwoArc = new PointF[4];
-                                        TwoArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        TwoArc[1] = new PointF(defectPosX - 2, defectTopY - 2);
-                                        TwoArc[2] = new PointF(defectPosX + 2, defectTopY - 2);
-                                        TwoArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        TwoArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        TwoArc[1] = new PointF(defectTopX - 2, defectTopY - 2);
+                                        TwoArc[2] = new PointF(defectTopX + 2, defectTopY - 2);
+                                        TwoArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, TwoArc);
 
-                                        TwoArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        TwoArc[1] = new PointF(defectPosY - 2, defectBottomY + 2);
-                                        TwoArc[2] = new PointF(defectPosY + 2, defectBottomY + 2);
-                                        TwoArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        TwoArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        TwoArc[1] = new PointF(defectBottomX - 2, defectBottomY + 2);
+                                        TwoArc[2] = new PointF(defectBottomX + 2, defectBottomY + 2);
+                                        TwoArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, TwoArc);
                                         break;
                                     case EDefectType.Crack://裂缝
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, startPoint + (int)(pileHeight * 0.45));
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, startPoint + (int)(pileHeight * 0.45));
                                         break;
                                     case EDefectType.Mud://泥团
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
                                         defectTopY = startPoint + (int)(pileHeight * 3 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 19 / 25.0);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 18 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 1, defectTopY, defectPosY - 1, defectBottomY);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 1, defectTopY, defectBottomX - 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 8 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 15 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 16 / 25.0);
-                                        grap.DrawLine(p, defectPosX + 1, defectTopY, defectPosY + 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 1, defectTopY, defectBottomX + 1, defectBottomY);
                                         break;
                                     case EDefectType.Sediment://泥沙夹层
-                                        defectPosX = defectPosX - 8;
+                                        defectTopX = defectTopX - 8;
                                         defectTopY = defectTopY + 2;
                                         int xi = 0;
                                         for (int j = 2; j < pileHeight - 1; j++)
                                         {
                                             if ((j - 2) % 5 == 0)
                                             {
-                                                grap.FillRectangle(Brushes.Black, defectPosX, defectTopY, 3, 3); //FillRectangle
+                                                grap.FillRectangle(Brushes.Black, defectTopX, defectTopY, 3, 3); //FillRectangle
                                                 if (xi % 2 == 0)
                                                 {//偶数点多绘制一个点，达到密点的效果
-                                                    grap.FillRectangle(Brushes.Black, defectPosX + 5, defectTopY - 1, 3, 3); //FillRectangle
+                                                    grap.FillRectangle(Brushes.Black, defectTopX + 5, defectTopY - 1, 3, 3); //FillRectangle
                                                 }
                                                 defectTopY += 5; xi++;
-                                                if (xi % 2 == 1) defectPosX += 2;
-                                                else defectPosX -= 2;
+                                                if (xi % 2 == 1) defectTopX += 2;
+                                                else defectTopX -= 2;
                                             }
                                         }
                                         break;
                                     case EDefectType.Segregation://松散
                                         p.DashStyle = DashStyle.DashDotDot;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     default:
                                         p.DashStyle = DashStyle.DashDot;
                                         p.Color = Color.Blue;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         break;
                                 }
                                 rectDisPlay.X = listDrawPoints[curChanel.DefectList[i].Pos].X + 2;
@@ -2473,8 +2472,8 @@ namespace VeldaDex.PIT
                             {
                                 if (curChanel.DefectList[i].Pos < listDrawPoints.Count)
                                 {
-                                    float defectPosX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
-                                    float defectPosY = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                    float defectTopX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                    float defectBottomX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
                                     float defectTopY = startPoint + 0;
                                     float defectBottomY = startPoint + pileHeight - 0;
 
@@ -2484,83 +2483,83 @@ namespace VeldaDex.PIT
                                         case EDefectType.Broken://断裂
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.White;
-                                            grap.DrawRectangle(p, defectPosX - 0.3f, defectTopY, 0.6f, pileHeight);
+                                            grap.DrawRectangle(p, defectTopX - 0.3f, defectTopY, 0.6f, pileHeight);
                                             p.Color = Color.Black;
-                                            grap.DrawLine(p, defectPosX - 0.3f, defectTopY, defectPosY - 0.3f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX + 0.3f, defectTopY, defectPosY + 0.3f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.3f, defectTopY, defectBottomX - 0.3f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.3f, defectTopY, defectBottomX + 0.3f, defectBottomY);
                                             break;
                                         case EDefectType.Concave://缩颈
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.White;
-                                            grap.DrawRectangle(p, defectPosX - 0.35f, defectTopY, 0.7f, pileHeight);
+                                            grap.DrawRectangle(p, defectTopX - 0.35f, defectTopY, 0.7f, pileHeight);
                                             p.Color = Color.Black;
                                             PointF[] OneArc = new PointF[4];
-                                            OneArc[0] = new PointF(defectPosX - 0.35f, defectTopY);
-                                            OneArc[1] = new PointF(defectPosX - 0.35f, defectTopY + 0.35f);
-                                            OneArc[2] = new PointF(defectPosX + 0.35f, defectTopY + 0.35f);
-                                            OneArc[3] = new PointF(defectPosX + 0.35f, defectTopY);
+                                            OneArc[0] = new PointF(defectTopX - 0.35f, defectTopY);
+                                            OneArc[1] = new PointF(defectTopX - 0.35f, defectTopY + 0.35f);
+                                            OneArc[2] = new PointF(defectTopX + 0.35f, defectTopY + 0.35f);
+                                            OneArc[3] = new PointF(defectTopX + 0.35f, defectTopY);
                                             grap.DrawLines(p, OneArc);
 
-                                            OneArc[0] = new PointF(defectPosY - 0.35f, defectBottomY);
-                                            OneArc[1] = new PointF(defectPosY - 0.35f, defectBottomY - 0.35f);
-                                            OneArc[2] = new PointF(defectPosY + 0.35f, defectBottomY - 0.35f);
-                                            OneArc[3] = new PointF(defectPosY + 0.35f, defectBottomY);
+                                            OneArc[0] = new PointF(defectBottomX - 0.35f, defectBottomY);
+                                            OneArc[1] = new PointF(defectBottomX - 0.35f, defectBottomY - 0.35f);
+                                            OneArc[2] = new PointF(defectBottomX + 0.35f, defectBottomY - 0.35f);
+                                            OneArc[3] = new PointF(defectBottomX + 0.35f, defectBottomY);
                                             grap.DrawLines(p, OneArc);
                                             break;
                                         case EDefectType.Convex://鼓肚
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.White;
                                             grap.FillRectangle(Brushes.White,
-                                                defectPosX - 0.35f, defectTopY - 0.35f, 0.7f, pileHeight + 4);
+                                                defectTopX - 0.35f, defectTopY - 0.35f, 0.7f, pileHeight + 4);
                                             p.Color = Color.Black;
                                             PointF[] TwoArc = new PointF[4];
-                                            TwoArc[0] = new PointF(defectPosX - 0.35f, defectTopY);
-                                            TwoArc[1] = new PointF(defectPosX - 0.35f, defectTopY - 0.35f);
-                                            TwoArc[2] = new PointF(defectPosX + 0.35f, defectTopY - 0.35f);
-                                            TwoArc[3] = new PointF(defectPosX + 0.35f, defectTopY);
+                                            TwoArc[0] = new PointF(defectTopX - 0.35f, defectTopY);
+                                            TwoArc[1] = new PointF(defectTopX - 0.35f, defectTopY - 0.35f);
+                                            TwoArc[2] = new PointF(defectTopX + 0.35f, defectTopY - 0.35f);
+                                            TwoArc[3] = new PointF(defectTopX + 0.35f, defectTopY);
                                             grap.DrawLines(p, TwoArc);
 
-                                            TwoArc[0] = new PointF(defectPosY - 0.35f, defectBottomY);
-                                            TwoArc[1] = new PointF(defectPosY - 0.35f, defectBottomY + 0.35f);
-                                            TwoArc[2] = new PointF(defectPosY + 0.35f, defectBottomY + 0.35f);
-                                            TwoArc[3] = new PointF(defectPosY + 0.35f, defectBottomY);
+                                            TwoArc[0] = new PointF(defectBottomX - 0.35f, defectBottomY);
+                                            TwoArc[1] = new PointF(defectBottomX - 0.35f, defectBottomY + 0.35f);
+                                            TwoArc[2] = new PointF(defectBottomX + 0.35f, defectBottomY + 0.35f);
+                                            TwoArc[3] = new PointF(defectBottomX + 0.35f, defectBottomY);
                                             grap.DrawLines(p, TwoArc);
                                             break;
                                         case EDefectType.Crack://裂缝
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.Black;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, startPoint + (pileHeight * 0.45f));
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, startPoint + (pileHeight * 0.45f));
                                             break;
                                         case EDefectType.Mud://泥团
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.Black;
                                             defectTopY = startPoint + (pileHeight * 3 / 25.0f); defectBottomY = startPoint + (pileHeight * 19 / 25.0f);
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                             defectTopY = startPoint + (pileHeight * 5 / 25.0f); defectBottomY = startPoint + (pileHeight * 18 / 25.0f);
-                                            grap.DrawLine(p, defectPosX - 0.2f, defectTopY, defectPosY - 0.2f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.2f, defectTopY, defectBottomX - 0.2f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                             defectTopY = startPoint + (pileHeight * 8 / 25.0f); defectBottomY = startPoint + (pileHeight * 15 / 25.0f);
-                                            grap.DrawLine(p, defectPosX - 0.4f, defectTopY, defectPosY - 0.4f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.4f, defectTopY, defectBottomX - 0.4f, defectBottomY);
                                             defectTopY = startPoint + (pileHeight * 5 / 25.0f); defectBottomY = startPoint + (pileHeight * 16 / 25.0f);
-                                            grap.DrawLine(p, defectPosX + 0.2f, defectTopY, defectPosY + 0.2f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.2f, defectTopY, defectBottomX + 0.2f, defectBottomY);
                                             break;
                                         case EDefectType.Sediment://泥沙夹层
                                             p.DashStyle = DashStyle.Dot;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                            grap.DrawLine(p, defectPosX - 0.1f, defectTopY, defectPosY - 0.1f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX + 0.1f, defectTopY, defectPosY + 0.1f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.1f, defectTopY, defectBottomX - 0.1f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.1f, defectTopY, defectBottomX + 0.1f, defectBottomY);
                                             break;
                                         case EDefectType.Segregation://松散
                                             p.DashStyle = DashStyle.Dot;
                                             p.Color = Color.Black;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                            grap.DrawLine(p, defectPosX - 0.5f, defectTopY, defectPosY - 0.5f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX + 0.5f, defectTopY, defectPosY + 0.5f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.5f, defectTopY, defectBottomX - 0.5f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.5f, defectTopY, defectBottomX + 0.5f, defectBottomY);
                                             break;
                                         default:
                                             p.DashStyle = DashStyle.DashDot;
                                             p.Color = Color.Blue;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                             break;
                                     }
                                     rectDisPlay.X = listDrawPoints[curChanel.DefectList[i].Pos].X + 0.2f;
