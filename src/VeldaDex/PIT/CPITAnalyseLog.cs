@@ -1045,8 +1045,8 @@ namespace VeldaDex.PIT
                             // A missing or non-numeric bottom size counts as 0; the first diameter
                             // is converted with Convert.ToInt32. An enlarged bottom is drawn only
                             // when its size is larger than the first diameter.
-                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
-                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            var expandBottomSize = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (expandBottomSize > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 // The white fill clears the pile outline under the wider bottom
@@ -1475,8 +1475,8 @@ namespace VeldaDex.PIT
                         {
                             grap.DrawRectangle(p, topPos, startPoint, bottomPos - topPos, pileHeight);
 
-                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
-                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            var expandBottomSize = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (expandBottomSize > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 grap.FillRectangle(Brushes.White, bottomPos - blowWidth, startPoint - blowHeight, blowWidth, pileHeight + 2 * blowHeight);
@@ -2451,12 +2451,12 @@ namespace VeldaDex.PIT
                             // A missing or non-numeric bottom size counts as 0. An empty first
                             // diameter ends the sketch after the outline, and no defects or labels
                             // are drawn.
-                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out temp) ? temp : 0;
+                            var expandBottomSize = int.TryParse(this.BasicInfo.ExpandBottom, out temp) ? temp : 0;
                             if (string.IsNullOrEmpty(BasicInfo.PileDiameter1))
                             {
                                 return;
                             }
-                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            if (expandBottomSize > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 float blowHeight = pileHeight / 4; float blowWidth = blowHeight * 2;//高度和宽度
                                 grap.FillRectangle(Brushes.White, bottomPos - blowWidth, startPoint - blowHeight, blowWidth, pileHeight + 2 * blowHeight);
