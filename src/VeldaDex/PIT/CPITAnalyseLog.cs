@@ -913,24 +913,24 @@ namespace VeldaDex.PIT
                 catch (Exception error)
                 {
                 }
-                float toppos = 0;
+                float markX = 0;
                 if (showTop && data.PileTopPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[data.PileTopPos].X;
-                    grap.DrawLine(p, toppos, 0, toppos, height);
+                    markX = listDrawPoints[data.PileTopPos].X;
+                    grap.DrawLine(p, markX, 0, markX, height);
                 }
                 if (showBottom && data.PileBottomPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[data.PileBottomPos].X;
-                    grap.DrawLine(p, toppos, 0, toppos, height);
+                    markX = listDrawPoints[data.PileBottomPos].X;
+                    grap.DrawLine(p, markX, 0, markX, height);
                 }
                 p.DashStyle = DashStyle.DashDotDot;
                 for (int i = 0; i < data.DefectList.Count; i++)
                 {
                     if (data.DefectList[i].Pos < listDrawPoints.Count)
                     {
-                        toppos = listDrawPoints[data.DefectList[i].Pos].X;
-                        grap.DrawLine(p, toppos, 0, toppos, height);
+                        markX = listDrawPoints[data.DefectList[i].Pos].X;
+                        grap.DrawLine(p, markX, 0, markX, height);
                     }
                 }
             }
@@ -1350,16 +1350,16 @@ namespace VeldaDex.PIT
                 catch (Exception error)
                 {
                 }
-                float toppos = 0;
+                float markX = 0;
                 if (showTop && curChanel.PileTopPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[curChanel.PileTopPos].X;
-                    grap.DrawLine(p, toppos, 2, toppos, height - 1);
+                    markX = listDrawPoints[curChanel.PileTopPos].X;
+                    grap.DrawLine(p, markX, 2, markX, height - 1);
                 }
                 if (showBottom && curChanel.PileBottomPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[curChanel.PileBottomPos].X;
-                    grap.DrawLine(p, toppos, 2, toppos, height - 1);
+                    markX = listDrawPoints[curChanel.PileBottomPos].X;
+                    grap.DrawLine(p, markX, 2, markX, height - 1);
                 }
                 // Defect marks are drawn only when both the top and bottom markers are on.
                 if (showTop && showBottom)
@@ -1369,8 +1369,8 @@ namespace VeldaDex.PIT
                     {
                         if (curChanel.DefectList[i].Pos < listDrawPoints.Count)
                         {
-                            toppos = listDrawPoints[curChanel.DefectList[i].Pos].X;
-                            grap.DrawLine(p, toppos, 2, toppos, height - 2);
+                            markX = listDrawPoints[curChanel.DefectList[i].Pos].X;
+                            grap.DrawLine(p, markX, 2, markX, height - 2);
                         }
                     }
                 }
@@ -2159,11 +2159,11 @@ namespace VeldaDex.PIT
                 {
                     Console.WriteLine("波形绘制异常！！！");
                 }
-                float toppos = 0;
+                float markX = 0;
                 if (showTop && data.PileTopPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[data.PileTopPos].X;
-                    grap.DrawLine(p, toppos, -rect.Y, toppos, -rect.Y + rect.Height);
+                    markX = listDrawPoints[data.PileTopPos].X;
+                    grap.DrawLine(p, markX, -rect.Y, markX, -rect.Y + rect.Height);
                 }
                 if (showBottom && data.PileTopPos < listDrawPoints.Count)
                 {
@@ -2171,14 +2171,14 @@ namespace VeldaDex.PIT
                     // marker still appears.
                     if (listDrawPoints.Count <= data.PileBottomPos)
                     {
-                        toppos = listDrawPoints[listDrawPoints.Count - 1].X;
+                        markX = listDrawPoints[listDrawPoints.Count - 1].X;
                     }
                     else
                     {
-                        toppos = listDrawPoints[data.PileBottomPos].X;
+                        markX = listDrawPoints[data.PileBottomPos].X;
                     }
 
-                    grap.DrawLine(p, toppos, -rect.Y, toppos, -rect.Y + rect.Height);
+                    grap.DrawLine(p, markX, -rect.Y, markX, -rect.Y + rect.Height);
                 }
 
                 strFormat.LineAlignment = StringAlignment.Center;//文字基准线位置设置
@@ -2189,8 +2189,8 @@ namespace VeldaDex.PIT
                 {
                     if (data.DefectList[i].Pos < listDrawPoints.Count)
                     {
-                        toppos = listDrawPoints[data.DefectList[i].Pos].X;
-                        grap.DrawLine(p, toppos, -rect.Y, toppos, -rect.Y + rect.Height);
+                        markX = listDrawPoints[data.DefectList[i].Pos].X;
+                        grap.DrawLine(p, markX, -rect.Y, markX, -rect.Y + rect.Height);
 
                         // Label anchors are gathered while flipped but drawn after unflipping, so
                         // the text is not mirrored.
