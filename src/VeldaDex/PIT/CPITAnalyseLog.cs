@@ -2212,7 +2212,7 @@ namespace VeldaDex.PIT
                         PointF pointF = defectPoints[i];
                         // Anchors are added only for defects within range, so defectPoints[i]
                         // pairs with DefectList[i] only while no earlier defect was skipped.
-                        var dist = data.DefectList[i].Distance.ToString("F" + (int)CPITUIArgs.Instance.UnitType).ToString();
+                        var dist = data.DefectList[i].Distance.ToString("F" + (int)CPITUIArgs.Instance.UnitType);
                         SizeF sizef = grap.MeasureString(dist, font2);
                         var rectf = new RectangleF(pointF, sizef);
 
