@@ -2640,14 +2640,13 @@ namespace VeldaDex.PIT
                 BasicInfo.RefineIndex == 0 ? 1 : BasicInfo.RefineIndex);
             float w = rect.Width;
             float h = rect.Height;
-            float MaxYValue = fftPoints.Max();
+            float maxAmp = fftPoints.Max();
             int count = fftPoints.Count;
             // Only the first half of the spectrum points is plotted, stretched across the full
             // width. Example: 1024 points over 100 mm gives 512 bins at about 0.195 mm each.
-            float f_drawWidth = Convert.ToSingle(w) / (count / 2);//绘图宽度
+            float f_drawWidth = w / (count / 2);//绘图宽度
             // The tallest bin is scaled to the height minus 5, which leaves room above the peak.
-            // This local MaxYValue hides the field of the same name.
-            float f_drawHeight = (Convert.ToSingle(h) - 5) / MaxYValue;//绘图高度
+            float f_drawHeight = (h - 5) / maxAmp;//绘图高度
             using (Pen p = new Pen(Color.Black, 0.25f * lineWidth))
             {
                 grap.TranslateTransform(0, rect.Height);
