@@ -673,7 +673,7 @@ namespace VeldaDex.PIT
             elmt = xmldoc.CreateElement("PointY");
             elmt.InnerText = defect.PointY.ToString();
             defectListElmt.AppendChild(elmt);
-            //BaseLinePos
+            //pos
             elmt = xmldoc.CreateElement("Pos");
             elmt.InnerText = defect.Pos.ToString();
             defectListElmt.AppendChild(elmt);
