@@ -673,7 +673,7 @@ namespace VeldaDex.PIT
             elmt = xmldoc.CreateElement("PointY");
             elmt.InnerText = defect.PointY.ToString();
             defectListElmt.AppendChild(elmt);
-            //BaseLinePos
+            //pos
             elmt = xmldoc.CreateElement("Pos");
             elmt.InnerText = defect.Pos.ToString();
             defectListElmt.AppendChild(elmt);
@@ -913,24 +913,24 @@ namespace VeldaDex.PIT
                 catch (Exception error)
                 {
                 }
-                float toppos = 0;
+                float markX = 0;
                 if (showTop && data.PileTopPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[data.PileTopPos].X;
-                    grap.DrawLine(p, toppos, 0, toppos, height);
+                    markX = listDrawPoints[data.PileTopPos].X;
+                    grap.DrawLine(p, markX, 0, markX, height);
                 }
                 if (showBottom && data.PileBottomPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[data.PileBottomPos].X;
-                    grap.DrawLine(p, toppos, 0, toppos, height);
+                    markX = listDrawPoints[data.PileBottomPos].X;
+                    grap.DrawLine(p, markX, 0, markX, height);
                 }
                 p.DashStyle = DashStyle.DashDotDot;
                 for (int i = 0; i < data.DefectList.Count; i++)
                 {
                     if (data.DefectList[i].Pos < listDrawPoints.Count)
                     {
-                        toppos = listDrawPoints[data.DefectList[i].Pos].X;
-                        grap.DrawLine(p, toppos, 0, toppos, height);
+                        markX = listDrawPoints[data.DefectList[i].Pos].X;
+                        grap.DrawLine(p, markX, 0, markX, height);
                     }
                 }
             }
@@ -1007,9 +1007,8 @@ namespace VeldaDex.PIT
                             xcounter++;
                             xPoi += onlen;
                         }
-                        var curUinit = CPITUIArgs.Instance;
                         var unit = "ms";
-                        if (curUinit.XAxisUnit == EAxisUnit.Time)
+                        if (CPITUIArgs.Instance.XAxisUnit == EAxisUnit.Time)
                             unit = "ms";
                         else
                             unit = "m";
@@ -1046,8 +1045,8 @@ namespace VeldaDex.PIT
                             // A missing or non-numeric bottom size counts as 0; the first diameter
                             // is converted with Convert.ToInt32. An enlarged bottom is drawn only
                             // when its size is larger than the first diameter.
-                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
-                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            var expandBottomSize = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (expandBottomSize > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 // The white fill clears the pile outline under the wider bottom
@@ -1064,10 +1063,9 @@ namespace VeldaDex.PIT
                             for (int i = 0; i < curChanel.DefectList.Count; i++)
                             {
                                 // Both values come from the same X, so each defect mark is
-                                // vertical. The Y name refers to the bottom end of the mark, not a
-                                // vertical coordinate.
-                                float defectPosX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
-                                float defectPosY = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                // vertical.
+                                float defectTopX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                float defectBottomX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
                                 float defectTopY = startPoint + 0;
                                 float defectBottomY = startPoint + pileHeight - 0;
 
@@ -1079,67 +1077,67 @@ namespace VeldaDex.PIT
                                         // A white outline first erases the pile edges in a 4-unit
                                         // band, and then the two black slants mark the break.
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     case EDefectType.Concave://缩颈
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
                                         PointF[] OneArc = new PointF[4];
-                                        OneArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        OneArc[1] = new PointF(defectPosX - 2, defectTopY + 2);
-                                        OneArc[2] = new PointF(defectPosX + 2, defectTopY + 2);
-                                        OneArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        OneArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        OneArc[1] = new PointF(defectTopX - 2, defectTopY + 2);
+                                        OneArc[2] = new PointF(defectTopX + 2, defectTopY + 2);
+                                        OneArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, OneArc);
 
-                                        OneArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        OneArc[1] = new PointF(defectPosY - 2, defectBottomY - 2);
-                                        OneArc[2] = new PointF(defectPosY + 2, defectBottomY - 2);
-                                        OneArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        OneArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        OneArc[1] = new PointF(defectBottomX - 2, defectBottomY - 2);
+                                        OneArc[2] = new PointF(defectBottomX + 2, defectBottomY - 2);
+                                        OneArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, OneArc);
                                         break;
                                     case EDefectType.Convex://鼓肚
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.FillRectangle(Brushes.White, defectPosX - 2, defectTopY - 2, 4, pileHeight + 4);
+                                        grap.FillRectangle(Brushes.White, defectTopX - 2, defectTopY - 2, 4, pileHeight + 4);
                                         p.Color = Color.Black;
                                         PointF[] TwoArc = new PointF[4];
-                                        TwoArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        TwoArc[1] = new PointF(defectPosX - 2, defectTopY - 2);
-                                        TwoArc[2] = new PointF(defectPosX + 2, defectTopY - 2);
-                                        TwoArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        TwoArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        TwoArc[1] = new PointF(defectTopX - 2, defectTopY - 2);
+                                        TwoArc[2] = new PointF(defectTopX + 2, defectTopY - 2);
+                                        TwoArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, TwoArc);
 
-                                        TwoArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        TwoArc[1] = new PointF(defectPosY - 2, defectBottomY + 2);
-                                        TwoArc[2] = new PointF(defectPosY + 2, defectBottomY + 2);
-                                        TwoArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        TwoArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        TwoArc[1] = new PointF(defectBottomX - 2, defectBottomY + 2);
+                                        TwoArc[2] = new PointF(defectBottomX + 2, defectBottomY + 2);
+                                        TwoArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, TwoArc);
                                         break;
                                     case EDefectType.Crack://裂缝
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, startPoint + (int)(pileHeight * 0.45));
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, startPoint + (int)(pileHeight * 0.45));
                                         break;
                                     case EDefectType.Mud://泥团
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
                                         defectTopY = startPoint + (int)(pileHeight * 3 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 19 / 25.0);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 18 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 1, defectTopY, defectPosY - 1, defectBottomY);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 1, defectTopY, defectBottomX - 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 8 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 15 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 16 / 25.0);
-                                        grap.DrawLine(p, defectPosX + 1, defectTopY, defectPosY + 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 1, defectTopY, defectBottomX + 1, defectBottomY);
                                         break;
                                     case EDefectType.Sediment://泥沙夹层
-                                        defectPosX = defectPosX - 8;
+                                        defectTopX = defectTopX - 8;
                                         defectTopY = defectTopY + 2;
                                         // The dots step down in rows 5 units apart while
                                         // zig-zagging 2 units left and right. Even rows get a
@@ -1149,28 +1147,28 @@ namespace VeldaDex.PIT
                                         {
                                             if ((j - 2) % 5 == 0)
                                             {
-                                                grap.FillRectangle(Brushes.Black, defectPosX, defectTopY, 3, 3); //FillRectangle
+                                                grap.FillRectangle(Brushes.Black, defectTopX, defectTopY, 3, 3); //FillRectangle
                                                 if (xi % 2 == 0)
                                                 {//偶数点多绘制一个点，达到密点的效果
-                                                    grap.FillRectangle(Brushes.Black, defectPosX + 5, defectTopY - 1, 3, 3); //FillRectangle
+                                                    grap.FillRectangle(Brushes.Black, defectTopX + 5, defectTopY - 1, 3, 3); //FillRectangle
                                                 }
                                                 defectTopY += 5; xi++;
-                                                if (xi % 2 == 1) defectPosX += 2;
-                                                else defectPosX -= 2;
+                                                if (xi % 2 == 1) defectTopX += 2;
+                                                else defectTopX -= 2;
                                             }
                                         }
                                         break;
                                     case EDefectType.Segregation://松散
                                         p.DashStyle = DashStyle.DashDotDot;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     default:
                                         p.DashStyle = DashStyle.DashDot;
                                         p.Color = Color.Blue;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         break;
                                 }
                                 rectDisPlay.X = listDrawPoints[curChanel.DefectList[i].Pos].X + 2;
@@ -1352,16 +1350,16 @@ namespace VeldaDex.PIT
                 catch (Exception error)
                 {
                 }
-                float toppos = 0;
+                float markX = 0;
                 if (showTop && curChanel.PileTopPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[curChanel.PileTopPos].X;
-                    grap.DrawLine(p, toppos, 2, toppos, height - 1);
+                    markX = listDrawPoints[curChanel.PileTopPos].X;
+                    grap.DrawLine(p, markX, 2, markX, height - 1);
                 }
                 if (showBottom && curChanel.PileBottomPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[curChanel.PileBottomPos].X;
-                    grap.DrawLine(p, toppos, 2, toppos, height - 1);
+                    markX = listDrawPoints[curChanel.PileBottomPos].X;
+                    grap.DrawLine(p, markX, 2, markX, height - 1);
                 }
                 // Defect marks are drawn only when both the top and bottom markers are on.
                 if (showTop && showBottom)
@@ -1371,8 +1369,8 @@ namespace VeldaDex.PIT
                     {
                         if (curChanel.DefectList[i].Pos < listDrawPoints.Count)
                         {
-                            toppos = listDrawPoints[curChanel.DefectList[i].Pos].X;
-                            grap.DrawLine(p, toppos, 2, toppos, height - 2);
+                            markX = listDrawPoints[curChanel.DefectList[i].Pos].X;
+                            grap.DrawLine(p, markX, 2, markX, height - 2);
                         }
                     }
                 }
@@ -1477,8 +1475,8 @@ namespace VeldaDex.PIT
                         {
                             grap.DrawRectangle(p, topPos, startPoint, bottomPos - topPos, pileHeight);
 
-                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
-                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            var expandBottomSize = int.TryParse(this.BasicInfo.ExpandBottom, out int temp) ? temp : 0;
+                            if (expandBottomSize > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 int blowHeight = 3; int blowWidth = 5;//高度和宽度
                                 grap.FillRectangle(Brushes.White, bottomPos - blowWidth, startPoint - blowHeight, blowWidth, pileHeight + 2 * blowHeight);
@@ -1492,8 +1490,8 @@ namespace VeldaDex.PIT
                             RectangleF rectDisPlay = new RectangleF(0, 0, 60, 15);
                             for (int i = 0; i < curChanel.DefectList.Count; i++)
                             {
-                                float defectPosX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
-                                float defectPosY = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                float defectTopX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                float defectBottomX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
                                 float defectTopY = startPoint + 0;
                                 float defectBottomY = startPoint + pileHeight - 0;
 
@@ -1503,96 +1501,96 @@ namespace VeldaDex.PIT
                                     case EDefectType.Broken://断裂
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     case EDefectType.Concave://缩颈
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
-                                        grap.DrawRectangle(p, defectPosX - 2, defectTopY, 4, pileHeight);
+                                        grap.DrawRectangle(p, defectTopX - 2, defectTopY, 4, pileHeight);
                                         p.Color = Color.Black;
                                         PointF[] OneArc = new PointF[4];
-                                        OneArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        OneArc[1] = new PointF(defectPosX - 2, defectTopY + 2);
-                                        OneArc[2] = new PointF(defectPosX + 2, defectTopY + 2);
-                                        OneArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        OneArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        OneArc[1] = new PointF(defectTopX - 2, defectTopY + 2);
+                                        OneArc[2] = new PointF(defectTopX + 2, defectTopY + 2);
+                                        OneArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, OneArc);
 
-                                        OneArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        OneArc[1] = new PointF(defectPosY - 2, defectBottomY - 2);
-                                        OneArc[2] = new PointF(defectPosY + 2, defectBottomY - 2);
-                                        OneArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        OneArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        OneArc[1] = new PointF(defectBottomX - 2, defectBottomY - 2);
+                                        OneArc[2] = new PointF(defectBottomX + 2, defectBottomY - 2);
+                                        OneArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, OneArc);
                                         break;
                                     case EDefectType.Convex://鼓肚
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.White;
                                         grap.FillRectangle(Brushes.White,
-                                            defectPosX - 2, defectTopY - 2, 4, pileHeight + 4);
+                                            defectTopX - 2, defectTopY - 2, 4, pileHeight + 4);
                                         p.Color = Color.Black;
                                         PointF[] TwoArc = new PointF[4];
-                                        TwoArc[0] = new PointF(defectPosX - 2, defectTopY);
-                                        TwoArc[1] = new PointF(defectPosX - 2, defectTopY - 2);
-                                        TwoArc[2] = new PointF(defectPosX + 2, defectTopY - 2);
-                                        TwoArc[3] = new PointF(defectPosX + 2, defectTopY);
+                                        TwoArc[0] = new PointF(defectTopX - 2, defectTopY);
+                                        TwoArc[1] = new PointF(defectTopX - 2, defectTopY - 2);
+                                        TwoArc[2] = new PointF(defectTopX + 2, defectTopY - 2);
+                                        TwoArc[3] = new PointF(defectTopX + 2, defectTopY);
                                         grap.DrawLines(p, TwoArc);
 
-                                        TwoArc[0] = new PointF(defectPosY - 2, defectBottomY);
-                                        TwoArc[1] = new PointF(defectPosY - 2, defectBottomY + 2);
-                                        TwoArc[2] = new PointF(defectPosY + 2, defectBottomY + 2);
-                                        TwoArc[3] = new PointF(defectPosY + 2, defectBottomY);
+                                        TwoArc[0] = new PointF(defectBottomX - 2, defectBottomY);
+                                        TwoArc[1] = new PointF(defectBottomX - 2, defectBottomY + 2);
+                                        TwoArc[2] = new PointF(defectBottomX + 2, defectBottomY + 2);
+                                        TwoArc[3] = new PointF(defectBottomX + 2, defectBottomY);
                                         grap.DrawLines(p, TwoArc);
                                         break;
                                     case EDefectType.Crack://裂缝
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, startPoint + (int)(pileHeight * 0.45));
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, startPoint + (int)(pileHeight * 0.45));
                                         break;
                                     case EDefectType.Mud://泥团
                                         p.DashStyle = DashStyle.Solid;
                                         p.Color = Color.Black;
                                         defectTopY = startPoint + (int)(pileHeight * 3 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 19 / 25.0);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 18 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 1, defectTopY, defectPosY - 1, defectBottomY);
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 1, defectTopY, defectBottomX - 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 8 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 15 / 25.0);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
                                         defectTopY = startPoint + (int)(pileHeight * 5 / 25.0); defectBottomY = startPoint + (int)(pileHeight * 16 / 25.0);
-                                        grap.DrawLine(p, defectPosX + 1, defectTopY, defectPosY + 1, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 1, defectTopY, defectBottomX + 1, defectBottomY);
                                         break;
                                     case EDefectType.Sediment://泥沙夹层
-                                        defectPosX = defectPosX - 8;
+                                        defectTopX = defectTopX - 8;
                                         defectTopY = defectTopY + 2;
                                         int xi = 0;
                                         for (int j = 2; j < pileHeight - 1; j++)
                                         {
                                             if ((j - 2) % 5 == 0)
                                             {
-                                                grap.FillRectangle(Brushes.Black, defectPosX, defectTopY, 3, 3); //FillRectangle
+                                                grap.FillRectangle(Brushes.Black, defectTopX, defectTopY, 3, 3); //FillRectangle
                                                 if (xi % 2 == 0)
                                                 {//偶数点多绘制一个点，达到密点的效果
-                                                    grap.FillRectangle(Brushes.Black, defectPosX + 5, defectTopY - 1, 3, 3); //FillRectangle
+                                                    grap.FillRectangle(Brushes.Black, defectTopX + 5, defectTopY - 1, 3, 3); //FillRectangle
                                                 }
                                                 defectTopY += 5; xi++;
-                                                if (xi % 2 == 1) defectPosX += 2;
-                                                else defectPosX -= 2;
+                                                if (xi % 2 == 1) defectTopX += 2;
+                                                else defectTopX -= 2;
                                             }
                                         }
                                         break;
                                     case EDefectType.Segregation://松散
                                         p.DashStyle = DashStyle.DashDotDot;
                                         p.Color = Color.Black;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                        grap.DrawLine(p, defectPosX - 2, defectTopY, defectPosY - 2, defectBottomY);
-                                        grap.DrawLine(p, defectPosX + 2, defectTopY, defectPosY + 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                        grap.DrawLine(p, defectTopX - 2, defectTopY, defectBottomX - 2, defectBottomY);
+                                        grap.DrawLine(p, defectTopX + 2, defectTopY, defectBottomX + 2, defectBottomY);
                                         break;
                                     default:
                                         p.DashStyle = DashStyle.DashDot;
                                         p.Color = Color.Blue;
-                                        grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                        grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                         break;
                                 }
                                 rectDisPlay.X = listDrawPoints[curChanel.DefectList[i].Pos].X + 2;
@@ -2161,11 +2159,11 @@ namespace VeldaDex.PIT
                 {
                     Console.WriteLine("波形绘制异常！！！");
                 }
-                float toppos = 0;
+                float markX = 0;
                 if (showTop && data.PileTopPos < listDrawPoints.Count)
                 {
-                    toppos = listDrawPoints[data.PileTopPos].X;
-                    grap.DrawLine(p, toppos, -rect.Y, toppos, -rect.Y + rect.Height);
+                    markX = listDrawPoints[data.PileTopPos].X;
+                    grap.DrawLine(p, markX, -rect.Y, markX, -rect.Y + rect.Height);
                 }
                 if (showBottom && data.PileTopPos < listDrawPoints.Count)
                 {
@@ -2173,14 +2171,14 @@ namespace VeldaDex.PIT
                     // marker still appears.
                     if (listDrawPoints.Count <= data.PileBottomPos)
                     {
-                        toppos = listDrawPoints[listDrawPoints.Count - 1].X;
+                        markX = listDrawPoints[listDrawPoints.Count - 1].X;
                     }
                     else
                     {
-                        toppos = listDrawPoints[data.PileBottomPos].X;
+                        markX = listDrawPoints[data.PileBottomPos].X;
                     }
 
-                    grap.DrawLine(p, toppos, -rect.Y, toppos, -rect.Y + rect.Height);
+                    grap.DrawLine(p, markX, -rect.Y, markX, -rect.Y + rect.Height);
                 }
 
                 strFormat.LineAlignment = StringAlignment.Center;//文字基准线位置设置
@@ -2191,8 +2189,8 @@ namespace VeldaDex.PIT
                 {
                     if (data.DefectList[i].Pos < listDrawPoints.Count)
                     {
-                        toppos = listDrawPoints[data.DefectList[i].Pos].X;
-                        grap.DrawLine(p, toppos, -rect.Y, toppos, -rect.Y + rect.Height);
+                        markX = listDrawPoints[data.DefectList[i].Pos].X;
+                        grap.DrawLine(p, markX, -rect.Y, markX, -rect.Y + rect.Height);
 
                         // Label anchors are gathered while flipped but drawn after unflipping, so
                         // the text is not mirrored.
@@ -2214,7 +2212,7 @@ namespace VeldaDex.PIT
                         PointF pointF = defectPoints[i];
                         // Anchors are added only for defects within range, so defectPoints[i]
                         // pairs with DefectList[i] only while no earlier defect was skipped.
-                        var dist = data.DefectList[i].Distance.ToString("F" + (int)CPITUIArgs.Instance.UnitType).ToString();
+                        var dist = data.DefectList[i].Distance.ToString("F" + (int)CPITUIArgs.Instance.UnitType);
                         SizeF sizef = grap.MeasureString(dist, font2);
                         var rectf = new RectangleF(pointF, sizef);
 
@@ -2318,9 +2316,8 @@ namespace VeldaDex.PIT
                             xcounter++;
                             xPoi += onlen;
                         }
-                        var curUinit = CPITUIArgs.Instance;
                         var unit = "ms";
-                        if (curUinit.XAxisUnit == EAxisUnit.Time)
+                        if (CPITUIArgs.Instance.XAxisUnit == EAxisUnit.Time)
                             unit = "ms";
                         else
                             unit = "m";
@@ -2454,12 +2451,12 @@ namespace VeldaDex.PIT
                             // A missing or non-numeric bottom size counts as 0. An empty first
                             // diameter ends the sketch after the outline, and no defects or labels
                             // are drawn.
-                            var isExpand = int.TryParse(this.BasicInfo.ExpandBottom, out temp) ? temp : 0;
+                            var expandBottomSize = int.TryParse(this.BasicInfo.ExpandBottom, out temp) ? temp : 0;
                             if (string.IsNullOrEmpty(BasicInfo.PileDiameter1))
                             {
                                 return;
                             }
-                            if (isExpand > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
+                            if (expandBottomSize > Convert.ToInt32(this.BasicInfo.PileDiameter1))//底部为扩大头
                             {
                                 float blowHeight = pileHeight / 4; float blowWidth = blowHeight * 2;//高度和宽度
                                 grap.FillRectangle(Brushes.White, bottomPos - blowWidth, startPoint - blowHeight, blowWidth, pileHeight + 2 * blowHeight);
@@ -2475,8 +2472,8 @@ namespace VeldaDex.PIT
                             {
                                 if (curChanel.DefectList[i].Pos < listDrawPoints.Count)
                                 {
-                                    float defectPosX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
-                                    float defectPosY = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                    float defectTopX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
+                                    float defectBottomX = listDrawPoints[curChanel.DefectList[i].Pos].X - 0;
                                     float defectTopY = startPoint + 0;
                                     float defectBottomY = startPoint + pileHeight - 0;
 
@@ -2486,83 +2483,83 @@ namespace VeldaDex.PIT
                                         case EDefectType.Broken://断裂
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.White;
-                                            grap.DrawRectangle(p, defectPosX - 0.3f, defectTopY, 0.6f, pileHeight);
+                                            grap.DrawRectangle(p, defectTopX - 0.3f, defectTopY, 0.6f, pileHeight);
                                             p.Color = Color.Black;
-                                            grap.DrawLine(p, defectPosX - 0.3f, defectTopY, defectPosY - 0.3f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX + 0.3f, defectTopY, defectPosY + 0.3f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.3f, defectTopY, defectBottomX - 0.3f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.3f, defectTopY, defectBottomX + 0.3f, defectBottomY);
                                             break;
                                         case EDefectType.Concave://缩颈
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.White;
-                                            grap.DrawRectangle(p, defectPosX - 0.35f, defectTopY, 0.7f, pileHeight);
+                                            grap.DrawRectangle(p, defectTopX - 0.35f, defectTopY, 0.7f, pileHeight);
                                             p.Color = Color.Black;
                                             PointF[] OneArc = new PointF[4];
-                                            OneArc[0] = new PointF(defectPosX - 0.35f, defectTopY);
-                                            OneArc[1] = new PointF(defectPosX - 0.35f, defectTopY + 0.35f);
-                                            OneArc[2] = new PointF(defectPosX + 0.35f, defectTopY + 0.35f);
-                                            OneArc[3] = new PointF(defectPosX + 0.35f, defectTopY);
+                                            OneArc[0] = new PointF(defectTopX - 0.35f, defectTopY);
+                                            OneArc[1] = new PointF(defectTopX - 0.35f, defectTopY + 0.35f);
+                                            OneArc[2] = new PointF(defectTopX + 0.35f, defectTopY + 0.35f);
+                                            OneArc[3] = new PointF(defectTopX + 0.35f, defectTopY);
                                             grap.DrawLines(p, OneArc);
 
-                                            OneArc[0] = new PointF(defectPosY - 0.35f, defectBottomY);
-                                            OneArc[1] = new PointF(defectPosY - 0.35f, defectBottomY - 0.35f);
-                                            OneArc[2] = new PointF(defectPosY + 0.35f, defectBottomY - 0.35f);
-                                            OneArc[3] = new PointF(defectPosY + 0.35f, defectBottomY);
+                                            OneArc[0] = new PointF(defectBottomX - 0.35f, defectBottomY);
+                                            OneArc[1] = new PointF(defectBottomX - 0.35f, defectBottomY - 0.35f);
+                                            OneArc[2] = new PointF(defectBottomX + 0.35f, defectBottomY - 0.35f);
+                                            OneArc[3] = new PointF(defectBottomX + 0.35f, defectBottomY);
                                             grap.DrawLines(p, OneArc);
                                             break;
                                         case EDefectType.Convex://鼓肚
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.White;
                                             grap.FillRectangle(Brushes.White,
-                                                defectPosX - 0.35f, defectTopY - 0.35f, 0.7f, pileHeight + 4);
+                                                defectTopX - 0.35f, defectTopY - 0.35f, 0.7f, pileHeight + 4);
                                             p.Color = Color.Black;
                                             PointF[] TwoArc = new PointF[4];
-                                            TwoArc[0] = new PointF(defectPosX - 0.35f, defectTopY);
-                                            TwoArc[1] = new PointF(defectPosX - 0.35f, defectTopY - 0.35f);
-                                            TwoArc[2] = new PointF(defectPosX + 0.35f, defectTopY - 0.35f);
-                                            TwoArc[3] = new PointF(defectPosX + 0.35f, defectTopY);
+                                            TwoArc[0] = new PointF(defectTopX - 0.35f, defectTopY);
+                                            TwoArc[1] = new PointF(defectTopX - 0.35f, defectTopY - 0.35f);
+                                            TwoArc[2] = new PointF(defectTopX + 0.35f, defectTopY - 0.35f);
+                                            TwoArc[3] = new PointF(defectTopX + 0.35f, defectTopY);
                                             grap.DrawLines(p, TwoArc);
 
-                                            TwoArc[0] = new PointF(defectPosY - 0.35f, defectBottomY);
-                                            TwoArc[1] = new PointF(defectPosY - 0.35f, defectBottomY + 0.35f);
-                                            TwoArc[2] = new PointF(defectPosY + 0.35f, defectBottomY + 0.35f);
-                                            TwoArc[3] = new PointF(defectPosY + 0.35f, defectBottomY);
+                                            TwoArc[0] = new PointF(defectBottomX - 0.35f, defectBottomY);
+                                            TwoArc[1] = new PointF(defectBottomX - 0.35f, defectBottomY + 0.35f);
+                                            TwoArc[2] = new PointF(defectBottomX + 0.35f, defectBottomY + 0.35f);
+                                            TwoArc[3] = new PointF(defectBottomX + 0.35f, defectBottomY);
                                             grap.DrawLines(p, TwoArc);
                                             break;
                                         case EDefectType.Crack://裂缝
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.Black;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, startPoint + (pileHeight * 0.45f));
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, startPoint + (pileHeight * 0.45f));
                                             break;
                                         case EDefectType.Mud://泥团
                                             p.DashStyle = DashStyle.Solid;
                                             p.Color = Color.Black;
                                             defectTopY = startPoint + (pileHeight * 3 / 25.0f); defectBottomY = startPoint + (pileHeight * 19 / 25.0f);
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                             defectTopY = startPoint + (pileHeight * 5 / 25.0f); defectBottomY = startPoint + (pileHeight * 18 / 25.0f);
-                                            grap.DrawLine(p, defectPosX - 0.2f, defectTopY, defectPosY - 0.2f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.2f, defectTopY, defectBottomX - 0.2f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                             defectTopY = startPoint + (pileHeight * 8 / 25.0f); defectBottomY = startPoint + (pileHeight * 15 / 25.0f);
-                                            grap.DrawLine(p, defectPosX - 0.4f, defectTopY, defectPosY - 0.4f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.4f, defectTopY, defectBottomX - 0.4f, defectBottomY);
                                             defectTopY = startPoint + (pileHeight * 5 / 25.0f); defectBottomY = startPoint + (pileHeight * 16 / 25.0f);
-                                            grap.DrawLine(p, defectPosX + 0.2f, defectTopY, defectPosY + 0.2f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.2f, defectTopY, defectBottomX + 0.2f, defectBottomY);
                                             break;
                                         case EDefectType.Sediment://泥沙夹层
                                             p.DashStyle = DashStyle.Dot;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                            grap.DrawLine(p, defectPosX - 0.1f, defectTopY, defectPosY - 0.1f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX + 0.1f, defectTopY, defectPosY + 0.1f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.1f, defectTopY, defectBottomX - 0.1f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.1f, defectTopY, defectBottomX + 0.1f, defectBottomY);
                                             break;
                                         case EDefectType.Segregation://松散
                                             p.DashStyle = DashStyle.Dot;
                                             p.Color = Color.Black;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
-                                            grap.DrawLine(p, defectPosX - 0.5f, defectTopY, defectPosY - 0.5f, defectBottomY);
-                                            grap.DrawLine(p, defectPosX + 0.5f, defectTopY, defectPosY + 0.5f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
+                                            grap.DrawLine(p, defectTopX - 0.5f, defectTopY, defectBottomX - 0.5f, defectBottomY);
+                                            grap.DrawLine(p, defectTopX + 0.5f, defectTopY, defectBottomX + 0.5f, defectBottomY);
                                             break;
                                         default:
                                             p.DashStyle = DashStyle.DashDot;
                                             p.Color = Color.Blue;
-                                            grap.DrawLine(p, defectPosX, defectTopY, defectPosY, defectBottomY);
+                                            grap.DrawLine(p, defectTopX, defectTopY, defectBottomX, defectBottomY);
                                             break;
                                     }
                                     rectDisPlay.X = listDrawPoints[curChanel.DefectList[i].Pos].X + 0.2f;
@@ -2643,14 +2640,13 @@ namespace VeldaDex.PIT
                 BasicInfo.RefineIndex == 0 ? 1 : BasicInfo.RefineIndex);
             float w = rect.Width;
             float h = rect.Height;
-            float MaxYValue = fftPoints.Max();
+            float maxAmp = fftPoints.Max();
             int count = fftPoints.Count;
             // Only the first half of the spectrum points is plotted, stretched across the full
             // width. Example: 1024 points over 100 mm gives 512 bins at about 0.195 mm each.
-            float f_drawWidth = Convert.ToSingle(w) / (count / 2);//绘图宽度
+            float f_drawWidth = w / (count / 2);//绘图宽度
             // The tallest bin is scaled to the height minus 5, which leaves room above the peak.
-            // This local MaxYValue hides the field of the same name.
-            float f_drawHeight = (Convert.ToSingle(h) - 5) / MaxYValue;//绘图高度
+            float f_drawHeight = (h - 5) / maxAmp;//绘图高度
             using (Pen p = new Pen(Color.Black, 0.25f * lineWidth))
             {
                 grap.TranslateTransform(0, rect.Height);

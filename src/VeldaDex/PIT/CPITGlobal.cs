@@ -99,8 +99,6 @@ namespace VeldaDex.PIT
             {
                 // A zero window handle selects the whole screen.
                 IntPtr hdc = GetDC(IntPtr.Zero);
-                int x1 = GetDeviceCaps(hdc, DESKTOPHORZRES);
-                int x2 = GetDeviceCaps(hdc, HORZRES);
                 float x = (float)GetDeviceCaps(hdc, DESKTOPHORZRES) / (float)GetDeviceCaps(hdc, HORZRES);
                 ReleaseDC(IntPtr.Zero, hdc);
                 return x;
@@ -133,9 +131,9 @@ namespace VeldaDex.PIT
             // All derived factors follow from dpi. For example, 120 gives Factor6 ≈ 0.2117 mm per
             // pixel, Factor7 ≈ 1.667 and Factor8 = 0.6.
             Factor5 = dpi;
-            Factor6 = 25.4f / dpi;
-            Factor7 = dpi / 72.0f;
-            Factor8 = 72.0f / dpi;
+            Factor6 = Factor1 / dpi;
+            Factor7 = dpi / Factor2;
+            Factor8 = Factor2 / dpi;
             DpiX = dpi;
         }
 
