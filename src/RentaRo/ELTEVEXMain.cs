@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System. Threading;
+using System.Threading;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
