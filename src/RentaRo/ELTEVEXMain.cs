@@ -266,7 +266,7 @@ namespace RentaRo
             // through.
             _isLoadPileFiles = true;
             lvPileList.Items.Clear();
-            int imgIndex = 0, nFailFileNums = 0;
+            int imgIndex = 0, analysedFileCount = 0;
             cbxFileTypePIT.Enabled = false;
             cbxFileTypePITX.Enabled = false;
             cmbPrjList.Enabled = false;
@@ -306,7 +306,7 @@ namespace RentaRo
                     System.IO.File.Exists(fileInfo.FullName + ".logx"))
                 {
                     imgIndex = 2;
-                    nFailFileNums++;
+                    analysedFileCount++;
                     isComputed = true;
                 }
                 else imgIndex = -1;
@@ -328,7 +328,7 @@ namespace RentaRo
                 lvPileList.Focus();
                 _curPileFile.Selected = true;
                 lvPileList_SelectedIndexChanged(null, null);
-                lbAnaCnt.Text = nFailFileNums.ToString() + "/" + lvPileList.Items.Count;
+                lbAnaCnt.Text = analysedFileCount.ToString() + "/" + lvPileList.Items.Count;
                 PileArgPanel.Enabled = true;
                 eltevexWave1.Enabled = true;
                 eltevexWave2.Enabled = true;
@@ -518,33 +518,33 @@ namespace RentaRo
 
             refreshDetail();
 
-            CPITChanelData chNo = Controller.CurAnalyseLog.GetCurChanelData();
+            CPITChanelData chanel = Controller.CurAnalyseLog.GetCurChanelData();
             // The unit type's numeric value sets the number of decimals in the length. For
             // example, a unit value of 2 gives "{0:F2}", so 12.3456 shows as "12.35".
-            txtPileLen.Text = string.Format("{0:F" + (int)CPITUIArgs.Instance.UnitType + "}", chNo.RealPileLen);
-            this.txtLowPass.Text = chNo.LowPass.ToString();
-            this.txtHighPass.Text = chNo.HighPass.ToString();
+            txtPileLen.Text = string.Format("{0:F" + (int)CPITUIArgs.Instance.UnitType + "}", chanel.RealPileLen);
+            this.txtLowPass.Text = chanel.LowPass.ToString();
+            this.txtHighPass.Text = chanel.HighPass.ToString();
 
             // _refreshNumeric is cleared while the spin boxes are set from the data, so their
             // change handlers can tell these updates from user edits.
             _refreshNumeric = false;
-            this.numExpStartPoint.Value = Convert.ToDecimal(chNo.ExpStartPoint);
-            this.numExpMultiple.Value = Convert.ToDecimal(chNo.ExpMultiple);
+            this.numExpStartPoint.Value = Convert.ToDecimal(chanel.ExpStartPoint);
+            this.numExpMultiple.Value = Convert.ToDecimal(chanel.ExpMultiple);
             _refreshNumeric = true;
 
-            this.cbIntegrityType.SelectedIndex = chNo.IntegrityType;
-            this.txtIntegrityDetail.Text = chNo.IntegrityDetail;
+            this.cbIntegrityType.SelectedIndex = chanel.IntegrityType;
+            this.txtIntegrityDetail.Text = chanel.IntegrityDetail;
             bool bWSKM = CPITUIArgs.Instance.WSUnitType == EWSUnitType.KM;
             string strUnit = bWSKM ? "(km/s):" : "(m/s):";
             // In km/s mode the speed is stored in m/s and divided by 1000 for display. For
             // example, 3800 shows as "3.80"; in m/s mode it shows as "3800".
-            float fSpeed = bWSKM ? chNo.RealPileSpeed / 1000 : chNo.RealPileSpeed;
+            float fSpeed = bWSKM ? chanel.RealPileSpeed / 1000 : chanel.RealPileSpeed;
             string format = bWSKM ? "{0:F2}" : "{0:F0}";
             txtPileSpeed.Text = string.Format(format, fSpeed);
             this.lblPileSpeed.Text = Resources.String19 + strUnit;
 
             //声波处理方式
-            if (chNo.AnalyseMode <= 1)
+            if (chanel.AnalyseMode <= 1)
             {
                 tsmiFixedTime.Checked = true;
                 tsmiChangedTime.Checked = false;
@@ -573,7 +573,7 @@ namespace RentaRo
             }
 
             // Values up to 1 select peak judging and anything higher selects jump judging.
-            if (chNo.JudgeMethod <= 1)
+            if (chanel.JudgeMethod <= 1)
             {
                 tsmiPeak.Checked = true;
                 tsmiJump.Checked = false;
@@ -587,7 +587,7 @@ namespace RentaRo
             }
 
             //桩长 桩速控制使能
-            if (chNo.AnalyseType <= 1)
+            if (chanel.AnalyseType <= 1)
             {
                 radFixLen.Checked = true;
                 radFixSpeed.Checked = false;
@@ -595,7 +595,7 @@ namespace RentaRo
                 txtPileLen.Enabled = true;
                 txtPileSpeed.Enabled = false;
             }
-            else if (chNo.AnalyseType == 2)
+            else if (chanel.AnalyseType == 2)
             {
                 radFixLen.Checked = false;
                 radFixSpeed.Checked = true;
@@ -603,7 +603,7 @@ namespace RentaRo
                 txtPileLen.Enabled = false;
                 txtPileSpeed.Enabled = true;
             }
-            else if (chNo.AnalyseType == 3)
+            else if (chanel.AnalyseType == 3)
             {
                 radFixLen.Checked = false;
                 radFixSpeed.Checked = false;
@@ -613,14 +613,14 @@ namespace RentaRo
             }
 
             //积分 微分
-            if (chNo.IntegralOrNot == 1)
+            if (chanel.IntegralOrNot == 1)
             {
                 tsmiIntegrate.Checked = false;
                 tsmiDifferentiate.Checked = true;
                 tsmiIntegrate.Enabled = true;
                 tsmiDifferentiate.Enabled = false;
             }
-            else if (chNo.IntegralOrNot == 0)
+            else if (chanel.IntegralOrNot == 0)
             {
                 tsmiIntegrate.Checked = true;
                 tsmiDifferentiate.Checked = false;
