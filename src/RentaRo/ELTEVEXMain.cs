@@ -648,9 +648,9 @@ namespace RentaRo
             this.tsmiChangedTime.Checked = Controller.UIArgs.AnalyseMode == 2;
 
             this.tsmiAxisTime.Checked = Controller.UIArgs.XAxisUnit == EAxisUnit.Time;
-            // Any non-zero axis unit counts as length, so exactly one of the two axis items is
-            // checked.
-            this.tsmiAxisLength.Checked = (int)Controller.UIArgs.XAxisUnit != 0;
+            // Any axis unit other than time counts as length, so exactly one of the two axis items
+            // is checked.
+            this.tsmiAxisLength.Checked = Controller.UIArgs.XAxisUnit != EAxisUnit.Time;
 
             this.tsmiEnableTestTime.Checked = Controller.UIArgs.ShowTestTime;
             this.tsmiEnableBuildTime.Checked = Controller.UIArgs.ShowBuildTime;
@@ -664,8 +664,7 @@ namespace RentaRo
             EUnitType unitType = Controller.UIArgs.UnitType;
             this.tsmiUnitCm.Checked = unitType == EUnitType.CM;
             this.tsmiUnitDm.Checked = unitType == EUnitType.DM;
-            // Unit value 0 is metres.
-            this.tsmiUnitM.Checked = (int)unitType == 0;
+            this.tsmiUnitM.Checked = unitType == EUnitType.M;
 
             this.tsmiWSUnitKM.Checked = Controller.UIArgs.WSUnitType == EWSUnitType.KM;
             this.tsmiWSUnitM.Checked = Controller.UIArgs.WSUnitType == EWSUnitType.M;
