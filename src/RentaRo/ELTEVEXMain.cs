@@ -411,9 +411,6 @@ namespace RentaRo
         {
             DirectoryInfo info = new DirectoryInfo(sourcePath);
 
-            sourcePath.Split('\\');
-
-
             // The destination is created before the loop, so an empty source folder still gives an
             // empty copy.
             Directory.CreateDirectory(destinationPath);
