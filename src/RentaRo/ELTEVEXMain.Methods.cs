@@ -44,7 +44,7 @@ namespace RentaRo
         }
 
         // Only the wave at this index is shown enlarged; all the others are hidden below.
-        int tagIndex = Controller.GetCurWaveIndex();
+        int curWaveIndex = Controller.GetCurWaveIndex();
         panelSimpile.Height = 80;
         panelSimpile.Visible = true;
         eltevexSimPile.RedrawSimPile(Controller.CurAnalyseLog);
@@ -54,32 +54,32 @@ namespace RentaRo
         {
           // Multiplying before dividing truncates only once: 395 * 3 / 5 = 237. The spectrum takes
           // the remainder (158), so the two heights always add up to remainHeight.
-          _waveList[tagIndex].Height = remainHeight * 3 / 5;
-          _waveList[tagIndex].Visible = true;
-          panelSpectrum.Height = remainHeight - _waveList[tagIndex].Height;
+          _waveList[curWaveIndex].Height = remainHeight * 3 / 5;
+          _waveList[curWaveIndex].Visible = true;
+          panelSpectrum.Height = remainHeight - _waveList[curWaveIndex].Height;
           panelSpectrum.Visible = true;
           eltevexSpectrum.RedrawSpectrum(Controller.CurAnalyseLog , Controller.CurAnalyseLog.BasicInfo.SampleInterval , Controller.CurAnalyseLog.BasicInfo.RefineIndex);
         }
         else
         {
-          _waveList[tagIndex].Height = remainHeight;
-          _waveList[tagIndex].Visible = true;
+          _waveList[curWaveIndex].Height = remainHeight;
+          _waveList[curWaveIndex].Visible = true;
           panelSpectrum.Height = 0;
           panelSpectrum.Visible = false;
         }
 
         for (int i = 0 ; i < _waveList.Count ; i++)
         {
-          if (i != tagIndex)
+          if (i != curWaveIndex)
           {
             _waveList[i].Visible = false;
           }
         }
 
         // The flags are set before Refresh so the redraw uses them.
-        _waveList[tagIndex].ShowMaxed = true;
-        _waveList[tagIndex].ShowAllWave = showAllWave;
-        _waveList[tagIndex].Refresh(0);
+        _waveList[curWaveIndex].ShowMaxed = true;
+        _waveList[curWaveIndex].ShowAllWave = showAllWave;
+        _waveList[curWaveIndex].Refresh(0);
       }
       else
       {
@@ -194,10 +194,10 @@ namespace RentaRo
       int cnt = 0;
       for(int i = 0 ; i < lvPileList.Items.Count ; ++i)
       {
-        var item = (CTagInfo)lvPileList.Items[i].Tag;
+        var info = (CTagInfo)lvPileList.Items[i].Tag;
         // A pile counts as analysed if either sidecar exists; each extension is appended to the
         // full pile path. Example text: "3/10".
-        if (File.Exists(item.PathName + ".log")||File.Exists(item.PathName + ".logx"))
+        if (File.Exists(info.PathName + ".log")||File.Exists(info.PathName + ".logx"))
         {
           ++cnt;
         }
