@@ -552,7 +552,7 @@ namespace RentaRo
           // "{0:F2}m", so 1.5 becomes "1.50m".
           text += string.Format("{0:F" + (int)CPITUIArgs.Instance.UnitType + "}m", defect.Distance);
           text += Resources.String25;//"米处："
-          text += string.Format("{0}；", defect.Desc);//存在缺陷描述已修改
+          text += string.Format("{0}；", defect.Desc);
         }
       }
 
