@@ -737,8 +737,7 @@ namespace RentaRo
     {
       int total = lvPileList.Items.Count;
       bool success = true;
-      DirectoryInfo dir       = Directory.CreateDirectory(targetPath);
-      var           dirFiles  = Directory.GetFiles(targetPath, "*.PIT");
+      Directory.CreateDirectory(targetPath);
       ELTEVEXFrmProgress frm = new ELTEVEXFrmProgress(0, total);
       frm.Show();
       try
