@@ -9,7 +9,7 @@ namespace RentaRo
 {
     static class Program
     {
-        static System.Threading.Thread TestRecordSubmit;
+        static System.Threading.Thread WaitingThread;
 
         [STAThread]
         static void Main(string[] args)
@@ -42,8 +42,8 @@ namespace RentaRo
                 {
                     // The waiting window runs on its own thread while the download blocks this
                     // one. Every path below aborts it before showing a message or the main form.
-                    TestRecordSubmit = new System.Threading.Thread(new System.Threading.ThreadStart(TestRecordSubmitFun));
-                    TestRecordSubmit.Start();
+                    WaitingThread = new System.Threading.Thread(new System.Threading.ThreadStart(ShowWaitingWindow));
+                    WaitingThread.Start();
 
                     // "a##b##42" splits into three parts: index 1 is passed on as the platform,
                     // and index 2 must parse as an int id.
@@ -51,7 +51,7 @@ namespace RentaRo
 
                     if (argsarray.Length < 3)
                     {
-                        TestRecordSubmit.Abort();
+                        WaitingThread.Abort();
                         MessageBox.Show(Resources.String125+"："+filepath, Resources.String2,
                                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Application.Run(new ELTEVEXMain());
@@ -61,12 +61,12 @@ namespace RentaRo
                         pitDataTemp = ServiceAPI.DownloadPitData(argsarray[1], Convert.ToInt32(argsarray[2].Trim()));
                         if (pitDataTemp != null)
                         {
-                            TestRecordSubmit.Abort();
+                            WaitingThread.Abort();
                             Application.Run(new ELTEVEXMain(pitDataTemp));
                         }
                         else
                         {
-                            TestRecordSubmit.Abort();
+                            WaitingThread.Abort();
                             MessageBox.Show(Resources.String46+"：" + VeldaDex.PIT.Platform.GetPlatformName() + ", 数据下载有误！", "提示",
                                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                             Application.Run(new ELTEVEXMain()); 
@@ -79,7 +79,7 @@ namespace RentaRo
                     // data has loaded is no loading error.
                     if (pitDataTemp != null)
                         throw;
-                    TestRecordSubmit.Abort();
+                    WaitingThread.Abort();
                     MessageBox.Show(Resources.String46+"：" + VeldaDex.PIT.Platform.GetPlatformName() + ", 数据加载有误:"+exp.ToString(), "提示",
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Application.Run(new ELTEVEXMain());
@@ -102,7 +102,7 @@ namespace RentaRo
         /// <summary>
         /// The loop never ends on its own; the thread stops only when Main aborts it.
         /// </summary>
-        private static void TestRecordSubmitFun()
+        private static void ShowWaitingWindow()
         {
             
             FrmWaiting fm = new FrmWaiting();
