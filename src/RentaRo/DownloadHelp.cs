@@ -13,9 +13,7 @@ namespace RentaRo
         public static int downloadFile(string savefilename,string extractCode)
         {
             string url = string.Format("{0}/temp/{1}", ConfigHelper.GetAppConfig("shareStoreUrl"), extractCode);
-            string newimagefilename = savefilename;
-
-            DownloadResult dr= DownloadManager.Download(url, newimagefilename);
+            DownloadResult dr= DownloadManager.Download(url, savefilename);
             return dr.Code;
         }
 
