@@ -421,8 +421,7 @@ namespace RentaRo
             try
             {
                 byte[] bts = System.Text.Encoding.UTF8.GetBytes(str);
-                string base64String = Convert.ToBase64String(bts);
-                return base64String;
+                return Convert.ToBase64String(bts);
             }
             catch (Exception ex)
             {
@@ -435,8 +434,7 @@ namespace RentaRo
             try
             {
                 byte[] bts2 = Convert.FromBase64String(base64String);
-                String returnStr = System.Text.Encoding.UTF8.GetString(bts2);
-                return returnStr;
+                return System.Text.Encoding.UTF8.GetString(bts2);
             }
             catch (Exception ex)
             {
@@ -585,23 +583,17 @@ namespace RentaRo
         private static string ConvertDateStringToJsonDate(Match m)
         {
 
-            string result = string.Empty;
-
             DateTime dt = DateTime.Parse(m.Groups[0].Value);
 
             dt = dt.ToUniversalTime();
 
             var ts = dt - DateTime.Parse("1970-01-01");
 
-            result = string.Format(@"\/Date({0}+0800)\/", ts.TotalMilliseconds);
-
-            return result;
+            return string.Format(@"\/Date({0}+0800)\/", ts.TotalMilliseconds);
         }
 
         private static string ConvertJsonDateToDateString(Match m)
         {
-
-            string result = string.Empty;
 
             DateTime dt = new DateTime(1970, 1, 1);
 
@@ -609,9 +601,7 @@ namespace RentaRo
 
             dt = dt.ToLocalTime();
 
-            result = dt.ToString("yyyy-MM-dd HH:mm:ss");
-
-            return result;
+            return dt.ToString("yyyy-MM-dd HH:mm:ss");
 
         }
         #endregion
@@ -694,8 +684,7 @@ namespace RentaRo
         {
             try
             {
-                string path = Registry.ClassesRoot.OpenSubKey("ELTEVEX", true).OpenSubKey("DefaultIcon", true).GetValue("path").ToString();
-                return path;
+                return Registry.ClassesRoot.OpenSubKey("ELTEVEX", true).OpenSubKey("DefaultIcon", true).GetValue("path").ToString();
             }catch (Exception ex)
             {
             }
@@ -784,7 +773,6 @@ namespace RentaRo
             try
             {
                 string appPath = Application.StartupPath;
-                ExecuteServerAPI api = new ExecuteServerAPI();
                
                 //从服务器上下载版本信息文件
                 string filenames = ConfigHelper.GetAppConfig("versionFileUrl");
@@ -795,7 +783,6 @@ namespace RentaRo
                 {
                     return null;
                 }
-                SoftVersion ret = new SoftVersion();
                 //从本地解析版本信息文件
                 //整个读入内存, 解析出错时文件也不会一直开着
                 StreamReader stream = new StreamReader(new MemoryStream(File.ReadAllBytes(localpath)));
