@@ -819,7 +819,7 @@ namespace RentaRo
                 Stream so = new FileStream(filename,System.IO.FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 onDownloadFileEven(DownloadFileState.START, totalBytes.ToString());
                 while (osize > 0)
                 {
@@ -827,7 +827,7 @@ namespace RentaRo
                     Application.DoEvents();
                     so.Write(by, 0, osize);
                     onDownloadFileEven(DownloadFileState.DOWNLOADING, totalDownloadedByte.ToString());
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
 
                     Application.DoEvents();
                 }
