@@ -497,25 +497,25 @@ namespace RentaRo
             // 每段最大65535, 按65536进位才不会让低段盖过高段; decimal存得下不丢位
             decimal curVersion = 0;
             decimal hisVersion = 0;
-            int versionIndex = version1Arry.Length > version2Arry.Length ? version1Arry.Length : version2Arry.Length;
+            int partCount = version1Arry.Length > version2Arry.Length ? version1Arry.Length : version2Arry.Length;
 
-            for (int i = 0; i < versionIndex; i++)
+            for (int i = 0; i < partCount; i++)
             {
-                var curChar = 0;
+                var part = 0;
                 if (i < version1Arry.Length)
                 {
-                    curChar = Convert.ToInt32(version1Arry[i]);
+                    part = Convert.ToInt32(version1Arry[i]);
                 }
-                curVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
+                curVersion += part * (decimal)Math.Pow(65536, (partCount - i));
             }
-            for (int i = 0; i < versionIndex; i++)
+            for (int i = 0; i < partCount; i++)
             {
-                var curChar = 0;
+                var part = 0;
                 if (i < version2Arry.Length)
                 {
-                    curChar = Convert.ToInt32(version2Arry[i]);
+                    part = Convert.ToInt32(version2Arry[i]);
                 }
-                hisVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
+                hisVersion += part * (decimal)Math.Pow(65536, (partCount - i));
             }
             if (curVersion >= hisVersion)
             {
@@ -547,9 +547,9 @@ namespace RentaRo
                 {
                     json.WriteObject(stream, obj);
                     string szJson = Encoding.UTF8.GetString(stream.ToArray());
-                    string p = @"\\/Date\((\d+)\+\d+\)\\/";
+                    string pattern = @"\\/Date\((\d+)\+\d+\)\\/";
                     MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertJsonDateToDateString);
-                    Regex reg = new Regex(p);
+                    Regex reg = new Regex(pattern);
                     szJson = reg.Replace(szJson, matchEvaluator);
                     return szJson;
                 }
@@ -560,14 +560,14 @@ namespace RentaRo
         {
             try
             {
-                JsonSerializerSettings dtConverter = new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore };
-                return JsonConvert.DeserializeObject<T>(szJson,dtConverter);
+                JsonSerializerSettings settings = new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore };
+                return JsonConvert.DeserializeObject<T>(szJson,settings);
             }
             catch (Exception ex)
             {
-                string p = @"\d{4}-\d{2}-\d{2}\s\d{2}:\d{2}:\d{2}";
+                string pattern = @"\d{4}-\d{2}-\d{2}\s\d{2}:\d{2}:\d{2}";
                 MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertDateStringToJsonDate);
-                Regex reg = new Regex(p);
+                Regex reg = new Regex(pattern);
                 szJson = reg.Replace(szJson, matchEvaluator);
 
                 DataContractJsonSerializer json = new DataContractJsonSerializer(typeof(T));
