@@ -775,9 +775,9 @@ namespace RentaRo
                 string appPath = Application.StartupPath;
                
                 //从服务器上下载版本信息文件
-                string filenames = ConfigHelper.GetAppConfig("versionFileUrl");
+                string versionFileUrl = ConfigHelper.GetAppConfig("versionFileUrl");
                 string localpath = appPath + @"\ver_info.json";
-                DownloadFile(filenames, localpath);
+                DownloadFile(versionFileUrl, localpath);
 
                 if (!File.Exists(localpath))
                 {
@@ -811,29 +811,29 @@ namespace RentaRo
         {
             try
             {
-                HttpWebRequest WebRequest = (HttpWebRequest)HttpWebRequest.Create(URL);
-                HttpWebResponse myrp = (HttpWebResponse)WebRequest.GetResponse();
-                long totalBytes = myrp.ContentLength;
+                HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(URL);
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                long totalBytes = response.ContentLength;
 
-                Stream st = myrp.GetResponseStream();
-                Stream so = new FileStream(filename,System.IO.FileMode.Create);
+                Stream responseStream = response.GetResponseStream();
+                Stream fileStream = new FileStream(filename,System.IO.FileMode.Create);
                 long totalDownloadedByte = 0;
-                byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, by.Length);
+                byte[] buffer = new byte[1024];
+                int readSize = responseStream.Read(buffer, 0, buffer.Length);
                 onDownloadFileEven(DownloadFileState.START, totalBytes.ToString());
-                while (osize > 0)
+                while (readSize > 0)
                 {
-                    totalDownloadedByte = osize + totalDownloadedByte;
+                    totalDownloadedByte = readSize + totalDownloadedByte;
                     Application.DoEvents();
-                    so.Write(by, 0, osize);
+                    fileStream.Write(buffer, 0, readSize);
                     onDownloadFileEven(DownloadFileState.DOWNLOADING, totalDownloadedByte.ToString());
-                    osize = st.Read(by, 0, by.Length);
+                    readSize = responseStream.Read(buffer, 0, buffer.Length);
 
                     Application.DoEvents();
                 }
 
-                so.Close();
-                st.Close();
+                fileStream.Close();
+                responseStream.Close();
                 onDownloadFileEven(DownloadFileState.END, "Success");
             }catch(Exception ex)
             {
