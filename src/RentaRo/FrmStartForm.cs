@@ -23,8 +23,8 @@ namespace RentaRo
             InitializeComponent();
             _config = readConfig();
             
-            var str = string.Format("{0}\\Carousel\\index.html", System.IO.Path.GetDirectoryName(Application.ExecutablePath));
-            webBrowser1.Navigate(str);
+            var indexPage = string.Format("{0}\\Carousel\\index.html", System.IO.Path.GetDirectoryName(Application.ExecutablePath));
+            webBrowser1.Navigate(indexPage);
             webBrowser1.ObjectForScripting = this;
             webBrowser1.ScriptErrorsSuppressed = true;
             if (type == 0)
@@ -77,8 +77,8 @@ namespace RentaRo
                 string text;
                 while ((text = sr.ReadLine()) != null)
                 {
-                    var temp = text.Trim().Split(',');
-                    dict.Add(temp[0],temp[1]);
+                    var parts = text.Trim().Split(',');
+                    dict.Add(parts[0],parts[1]);
                 }
             }
 
