@@ -74,12 +74,12 @@ namespace RentaRo
         private void downFileEnd(string info)
         {
             var localpath = Application.StartupPath + @"\RentaRoUpdate.exe";
-            string str = zipFileName + " RentaRo.exe";
+            string arguments = zipFileName + " RentaRo.exe";
 
             this.btnCancel.Enabled = true;
             this.btnUpdate.Enabled = true;
             this.progressBar.Value = progressBar.Maximum;
-            System.Diagnostics.Process.Start(localpath, str);
+            System.Diagnostics.Process.Start(localpath, arguments);
             Application.Exit();
 
         }
