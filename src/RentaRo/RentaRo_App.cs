@@ -421,8 +421,7 @@ namespace RentaRo
             try
             {
                 byte[] bts = System.Text.Encoding.UTF8.GetBytes(str);
-                string base64String = Convert.ToBase64String(bts);
-                return base64String;
+                return Convert.ToBase64String(bts);
             }
             catch (Exception ex)
             {
@@ -435,8 +434,7 @@ namespace RentaRo
             try
             {
                 byte[] bts2 = Convert.FromBase64String(base64String);
-                String returnStr = System.Text.Encoding.UTF8.GetString(bts2);
-                return returnStr;
+                return System.Text.Encoding.UTF8.GetString(bts2);
             }
             catch (Exception ex)
             {
@@ -499,25 +497,25 @@ namespace RentaRo
             // 每段最大65535, 按65536进位才不会让低段盖过高段; decimal存得下不丢位
             decimal curVersion = 0;
             decimal hisVersion = 0;
-            int versionIndex = version1Arry.Length > version2Arry.Length ? version1Arry.Length : version2Arry.Length;
+            int partCount = version1Arry.Length > version2Arry.Length ? version1Arry.Length : version2Arry.Length;
 
-            for (int i = 0; i < versionIndex; i++)
+            for (int i = 0; i < partCount; i++)
             {
-                var curChar = 0;
+                var part = 0;
                 if (i < version1Arry.Length)
                 {
-                    curChar = Convert.ToInt32(version1Arry[i]);
+                    part = Convert.ToInt32(version1Arry[i]);
                 }
-                curVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
+                curVersion += part * (decimal)Math.Pow(65536, (partCount - i));
             }
-            for (int i = 0; i < versionIndex; i++)
+            for (int i = 0; i < partCount; i++)
             {
-                var curChar = 0;
+                var part = 0;
                 if (i < version2Arry.Length)
                 {
-                    curChar = Convert.ToInt32(version2Arry[i]);
+                    part = Convert.ToInt32(version2Arry[i]);
                 }
-                hisVersion += curChar * (decimal)Math.Pow(65536, (versionIndex - i));
+                hisVersion += part * (decimal)Math.Pow(65536, (partCount - i));
             }
             if (curVersion >= hisVersion)
             {
@@ -549,9 +547,9 @@ namespace RentaRo
                 {
                     json.WriteObject(stream, obj);
                     string szJson = Encoding.UTF8.GetString(stream.ToArray());
-                    string p = @"\\/Date\((\d+)\+\d+\)\\/";
+                    string pattern = @"\\/Date\((\d+)\+\d+\)\\/";
                     MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertJsonDateToDateString);
-                    Regex reg = new Regex(p);
+                    Regex reg = new Regex(pattern);
                     szJson = reg.Replace(szJson, matchEvaluator);
                     return szJson;
                 }
@@ -562,14 +560,14 @@ namespace RentaRo
         {
             try
             {
-                JsonSerializerSettings dtConverter = new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore };
-                return JsonConvert.DeserializeObject<T>(szJson,dtConverter);
+                JsonSerializerSettings settings = new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore };
+                return JsonConvert.DeserializeObject<T>(szJson,settings);
             }
             catch (Exception ex)
             {
-                string p = @"\d{4}-\d{2}-\d{2}\s\d{2}:\d{2}:\d{2}";
+                string pattern = @"\d{4}-\d{2}-\d{2}\s\d{2}:\d{2}:\d{2}";
                 MatchEvaluator matchEvaluator = new MatchEvaluator(ConvertDateStringToJsonDate);
-                Regex reg = new Regex(p);
+                Regex reg = new Regex(pattern);
                 szJson = reg.Replace(szJson, matchEvaluator);
 
                 DataContractJsonSerializer json = new DataContractJsonSerializer(typeof(T));
@@ -585,23 +583,17 @@ namespace RentaRo
         private static string ConvertDateStringToJsonDate(Match m)
         {
 
-            string result = string.Empty;
-
             DateTime dt = DateTime.Parse(m.Groups[0].Value);
 
             dt = dt.ToUniversalTime();
 
             var ts = dt - DateTime.Parse("1970-01-01");
 
-            result = string.Format(@"\/Date({0}+0800)\/", ts.TotalMilliseconds);
-
-            return result;
+            return string.Format(@"\/Date({0}+0800)\/", ts.TotalMilliseconds);
         }
 
         private static string ConvertJsonDateToDateString(Match m)
         {
-
-            string result = string.Empty;
 
             DateTime dt = new DateTime(1970, 1, 1);
 
@@ -609,9 +601,7 @@ namespace RentaRo
 
             dt = dt.ToLocalTime();
 
-            result = dt.ToString("yyyy-MM-dd HH:mm:ss");
-
-            return result;
+            return dt.ToString("yyyy-MM-dd HH:mm:ss");
 
         }
         #endregion
@@ -694,8 +684,7 @@ namespace RentaRo
         {
             try
             {
-                string path = Registry.ClassesRoot.OpenSubKey("ELTEVEX", true).OpenSubKey("DefaultIcon", true).GetValue("path").ToString();
-                return path;
+                return Registry.ClassesRoot.OpenSubKey("ELTEVEX", true).OpenSubKey("DefaultIcon", true).GetValue("path").ToString();
             }catch (Exception ex)
             {
             }
@@ -784,18 +773,16 @@ namespace RentaRo
             try
             {
                 string appPath = Application.StartupPath;
-                ExecuteServerAPI api = new ExecuteServerAPI();
                
                 //从服务器上下载版本信息文件
-                string filenames = ConfigHelper.GetAppConfig("versionFileUrl");
+                string versionFileUrl = ConfigHelper.GetAppConfig("versionFileUrl");
                 string localpath = appPath + @"\ver_info.json";
-                DownloadFile(filenames, localpath);
+                DownloadFile(versionFileUrl, localpath);
 
                 if (!File.Exists(localpath))
                 {
                     return null;
                 }
-                SoftVersion ret = new SoftVersion();
                 //从本地解析版本信息文件
                 //整个读入内存, 解析出错时文件也不会一直开着
                 StreamReader stream = new StreamReader(new MemoryStream(File.ReadAllBytes(localpath)));
@@ -824,29 +811,29 @@ namespace RentaRo
         {
             try
             {
-                HttpWebRequest WebRequest = (HttpWebRequest)HttpWebRequest.Create(URL);
-                HttpWebResponse myrp = (HttpWebResponse)WebRequest.GetResponse();
-                long totalBytes = myrp.ContentLength;
+                HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(URL);
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                long totalBytes = response.ContentLength;
 
-                Stream st = myrp.GetResponseStream();
-                Stream so = new FileStream(filename,System.IO.FileMode.Create);
+                Stream responseStream = response.GetResponseStream();
+                Stream fileStream = new FileStream(filename,System.IO.FileMode.Create);
                 long totalDownloadedByte = 0;
-                byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, (int)by.Length);
+                byte[] buffer = new byte[1024];
+                int readSize = responseStream.Read(buffer, 0, buffer.Length);
                 onDownloadFileEven(DownloadFileState.START, totalBytes.ToString());
-                while (osize > 0)
+                while (readSize > 0)
                 {
-                    totalDownloadedByte = osize + totalDownloadedByte;
+                    totalDownloadedByte = readSize + totalDownloadedByte;
                     Application.DoEvents();
-                    so.Write(by, 0, osize);
+                    fileStream.Write(buffer, 0, readSize);
                     onDownloadFileEven(DownloadFileState.DOWNLOADING, totalDownloadedByte.ToString());
-                    osize = st.Read(by, 0, (int)by.Length);
+                    readSize = responseStream.Read(buffer, 0, buffer.Length);
 
                     Application.DoEvents();
                 }
 
-                so.Close();
-                st.Close();
+                fileStream.Close();
+                responseStream.Close();
                 onDownloadFileEven(DownloadFileState.END, "Success");
             }catch(Exception ex)
             {
