@@ -254,13 +254,13 @@ namespace VeldaDex.UI
 				int width = pictureBoxBottom.Width;
 				int height = pictureBoxBottom.Height;
 				Graphics graphics = e.Graphics;
-				using (LinearGradientBrush brush2 = new LinearGradientBrush(new Rectangle(0, 0, width, height), _backColorStart, _backColorEnd, 90f))
+				using (LinearGradientBrush backBrush = new LinearGradientBrush(new Rectangle(0, 0, width, height), _backColorStart, _backColorEnd, 90f))
 				using (Pen coordinateLinePen = new Pen(_coordinateLineColor, 1))
-				using (SolidBrush coordinateStringBrush2 = new SolidBrush(_coordinateStringColor))
+				using (SolidBrush coordinateStringBrush = new SolidBrush(_coordinateStringColor))
 				using (StringFormat format = new StringFormat())
 				using (Font coordinateStringFont = new Font("宋体", 9f))
 				{
-					graphics.FillRectangle(brush2, e.ClipRectangle);
+					graphics.FillRectangle(backBrush, e.ClipRectangle);
 
 					if (null == _curChanelData)
 						return;
@@ -312,22 +312,22 @@ namespace VeldaDex.UI
 						if (i % _intervalCount == 0)
 						{
 							graphics.DrawLine(Pens.Black, currentDrawPos, 0, currentDrawPos, startOffset + 2);
-							graphics.DrawString((sizefactor * i).ToString("F1"), coordinateStringFont, coordinateStringBrush2, currentDrawPos,
+							graphics.DrawString((sizefactor * i).ToString("F1"), coordinateStringFont, coordinateStringBrush, currentDrawPos,
 								startOffset + 2, format);
 						}
 						i++;
 						currentDrawPos += _minXInterval;
 					}
 
-					coordinateStringBrush2.Color = _coordinateStringTitleColor;
-					string strTime = "ms";
+					coordinateStringBrush.Color = _coordinateStringTitleColor;
+					string xUnit = "ms";
 					if (_controller.UIArgs.XAxisUnit == EAxisUnit.Time)
-						strTime = "ms";
+						xUnit = "ms";
 					else
-						strTime = "m";
+						xUnit = "m";
 
 					format.Alignment = StringAlignment.Near;
-					graphics.DrawString(strTime, coordinateStringFont, coordinateStringBrush2, width - RightBoxWidth, 12,
+					graphics.DrawString(xUnit, coordinateStringFont, coordinateStringBrush, width - RightBoxWidth, 12,
 										format);
 				}
 			}
@@ -570,13 +570,13 @@ namespace VeldaDex.UI
 
 					drawRect.Y += 15;
 					var isKm = CPITUIArgs.Instance.WSUnitType == EWSUnitType.KM;
-					const string threeToString = "{0:F2}", twoToString = "{0:F0}";
-					var temUnit = isKm ? "km/s" : "m/s";
+					const string kmSpeedFormat = "{0:F2}", mSpeedFormat = "{0:F0}";
+					var speedUnit = isKm ? "km/s" : "m/s";
 					// km/s shows speed / 1000 with two decimals; m/s shows whole numbers.
-					var temSpeed = isKm ? _mousePointInfo.Speed / 1000 : _mousePointInfo.Speed;
-					var unit = isKm ? threeToString : twoToString;
+					var speed = isKm ? _mousePointInfo.Speed / 1000 : _mousePointInfo.Speed;
+					var speedFormat = isKm ? kmSpeedFormat : mSpeedFormat;
 
-					str = string.Format(RentaRo.Properties.Resources.String80 + ":" + unit + temUnit, temSpeed);
+					str = string.Format(RentaRo.Properties.Resources.String80 + ":" + speedFormat + speedUnit, speed);
 					graphics.DrawString(str, titleFont, backBrush, drawRect, format);
 				}
 			}
@@ -700,11 +700,11 @@ namespace VeldaDex.UI
 						pen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
 						pen.Width = 1;
 
-						int nTemp = 0;
+						int defectPos = 0;
 						for (int i = 0; i < this._curChanelData.DefectList.Count; i++)
 						{
-							nTemp = this._curChanelData.DefectList[i].Pos;
-							fX = (this._listX[this._curChanelNum][nTemp] - this._fXBegin) * (width - 1) / (this._fXEnd - this._fXBegin);
+							defectPos = this._curChanelData.DefectList[i].Pos;
+							fX = (this._listX[this._curChanelNum][defectPos] - this._fXBegin) * (width - 1) / (this._fXEnd - this._fXBegin);
 							graphics.DrawLine(pen, fX, 2, fX, height - 1);
 							this._curChanelData.DefectList[i].PointX = fX;
 						}
@@ -1025,10 +1025,10 @@ namespace VeldaDex.UI
 		// 右键，并保存波形位置
 		private void RightMouseMenu_Click(object sender, EventArgs e)
 		{
-			ToolStripMenuItem tem = sender as ToolStripMenuItem;
+			ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
 			// Each menu item's Tag holds the numeric value of its EWaveRequestType, so tags and
 			// enum values must stay in step.
-			OnWaveRequestEvent(new WaveRequestEventArgs(_curChanelNum, _mousePointInfo.PosIndex, (EWaveRequestType)Convert.ToInt32(tem.Tag.ToString())));
+			OnWaveRequestEvent(new WaveRequestEventArgs(_curChanelNum, _mousePointInfo.PosIndex, (EWaveRequestType)Convert.ToInt32(menuItem.Tag.ToString())));
 		}
 
 		private void RangeMouseMenu_Click(object sender, EventArgs e)
@@ -1036,7 +1036,7 @@ namespace VeldaDex.UI
 			if (_curChanelData == null)
 				return;
 
-			ToolStripMenuItem tem = sender as ToolStripMenuItem;
+			ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
 
 			// The drag may run right to left, so nStartIndex can exceed nEndIndex; both go out in
 			// drag order.
@@ -1047,7 +1047,7 @@ namespace VeldaDex.UI
 			int nEndIndex = _curChanelData.CalMovingPointIndex(fEndScale);
 
 			OnWaveRangeClickEvent(new WaveRangeMenuEventArgs(_curChanelNum, nStartIndex, nEndIndex,
-				(ERangeOperation)Convert.ToInt32(tem.Tag.ToString())));
+				(ERangeOperation)Convert.ToInt32(menuItem.Tag.ToString())));
 		}
 
 		private void MenuRangeClick_Closed(object sender, ToolStripDropDownClosedEventArgs e)
