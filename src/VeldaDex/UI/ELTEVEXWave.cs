@@ -387,8 +387,6 @@ namespace VeldaDex.UI
 				if (!(fScale > 0) || float.IsInfinity(fScale))
 					return;
 
-				float fRealFMaxVal = Math.Abs(fMaxYVal);
-
 				float fPartScale = 1.0f;
 				bool bShowFloat = false;
 				CPITChanelData curChanelData = _controller.CurAnalyseLog.GetCurChanelData();
