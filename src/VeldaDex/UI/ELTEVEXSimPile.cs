@@ -106,9 +106,9 @@ namespace VeldaDex.UI
         /// Stores the log, then repaints all three boxes at once. The graph box draws nothing until
         /// a log has been supplied.
         /// </summary>
-        public void RedrawSimPile(CPITAnalyseLog chanelData)
+        public void RedrawSimPile(CPITAnalyseLog analyseLog)
         {
-            _analyseLog = chanelData;
+            _analyseLog = analyseLog;
 
             pictureBoxGraph.Refresh();
             pictureBoxLeft.Refresh();
@@ -163,16 +163,16 @@ namespace VeldaDex.UI
                                 // to an integer, exceeds the shaft diameter.
                                 if (Convert.ToInt32(_analyseLog.BasicInfo.ExpandBottom) > Convert.ToInt32(_analyseLog.BasicInfo.PileDiameter1))
                                 {
-                                    int topHB = 3, with = 10;
+                                    int topHB = 3, baseWidth = 10;
                                     // Filling with white before outlining hides the shaft's right
                                     // edge inside the base box. The box is 10 px wide and reaches
                                     // 3 px above and below the shaft.
-                                    graphics.FillRectangle(Brushes.White, (x2 - with), margin - topHB, with, pileMain + 2 * topHB);
-                                    graphics.DrawRectangle(myPen, (x2 - with), margin - topHB, with, pileMain + 2 * topHB);
+                                    graphics.FillRectangle(Brushes.White, (x2 - baseWidth), margin - topHB, baseWidth, pileMain + 2 * topHB);
+                                    graphics.DrawRectangle(myPen, (x2 - baseWidth), margin - topHB, baseWidth, pileMain + 2 * topHB);
 
                                     // Blanks a 3 px strip just left of the base box so the shaft
                                     // outline does not close off the joint.
-                                    graphics.FillRectangle(Brushes.White, (x2 - with - 1), margin + 1, 3, pileMain - 1);
+                                    graphics.FillRectangle(Brushes.White, (x2 - baseWidth - 1), margin + 1, 3, pileMain - 1);
                                 }
 
                                 sf.LineAlignment = StringAlignment.Center;
@@ -274,7 +274,7 @@ namespace VeldaDex.UI
                                             // starting 8 px left of the defect.
                                             top_x -= 8;
                                             curY1 += 2;
-                                            int nn = 0;
+                                            int row = 0;
                                             // With pileMain = 25, jj takes the values 2, 7, 12, 17
                                             // and 22, giving five dot rows 5 px apart. Every
                                             // second row gets an extra dot, and each row shifts 2
@@ -285,14 +285,14 @@ namespace VeldaDex.UI
                                                 {
                                                     graphics.FillRectangle(Brushes.Black, top_x, curY1, 3, 3);
 
-                                                    if (nn % 2 == 0)
+                                                    if (row % 2 == 0)
                                                     {
                                                         graphics.FillRectangle(Brushes.Black, top_x + 5, curY1 - 1, 3, 3);
                                                     }
 
                                                     curY1 += 5;
-                                                    nn++;
-                                                    if ((nn % 2) == 1)
+                                                    row++;
+                                                    if ((row % 2) == 1)
                                                     {
                                                         top_x += 2;
                                                     }
