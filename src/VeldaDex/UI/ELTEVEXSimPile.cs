@@ -247,7 +247,7 @@ namespace VeldaDex.UI
                                             myPen.Color = Color.Black;
                                             // A crack runs only partway down: 25 * 0.45 truncates
                                             // to 11, so the line ends at y = 16.
-                                            graphics.DrawLine(myPen, top_x, curY1, bottom_x, (float)(margin + (int)(pileMain * 0.45)));
+                                            graphics.DrawLine(myPen, top_x, curY1, bottom_x, margin + (int)(pileMain * 0.45));
                                             break;
                                         case EDefectType.Mud:
                                             myPen.DashStyle = DashStyle.Solid;
@@ -367,7 +367,7 @@ namespace VeldaDex.UI
                                         float a = 5;
 
                                         double c = Math.Exp((double)x1 * a / x2);
-                                        double b = Math.Exp((double)a);
+                                        double b = Math.Exp(a);
 
                                         for (Int32 i = (Int32)x1; i < (Int32)x2; i++)
                                         {
