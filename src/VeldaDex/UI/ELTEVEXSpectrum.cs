@@ -101,9 +101,9 @@ namespace VeldaDex.UI
         {
             Graphics g = e.Graphics;
             //画背景图和坐标轴
-            using (SolidBrush blackBrush = new SolidBrush(_backColor))
+            using (SolidBrush backBrush = new SolidBrush(_backColor))
             {
-                g.FillRectangle(blackBrush,e.ClipRectangle);
+                g.FillRectangle(backBrush,e.ClipRectangle);
             }
         }
 
@@ -164,7 +164,7 @@ namespace VeldaDex.UI
             int h = pictureBoxRight.Height;
             Graphics g = e.Graphics;
             //画背景图和坐标轴
-            using (SolidBrush blackBrush = new SolidBrush(_backColor))
+            using (SolidBrush backBrush = new SolidBrush(_backColor))
             {
                 using (StringFormat sF = new StringFormat())
                 {
@@ -172,31 +172,31 @@ namespace VeldaDex.UI
                     {
                         using (Font titleFont = new Font("宋体", 11, FontStyle.Bold))
                         {
-                            g.FillRectangle(blackBrush, e.ClipRectangle);//背景色
+                            g.FillRectangle(backBrush, e.ClipRectangle);//背景色
                             RectangleF layoutPosition = new RectangleF(2, 0, w - 2, 20);
                             sF.Alignment = StringAlignment.Near;
                             sF.LineAlignment = StringAlignment.Center;
 
-                            blackBrush.Color = this._titleColor;
+                            backBrush.Color = this._titleColor;
                             string str = "";
                             layoutPosition.Y = 5;
                             // The refine index is shown as a multiplier, e.g. "x2".
                             str = string.Format(RentaRo.Properties.Resources.String119 + ":x{0} ", this._refineIndex);
-                            g.DrawString(str, strFont, blackBrush, layoutPosition, sF);
+                            g.DrawString(str, strFont, backBrush, layoutPosition, sF);
                             layoutPosition.Y += 25;
                             // SampleTime holds the cursor frequency in Hz, as set in
                             // getCurMousePointInfo.
                             str = string.Format(RentaRo.Properties.Resources.String120 + ":{0:F0}Hz ", this._mousePointInfo.SampleTime);
-                            g.DrawString(str, strFont, blackBrush, layoutPosition, sF);
+                            g.DrawString(str, strFont, backBrush, layoutPosition, sF);
                             layoutPosition.Y += 25;
                             str = string.Format(RentaRo.Properties.Resources.String121 + ":{0:E2} ", this._mousePointInfo.Amp);
-                            g.DrawString(str, strFont, blackBrush, layoutPosition, sF);
+                            g.DrawString(str, strFont, backBrush, layoutPosition, sF);
                             layoutPosition.Y += 25;
                             str = string.Format(RentaRo.Properties.Resources.String122 + ":{0:F0}Hz", this._mousePointInfo.FreqDiff);
-                            g.DrawString(str, strFont, blackBrush, layoutPosition, sF);
+                            g.DrawString(str, strFont, backBrush, layoutPosition, sF);
                             layoutPosition.Y += 25;
                             str = string.Format(RentaRo.Properties.Resources.String123 + ":{0:F2}m ", this._mousePointInfo.LenDiff);
-                            g.DrawString(str, strFont, blackBrush, layoutPosition, sF);
+                            g.DrawString(str, strFont, backBrush, layoutPosition, sF);
 
                         }
                     }
@@ -229,15 +229,15 @@ namespace VeldaDex.UI
                 mutiple = 1;
                 unit = "Hz";
             }
-            int[] cnt = {10,20,25,50,100,200,250,300,400,500,600,750,800,1000,2000,5000,10000,15000,20000,25000,30000,50000,75000,
+            int[] tickSteps = {10,20,25,50,100,200,250,300,400,500,600,750,800,1000,2000,5000,10000,15000,20000,25000,30000,50000,75000,
             100000,125000,150000,175000,200000,250000,300000,350000,400000,500000,750000,1000000 };
-            int maxIndex = cnt.Count() - 1;
-            // Picks the largest step in cnt that still gives at least 5 major ticks, or else the
+            int maxIndex = tickSteps.Count() - 1;
+            // Picks the largest step in tickSteps that still gives at least 5 major ticks, or else the
             // smallest. For 25000, step 10000 gives only 2.5, so 5000 is chosen.
-            for (; maxIndex > 0 && sampleRate / cnt[maxIndex] < 5; maxIndex--) ;
+            for (; maxIndex > 0 && sampleRate / tickSteps[maxIndex] < 5; maxIndex--) ;
             // The number of major ticks, rounded. 25000 / 5000 gives 5.
-            int count = Convert.ToInt32(sampleRate / (cnt[maxIndex]));//刻写比例
-            float bScaleAmp = cnt[maxIndex];//计算每格大小
+            int count = Convert.ToInt32(sampleRate / (tickSteps[maxIndex]));//刻写比例
+            float tickStep = tickSteps[maxIndex];//计算每格大小
             int leftIndent = 20;//左侧缩进值
             int rightIndent = 100;//右侧缩进值
             // The scale spans the width minus 20 px on the left and 100 px on the right. With
@@ -249,74 +249,74 @@ namespace VeldaDex.UI
                 {
                     using (Pen myPen = new Pen(Color.Black, 1))
                     {
-                        using (SolidBrush blackBrush = new SolidBrush(this._backColor))
+                        using (SolidBrush backBrush = new SolidBrush(this._backColor))
                         {
-                            g.FillRectangle(blackBrush, e.ClipRectangle);
+                            g.FillRectangle(backBrush, e.ClipRectangle);
                             //unit
                             RectangleF layoutPosition = new RectangleF(w - rightIndent + 10, 0, 40, 15);
                             sF.LineAlignment = StringAlignment.Center;
                             sF.Alignment = StringAlignment.Center;
-                            blackBrush.Color = Color.Black;
-                            g.DrawString(unit, strFont, blackBrush, layoutPosition);
+                            backBrush.Color = Color.Black;
+                            g.DrawString(unit, strFont, backBrush, layoutPosition);
 
                             //第一刻度
-                            int num = 0;
+                            int majorX = 0;
                             int i = 0;
                             int j = 0;
                             for (i = 0; i < count; i++)
                             {
                                 // Maps frequency step * i onto the scale. 480 * 5000 / 25000 gives
                                 // 96 px per major tick.
-                                num = Convert.ToInt32(scaleDistance * bScaleAmp * i / sampleRate) + leftIndent;
-                                g.DrawLine(myPen, num, 0, num, 8);
+                                majorX = Convert.ToInt32(scaleDistance * tickStep * i / sampleRate) + leftIndent;
+                                g.DrawLine(myPen, majorX, 0, majorX, 8);
                                 // Minor ticks divide a major step into tenths. The spacing is
                                 // rounded to whole pixels, so 9.6 becomes 10.
-                                int temp = Convert.ToInt32(scaleDistance * bScaleAmp / sampleRate / 10);
+                                int minorStep = Convert.ToInt32(scaleDistance * tickStep / sampleRate / 10);
                                 for (j = 1; j < 10; j++)
                                 {
-                                    int dis = num + temp * j;
+                                    int minorX = majorX + minorStep * j;
                                     // Minor ticks stop at the right end of the scale.
-                                    if (dis > w - rightIndent)
+                                    if (minorX > w - rightIndent)
                                     {
                                         break;
                                     }
                                     else
                                     {
-                                        g.DrawLine(myPen, dis, 0, dis, 3);
+                                        g.DrawLine(myPen, minorX, 0, minorX, 3);
                                     }
                                 }
                                 // Labels are whole numbers when the last major label exceeds 5
                                 // units, otherwise they keep one decimal. 5000 * 4 / 1000 = 20
                                 // KHz, so labels read 0, 5, 10.
-                                if (bScaleAmp * (count - 1) / mutiple > 5)
+                                if (tickStep * (count - 1) / mutiple > 5)
                                 {
-                                    unit = string.Format("{0:F0}", bScaleAmp * i / mutiple);
+                                    unit = string.Format("{0:F0}", tickStep * i / mutiple);
                                 }
                                 else
                                 {
-                                    unit = string.Format("{0:F1}", bScaleAmp * i / mutiple);
+                                    unit = string.Format("{0:F1}", tickStep * i / mutiple);
                                 }
-                                layoutPosition.X = Convert.ToSingle(num - 5);
+                                layoutPosition.X = Convert.ToSingle(majorX - 5);
                                 layoutPosition.Y = 8;
-                                g.DrawString(unit, strFont, blackBrush, layoutPosition);
+                                g.DrawString(unit, strFont, backBrush, layoutPosition);
                             }
                             // j reaching 10 means the last interval's minor ticks all fitted. A
                             // closing major tick and label for step * count are then drawn.
                             if (j == 10)
-                            {//兼容等分10格需要最后移动距离9*temp 
-                                num = Convert.ToInt32(scaleDistance * bScaleAmp * i / sampleRate) + leftIndent;
-                                g.DrawLine(myPen, num, 0, num, 8);
-                                if (bScaleAmp * (count - 1) / mutiple > 5)
+                            {//兼容等分10格需要最后移动距离9*minorStep 
+                                majorX = Convert.ToInt32(scaleDistance * tickStep * i / sampleRate) + leftIndent;
+                                g.DrawLine(myPen, majorX, 0, majorX, 8);
+                                if (tickStep * (count - 1) / mutiple > 5)
                                 {
-                                    unit = string.Format("{0:F0}", bScaleAmp * i / mutiple);
+                                    unit = string.Format("{0:F0}", tickStep * i / mutiple);
                                 }
                                 else
                                 {
-                                    unit = string.Format("{0:F1}", bScaleAmp * i / mutiple);
+                                    unit = string.Format("{0:F1}", tickStep * i / mutiple);
                                 }
-                                layoutPosition.X = Convert.ToSingle(num - 5);
+                                layoutPosition.X = Convert.ToSingle(majorX - 5);
                                 layoutPosition.Y = 8;
-                                g.DrawString(unit, strFont, blackBrush, layoutPosition);
+                                g.DrawString(unit, strFont, backBrush, layoutPosition);
                             }
                         }
                     }
