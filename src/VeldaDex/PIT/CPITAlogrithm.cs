@@ -524,8 +524,7 @@ namespace VeldaDex.PIT
             }
             // Shifts the whole curve by the peak offset so the filtered peak lines up with the
             // original, filling vacated ends with edge values.
-            int shift = 0;
-            shift = j - numPrior;
+            int shift = j - numPrior;
             if (shift > 0)
             {
                 for (i = 0; i < wavelen - shift; i++)

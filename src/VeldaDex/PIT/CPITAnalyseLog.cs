@@ -204,9 +204,6 @@ namespace VeldaDex.PIT
             elmt = (XmlElement)basicInfoNode.SelectSingleNode("TestTopHeight");
             basicInfo.TestTopHeight = elmt != null ? elmt.InnerText : "";
 
-            elmt = (XmlElement)basicInfoNode.SelectSingleNode("TestTopHeight");
-            basicInfo.TestTopHeight = elmt != null ? elmt.InnerText : "";
-
             elmt = (XmlElement)basicInfoNode.SelectSingleNode("RefineIndex");
             basicInfo.RefineIndex = elmt != null && int.TryParse(elmt.InnerText, out i) ? i : 0;
 
