@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using VeldaDex.PIT;
+using VeldaDex.UI;
 using Xunit;
 using W = RentaRo.Tests.PitFileWriter;
 
@@ -94,7 +95,8 @@ namespace RentaRo.Tests
         public void Pitx_written_by_the_analyser_reads_back_unchanged()
         {
             float[] y = W.Wave(512, 50, 250);
-            var d = new CPITData(Pit("src.PIT", y, W.Wave(512, 50, 250, 2), y));
+            string src = Pit("src.PIT", y, W.Wave(512, 50, 250, 2), y);
+            var d = new CPITData(src);
             var c = d.ChanelList[2];
             c.BaseLinePos = 150;
             Assert.True(c.SetDefect(new CPRTDefect(EDefectType.Crack, EDefectGrade.Minor, -1, -1, "")));
@@ -118,6 +120,15 @@ namespace RentaRo.Tests
             var defect = r.ChanelList[2].DefectList[0];
             Assert.Equal(new object[] { 150, EDefectType.Crack, EDefectGrade.Minor, c.DefectList[0].Desc, 5f },
                 new object[] { defect.Pos, defect.Type, defect.Grade, defect.Desc, defect.Distance });
+
+            // Saved as the menu does while the length axis is shown: the toe and its depth come back.
+            var ctrl = new CPITController(src, new List<ELTEVEXWave>());
+            ctrl.SetXAxisUnit(EAxisUnit.Length);
+            try { ctrl.SaveAsPitx(Path.Combine(dir, "P8.PITX")); }
+            finally { ctrl.SetXAxisUnit(EAxisUnit.Time); }
+            var m = new CPITData(Path.Combine(dir, "P8.PITX")).ChanelList[2];
+            Assert.Equal(new object[] { 250, EAxisUnit.Length }, new object[] { m.PileBottomPos, m.XAxisUnit });
+            Assert.Equal(10f, m.CurDataX[m.PileBottomPos], 3);
         }
 
         [Fact]

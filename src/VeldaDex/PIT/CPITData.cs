@@ -892,6 +892,13 @@ namespace VeldaDex.PIT
 
             chanel.XAxisUnit = (EAxisUnit)(xmlEle != null && int.TryParse(xmlEle.InnerText, out intVal) ? intVal : 0);
 
+            // The x values above are in ms; a channel saved on the length axis gets them in m, so
+            // that ReadChanels finds the toe on the axis XAxisUnit names.
+            if (chanel.XAxisUnit == EAxisUnit.Length)
+            {
+                chanel.ChangeXAxisUnit(chanel.XAxisUnit);
+            }
+
 
 
         }
